@@ -1,0 +1,895 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using System.IO;
+using System.Net;
+
+namespace GuardaQuelCAZZOkeVUOI
+{
+    partial class Threadsniffa
+    {
+        /// <summary>
+        /// Fills listBox4 with one title per table row from a chart page. Any download or parse
+        /// failure is swallowed, leaving the list cleared or partly filled.
+        /// </summary>
+        void inseriscilinkclassifica(string urix)
+        {
+       
+            try
+            {
+                mio.listBox4.Items.Clear();
+                Stream objStream = null;
+                WebRequest objRequest;
+                WebResponse objResponse;
+                StreamReader objReader;
+                string strValue = "";
+                objRequest = WebRequest.Create(urix);
+                objResponse = objRequest.GetResponse();
+                objStream = objResponse.GetResponseStream();
+                objReader = new StreamReader(objStream, System.Text.Encoding.UTF8);
+                string strText = objReader.ReadToEnd();
+                objReader.Close();
+                objStream.Close();
+
+                if (strText.IndexOf("<table cellpadding=1 cellspacing=0 border=0 class='base' WIDTH=100%>") >= 0)
+                {
+                    // The +1 drops the leading '<', so the table marker cannot match again. The
+                    // cut then keeps only the first table after it.
+                    strText = strText.Substring(strText.IndexOf("<table cellpadding=1 cellspacing=0 border=0 class='base' WIDTH=100%>") + 1);
+                    strText = strText.Substring(0, strText.IndexOf("</table>"));
+
+                    // Each pass cuts one character past the current "<tr class=", so the next
+                    // search finds the following row. A row without "</tr>" throws and ends
+                    // parsing.
+                    while (strText.IndexOf("<tr class=") >= 0)
+                    {
+                        strText = strText.Substring(strText.IndexOf("<tr class=") + 1);
+                        string pu;
+                        pu = strText.Substring(0, strText.IndexOf("</tr>"));
+                        // A row with a link takes its text from after the first '>' following
+                        // "href=". A row without one falls back to the text after a "style="
+                        // attribute. Rows with neither add nothing.
+                        if (pu.IndexOf("href=") >= 0)
+                        {
+                            pu = pu.Substring(pu.IndexOf("href=") + 1);
+                            pu = pu.Substring(pu.IndexOf(">") + 1);
+                            string poo;
+                            poo = pu.Substring(0, pu.IndexOf("<"));
+                            // trasf is applied to every extracted title before it is listed.
+                            poo = trasf(poo);
+                            mio.listBox4.Items.Add(poo);
+                        }
+                        else
+                            if (pu.IndexOf("style=") >= 0)
+                            {
+                                pu = pu.Substring(pu.IndexOf("style=") + 1);
+                                pu = pu.Substring(pu.IndexOf(">") + 1);
+                                string poo;
+                                poo = pu.Substring(0, pu.IndexOf("<"));
+                                poo = trasf(poo);
+                                mio.listBox4.Items.Add(poo);
+                            }
+                            
+                    }
+
+                }
+
+
+            }
+            catch
+            {
+
+            }
+
+        }
+
+
+        /// <summary>
+        /// Second chart parser: reads the text between the two frame comments and takes one title
+        /// per "&lt;li&gt;" entry.
+        /// </summary>
+        void inseriscilinkclassifica2(string urix)
+        {
+
+            try
+            {
+                mio.listBox4.Items.Clear();
+                Stream objStream = null;
+                WebRequest objRequest;
+                WebResponse objResponse;
+                StreamReader objReader;
+                string strValue = "";
+                objRequest = WebRequest.Create(urix);
+                objResponse = objRequest.GetResponse();
+                objStream = objResponse.GetResponseStream();
+                // This page is decoded as UTF-7, unlike the other pages, which use UTF-8.
+                objReader = new StreamReader(objStream, System.Text.Encoding.UTF7);
+                string strText = objReader.ReadToEnd();
+                objReader.Close();
+                objStream.Close();
+
+                // With no +1 the start marker is kept in the text. If either marker is missing,
+                // IndexOf returns -1, Substring throws, and the catch leaves listBox4 empty.
+                strText = strText.Substring(strText.IndexOf("<!== CORPO CENTRALE>"));
+                strText = strText.Substring(0, strText.IndexOf("<!== Frame a destra>"));
+
+                while (strText.IndexOf("<li>") >= 0)
+                {
+                    // Three successive cuts: past "<li>", past "<b>", then past the next '>'. The
+                    // title is the text up to the next '<'.
+                    strText = strText.Substring(strText.IndexOf("<li>") + 1);
+                    strText = strText.Substring(strText.IndexOf("<b>") + 1);
+                    strText = strText.Substring(strText.IndexOf(">") + 1);
+                    string torpedo;
+                    torpedo = strText.Substring(0, strText.IndexOf("<"));
+                    torpedo = trasf(torpedo);
+                    mio.listBox4.Items.Add(torpedo);
+                }
+
+
+
+            }
+            catch
+            {
+
+            }
+
+        }
+
+        /// <summary>
+        /// Builds the chart URL from the checked radio button and calls the parser that fits that
+        /// page layout. If no button is checked, lx stays empty and WebRequest.Create fails inside
+        /// the callee's catch.
+        /// </summary>
+        public void cercaclassifica()
+        {
+            string lx = "";
+            
+            try
+            {
+                if (mio.radioButton3.Checked == true)
+                    lx = "http://www.hitparadeitalia.it/bof/boi/boi" + mio.comboBox4.SelectedItem.ToString() + ".htm";
+
+                if (mio.radioButton4.Checked == true)
+                    lx = "http://www.classifiche-cinema.example/classifichefilmcrit.htm" ;
+
+                if (mio.radioButton5.Checked == true)
+                    lx = "http://www.classifiche-cinema.example/classifichefilmpub.htm" ;
+
+                if (mio.radioButton6.Checked == true)
+                    lx = "http://www.classifiche-cinema.example/classifichefilm2.htm" ;
+
+                if (mio.radioButton7.Checked == true)
+                    lx = "http://www.classifiche-cinema.example/classifichefilm3.htm" ;
+            
+                  if (mio.radioButton8.Checked == true)
+                    lx = "http://www.classifiche-cinema.example/classifichefilm1989.htm" ;
+          
+                  if (mio.radioButton9.Checked == true)
+                    lx = "http://www.classifiche-cinema.example/classifichefilm1999.htm" ;
+             
+                  if (mio.radioButton10.Checked == true)
+                    lx = "http://www.classifiche-cinema.example/classifichefilm2000.htm" ;
+              
+                // Only SelectedIndex 0 to 10 map to a page. Any other index leaves the URL empty.
+                if (mio.radioButton11.Checked == true)
+                { 
+                    if (mio.comboBox2.SelectedIndex == 0)
+                     lx= "http://www.classifiche-cinema.example/classifichefilmanim.htm" ;
+
+                    if (mio.comboBox2.SelectedIndex == 1)
+                      lx= "http://www.classifiche-cinema.example/classifichefilmarte.htm" ;
+
+                    if (mio.comboBox2.SelectedIndex == 2)
+                      lx = "http://www.classifiche-cinema.example/classifichefilmavv.htm" ;
+
+                    if (mio.comboBox2.SelectedIndex == 3)
+                     lx= "http://www.classifiche-cinema.example/classifichefilmcomm.htm" ;
+             
+                    if (mio.comboBox2.SelectedIndex == 4)
+                      lx= "http://www.classifiche-cinema.example/classifichefilmfant.htm" ;
+             
+                    if (mio.comboBox2.SelectedIndex == 5)
+                      lx= "http://www.classifiche-cinema.example/classifichefilmfs.htm" ;
+            
+                    if (mio.comboBox2.SelectedIndex == 6)
+                      lx= "http://www.classifiche-cinema.example/classifichefilmgial.htm" ;
+             
+                    if (mio.comboBox2.SelectedIndex == 7)
+                      lx= "http://www.classifiche-cinema.example/classifichefilmhor.htm" ;
+
+                    if (mio.comboBox2.SelectedIndex == 8)
+                      lx = "http://www.classifiche-cinema.example/classifichefilmnoir.htm" ;
+
+                    if (mio.comboBox2.SelectedIndex == 9)
+                      lx= "http://www.classifiche-cinema.example/classifichefilmsport.htm" ;
+
+                    if (mio.comboBox2.SelectedIndex == 10)
+                      lx= "http://www.classifiche-cinema.example/classifichefilmviol.htm" ;
+                }
+
+                  // Only radioButton3 pages use the list layout. Every other choice goes through
+                  // the table parser.
+                  if(mio.radioButton3.Checked==false)
+                     inseriscilinkclassifica(lx);
+                  else
+                      inseriscilinkclassifica2(lx);
+        
+                
+            }
+            catch
+            {
+
+            }
+        }
+
+
+        /// <summary>
+        /// Searches by title and lists each result's link groups in listBox1, with a star line
+        /// after each result.
+        /// </summary>
+        public void cercastreamingvideoresearch()
+        {
+            
+            try
+            {
+                string url;
+                // Spaces become '+' for the query string. No other characters are escaped.
+                url = "http://www.videoresearch.it/ricerca.php?ricerca=" + mio.textBox1.Text.Replace(" ", "+");
+                Stream objStream = null;					   
+                WebRequest objRequest;							   
+                WebResponse objResponse;						   
+                StreamReader objReader;						   
+                string strValue = "";
+
+                objRequest = WebRequest.Create(url);
+                objResponse = objRequest.GetResponse();
+                objStream = objResponse.GetResponseStream();
+                objReader = new StreamReader(objStream, System.Text.Encoding.UTF8);
+
+                string strText = objReader.ReadToEnd();
+                objReader.Close();
+                objStream.Close();
+                string huj = strText;
+                // First pass only counts result blocks so the progress bar Maximum matches the
+                // number of PerformStep calls below.
+                int ppuu = 0;
+                while (huj.IndexOf("<td>Titolo: <strong>") >= 0)
+                {
+                    ppuu++;
+                    huj=huj.Substring(huj.IndexOf("<td>Titolo: <strong>") +1);
+                }
+
+                mio.progressBar1.Maximum = ppuu;
+                mio.progressBar1.Value = 0;
+               
+                while (strText.IndexOf("<td>Titolo: <strong>") >= 0)
+                {
+                    strText = strText.Substring(strText.IndexOf("<td>Titolo: <strong>") + 1);
+                    // Each result is cut at its first "</table>". Links beyond that point are not
+                    // read.
+                    string struc = strText.Substring(0, strText.IndexOf("</table>"));
+                    string titolo = "";
+                    struc = struc.Substring(struc.IndexOf("<strong>"));
+                    struc = struc.Substring(struc.IndexOf(">") + 1);
+                    titolo = struc.Substring(0, struc.IndexOf("<"));
+                    while (struc.IndexOf("Links") >= 0)
+                    {
+                        struc = struc.Substring(struc.IndexOf("Links"));
+                        string poo = struc.Substring(0, struc.IndexOf("<"));
+                        // +6 skips the 6 characters of href=" so the relative link starts right
+                        // after the quote.
+                        struc = struc.Substring(struc.IndexOf("href=") + 6);
+                        string link = "http://www.videoresearch.it/" + struc.Substring(0, struc.IndexOf("\""));
+                        mio.listBox1.Items.Add(titolo + " (" + poo + ") (" + link + ")");
+
+                    }
+                    
+                    mio.progressBar1.PerformStep();
+                    mio.listBox1.Items.Add("******************************");
+                }
+            }
+            catch
+            {
+            }
+        }
+
+        /// <summary>
+        /// Returns true when enough query words occur inside title words, compared
+        /// case-insensitively by substring. wow counts the words in the query. Queries of up to 3
+        /// words need every word matched, and longer queries need any 3. For example, "il re leone"
+        /// gives wow 3 and needs 3 hits, while a 5-word query also needs 3.
+        /// </summary>
+        bool linkcorretto(string ric, string tit)
+        {
+            bool math = false;
+            try
+            {
+                int wow = 1;
+                
+                List<string>  keys = new List<string>();
+                List<string>  keyd = new List<string>();
+                while (ric.IndexOf(" ")>=0)
+                {
+                    wow++;
+                    keys.Add(ric.Substring(0,ric.IndexOf(" ")));
+                    ric = ric.Substring(ric.IndexOf(" ") + 1);
+                }
+                // The last word, or the whole string if it has no space, is added after the loop.
+                // Consecutive spaces yield empty words, and an empty word matches any title word.
+                keys.Add(ric);
+                while (tit.IndexOf(" ") >= 0)
+                {
+                    keyd.Add(tit.Substring(0, tit.IndexOf(" ")));
+                    tit = tit.Substring(tit.IndexOf(" ") + 1);
+                }
+                keyd.Add(tit);
+
+                int samples = 0;
+                foreach (string mel in keys)
+                {
+                    foreach (string mele in keyd)
+                    {
+                        if (mele.ToLowerInvariant().IndexOf(mel.ToLowerInvariant()) >= 0)
+                        {
+                            samples++;
+                            // break counts each query word at most once, so samples can never
+                            // exceed keys.Count.
+                            break;
+                        }
+
+                    }
+                }
+                if (wow <= 3)
+                {
+                    if (samples >= wow) math = true;
+                }
+                else
+                {
+                    if (samples >= 3) math = true;
+                }
+               
+			   
+            }
+            catch
+            {
+            }
+            return math;
+        }
+
+        
+
+        /// <summary>
+        /// Searches the site, keeps only posts whose title passes linkcorretto, and fills the
+        /// result list with each kept post's links.
+        /// </summary>
+        public void cercastreaminglinkstreaming()
+        {
+            try
+            {
+                string rf = mio.textBox1.Text.Replace(" ", "+");
+                int bubu = 1;
+                string tr = rf;
+                while (tr.IndexOf("+") >= 0)
+                {
+                    tr = tr.Substring(tr.IndexOf("+") + 1);
+                    bubu++;
+                }
+                // Queries of one or two words are wrapped in quotes. bubu counts words, so "a+b"
+                // gives 2 and is quoted.
+                if (bubu < 3)
+                {
+                    rf = "\"" + rf + "\"";
+                }
+                string url;
+                url = "http://www.linkstreaming.com/index.php/index.php?s=" + rf;
+                Stream objStream = null;					  
+                string strValue="";
+                WebRequest objRequest;							     
+                WebResponse objResponse;						   
+                StreamReader objReader;						   
+               
+                objRequest = WebRequest.Create(url);
+                objResponse = objRequest.GetResponse();
+                objStream = objResponse.GetResponseStream();
+                objReader = new StreamReader(objStream, System.Text.Encoding.UTF8);
+
+                string strText = objReader.ReadToEnd();
+                objReader.Close();
+                objStream.Close();
+                string huj = strText;
+                int ppuu = 0;
+                // Counting pass for the progress bar. tel is this post's text up to the next
+                // bookmark, the sidebar, or the page end.
+                while (huj.IndexOf("rel=\"bookmark\"") >= 0)
+                {
+                    huj = huj.Substring(huj.IndexOf("rel=\"bookmark\"") + 1);
+                    string tel = "";
+
+                    if (huj.IndexOf("rel=\"bookmark\"") >= 0)
+                    {
+                        tel = huj.Substring(0, huj.IndexOf("rel=\"bookmark\""));
+                    }
+                    else
+                        if (huj.IndexOf("<!-- begin sidebar -->") >= 0)
+                        {
+                            tel = huj.Substring(0, huj.IndexOf("<!-- begin sidebar -->"));
+                        }
+                        else
+                            tel = huj;
+
+                    // This pass does not test "Streaming del film", so posts matched only by that
+                    // text are listed but not counted in Maximum.
+                    if (tel.IndexOf("Streaming:") >= 0 || tel.IndexOf("Streaming Film Gratis:") >= 0)
+                    {
+                        huj = huj.Substring(huj.IndexOf(">") + 1);
+                        string ttitle = huj.Substring(0, huj.IndexOf("<"));
+                        ttitle = ttitle.Replace("Streaming : ", "");
+                        if (linkcorretto(mio.textBox1.Text, ttitle) == true)
+                          ppuu++;
+                    }
+                }
+
+                mio.progressBar1.Maximum = ppuu;
+                mio.progressBar1.Value = 0;
+                huj = strText;
+                // listoneriscine is reused between searches, so it must be cleared before the
+                // second pass refills it.
+                listoneriscine.Clear();
+
+
+
+
+                while (huj.IndexOf("rel=\"bookmark\"") >= 0)
+                {
+                    huj = huj.Substring(huj.IndexOf("rel=\"bookmark\"") + 1);
+                    string tel = "";
+
+                    if (huj.IndexOf("rel=\"bookmark\"") >= 0)
+                    {
+                        tel = huj.Substring(0, huj.IndexOf("rel=\"bookmark\""));
+                    }
+                    else
+                        if (huj.IndexOf("<!-- begin sidebar -->") >= 0)
+                        {
+                            tel = huj.Substring(0, huj.IndexOf("<!-- begin sidebar -->"));
+                        }
+                        else
+                            tel = huj;
+
+                    if (tel.IndexOf("Streaming:") >= 0 || tel.IndexOf("Streaming Film Gratis:") >= 0 || tel.IndexOf("Streaming del film") >= 0)
+                    {
+                        huj = huj.Substring(huj.IndexOf(">") + 1);
+                        string ttitle = huj.Substring(0, huj.IndexOf("<"));
+                        ttitle = ttitle.Replace("Streaming : ", "");
+                        if (linkcorretto(mio.textBox1.Text, ttitle) == true)
+                        {
+                            if (tel.IndexOf("Streaming:") >= 0)
+                            {
+                                tel = tel.Substring(tel.IndexOf("Streaming:"));
+                            }
+                            else
+                                if (tel.IndexOf("Streaming del film") >= 0)
+                                {
+                                    // Starts from "Streaming" instead of the full phrase, which
+                                    // lands on the first "Streaming" in tel.
+                                    tel = tel.Substring(tel.IndexOf("Streaming"));
+                                }
+                                else
+                                    tel = tel.Substring(tel.IndexOf("Streaming Film Gratis:"));
+
+                            // Links are read only up to the clearing div. If that div is missing,
+                            // Substring throws, the catch aborts, and nothing is shown.
+                            string tcr = tel.Substring(0, tel.IndexOf("<div style=\"clear:both;\">"));
+                            while (tcr.IndexOf("href=") >= 0)
+                            {
+                                // +6 skips href=" and the link runs to the closing quote. The name
+                                // is the anchor text after '>'.
+                                tcr = tcr.Substring(tcr.IndexOf("href=") + 6);
+                                string laalinkk = tcr.Substring(0, tcr.IndexOf("\""));
+                                tcr = tcr.Substring(tcr.IndexOf(">") + 1);
+                                string laanomee = tcr.Substring(0, tcr.IndexOf("<"));
+                                listoneriscine.Add(ttitle + " " + laanomee + " (" + laalinkk + ")");
+                            }
+                            mio.progressBar1.PerformStep();
+                            listoneriscine.Add("******************");
+                        }
+                        
+                    }
+                }
+                // Results are passed on only after both passes complete. An exception anywhere
+                // before this point shows nothing.
+                inserisciinlistarisultati(listoneriscine);
+
+               
+            }
+            catch
+            {
+
+            }
+
+        }
+
+        /// <summary>
+        /// Collects anime titles from every catalogue page plus lines from the local "manga" file,
+        /// then shows them sorted in telef.listBox2.
+        /// </summary>
+        void suggerimenticartoni()
+        {
+
+            try
+            {
+                mio.telef.progressBar1.Value = 0;
+                mio.telef.listBox2.Items.Clear();
+
+                string url;
+                url = "http://cineblog01.com/anime/";
+                Stream objStream = null;					   
+                WebRequest objRequest;							   
+                WebResponse objResponse;						   
+                StreamReader objReader;						   
+                string strValue = "";
+
+                objRequest = WebRequest.Create(url);
+                objResponse = objRequest.GetResponse();
+                objStream = objResponse.GetResponseStream();
+                objReader = new StreamReader(objStream, System.Text.Encoding.UTF8);
+
+                string strText = objReader.ReadToEnd();
+                objReader.Close();
+                objStream.Close();
+               
+                string huj = strText;
+                string pbu = "Pagina 1 di ";
+                // The page count is the text after "Pagina 1 di " up to the next tag, with spaces
+                // removed. If it is not a number, int.Parse throws and the whole list stays empty.
+                huj = huj.Substring(huj.IndexOf(pbu)+pbu.Length);
+                string syy = huj.Substring(0, huj.IndexOf("<"));
+                syy=syy.Replace(" ","");
+                int cvb=int.Parse(syy);
+
+                mio.telef.progressBar1.Value = 0;
+                mio.telef.progressBar1.Maximum = cvb;
+
+                int ppuu = 1;
+                List<string> linksx = new List<string>();
+                while (ppuu <= cvb)
+                {
+                    // One second between page requests, so N pages take at least N seconds.
+                    System.Threading.Thread.Sleep(1000);
+                    mio.telef.progressBar1.PerformStep();
+                    // Page 1 was already fetched above and is reused instead of downloaded again.
+                    if (ppuu != 1)
+                    {
+                        url = "http://cineblog01.com/anime/?paged=" + ppuu.ToString();
+                        strValue = "";
+                        objRequest = WebRequest.Create(url);
+                        objResponse = objRequest.GetResponse();
+                        objStream = objResponse.GetResponseStream();
+                        objReader = new StreamReader(objStream, System.Text.Encoding.UTF8);
+
+                        strText = objReader.ReadToEnd();
+                        objReader.Close();
+                        objStream.Close();
+                    }
+                    huj = strText;
+                    string qua = huj;
+                    while (qua.IndexOf("<div id=\"post-title\">") >= 0)
+                    {
+                        // +6 only moves past the marker's start, and the following href cut finds
+                        // the post link.
+                        qua = qua.Substring(qua.IndexOf("<div id=\"post-title\">") + 6);
+                        qua = qua.Substring(qua.IndexOf("href=") + 6);
+                        string lalink = qua.Substring(0, qua.IndexOf("\""));
+                        qua = qua.Substring(qua.IndexOf(">") + 1);
+                        // Two '>' cuts skip the end of the anchor tag and one more tag before the
+                        // title text.
+                        qua = qua.Substring(qua.IndexOf(">") + 1);
+                        string nomeanime = qua.Substring(0, qua.IndexOf("<"));
+                        nomeanime = nomeanime.Replace("&#8211;", "");
+                        nomeanime = nomeanime.Replace("&#8212;", "");
+                        nomeanime = nomeanime.Replace("&#8221;", "");
+                        nomeanime = nomeanime.Replace("&#8217;", "'");
+                        nomeanime = nomeanime.Replace("&#8222;", "");
+
+                        // Entries use "|||" to separate name from link. suggerimenticartoni2
+                        // checks for "|||" to recognise these entries when it appends more links.
+                        linksx.Add(nomeanime + "                                                                           |||" + lalink);
+                    }
+
+                   
+                    ppuu++;
+                }
+                try
+                {
+                    // Every line of the local file is merged unchanged. A missing or unreadable
+                    // file is ignored, and only the web entries are shown.
+                    StreamReader sr = new StreamReader(Program.pr + "\\manga");
+
+                    string line;
+
+                    while ((line = sr.ReadLine()) != null)
+                    {
+                        linksx.Add(line);
+                    }
+                }
+                catch
+                {
+                }
+                // Sorting uses the default string comparer on the whole entry, so the name at the
+                // front decides the order.
+                linksx.Sort();
+                foreach (string itru in linksx)
+                {
+                    mio.telef.listBox2.Items.Add(itru);
+
+                }
+
+
+            }
+            catch
+            {
+
+            }
+
+        }
+
+
+        /// <summary>
+        /// Merges a second anime catalogue into the entries already in telef.listBox2. Each title
+        /// matched to an existing entry gets "|!|" plus its link, and unmatched titles become new
+        /// entries.
+        /// </summary>
+        void suggerimenticartoni2()
+        {
+
+            try
+            {
+                mio.telef.progressBar1.Value = 0;
+               
+                
+                string url;
+                url = "http://film-stream.tv/anime/";
+                Stream objStream = null;					  
+                WebRequest objRequest;							 
+                WebResponse objResponse;						   
+                StreamReader objReader;						   
+                string strValue = "";
+
+                objRequest = WebRequest.Create(url);
+                objResponse = objRequest.GetResponse();
+                objStream = objResponse.GetResponseStream();
+                objReader = new StreamReader(objStream, System.Text.Encoding.UTF8);
+
+                string strText = objReader.ReadToEnd();
+                objReader.Close();
+                objStream.Close();
+                
+                List<string> listaprec = new List<string>();
+
+                foreach(object o in mio.telef.listBox2.Items)
+                {
+                  listaprec.Add( o.ToString());
+                }
+
+                string huj = strText;
+                int ppuu = 0;
+                while (huj.IndexOf("<p><strong>›› <") >= 0)
+                {
+                    huj = huj.Substring(huj.IndexOf("<p><strong>›› <") + 1);
+                    ppuu++;
+                }
+                mio.telef.progressBar1.Maximum = ppuu;
+                mio.telef.progressBar1.Value = 0;
+                huj = strText;
+
+                while (huj.IndexOf("<p><strong>›› <") >= 0)
+                {
+                    huj = huj.Substring(huj.IndexOf("<p><strong>›› <") + 1);
+                    huj = huj.Substring(huj.IndexOf("href=") + 6);
+                    string cri = huj.Substring(0, huj.IndexOf("\""));
+
+                    // hop covers this paragraph up to and including the '<' of "</p>". a1 is the
+                    // first text node and first is the rest of the text with tags removed.
+                    string hop = huj.Substring(0, huj.IndexOf("</p>") + 1);
+                    hop = hop.Substring(hop.IndexOf(">") + 1);
+                    string a1 = hop.Substring(0, hop.IndexOf("<"));
+                    a1 = trasf(a1);
+                    hop = hop.Substring(hop.IndexOf("<") + 1);
+                    string first = "";
+                    // Each pass takes the text between one '>' and the next '<'. Because hop ends
+                    // with a '<', the last text piece is included.
+                    while (hop.IndexOf("<") >= 0)
+                    {
+                        hop = hop.Substring(hop.IndexOf(">") + 1);
+                        first = first + hop.Substring(0, hop.IndexOf("<"));
+                        hop = hop.Substring(hop.IndexOf("<") + 1);
+                    }
+
+                    first = trasf(first);
+                    
+                    bool match = false;
+                    int inde=0;
+                    for (int l = 0; l < listaprec.Count; l++)
+                    {
+                        // Takes the first existing entry that contains a1, ignoring case. Later
+                        // matching entries are never updated.
+                        if (listaprec[l].ToLowerInvariant().IndexOf(a1.ToLowerInvariant()) >= 0)
+                        {
+                             match = true;
+                            inde = l;
+                            break;
+                        }
+                    }
+                    // Titles of 2 characters or fewer are neither merged nor added, but the
+                    // progress bar still steps for them.
+                    if (a1.Length > 2)
+                    {
+                        if (match == true)
+                        {
+                           // Entries from the first catalogue already hold "|||" and only get the
+                           // link appended. Others also get the extra text first.
+                           if( listaprec[inde].IndexOf("|||")>0 )
+                                listaprec[inde] = listaprec[inde] + "|!|" + cri;
+                           else
+                            listaprec[inde] = listaprec[inde] + " " + first + "                                                                                           |!|" + cri;
+                        }
+                        else
+                            listaprec.Add(a1 + " " + first + "                                                                                       |!|" + cri);
+                    }
+
+                    mio.telef.progressBar1.PerformStep();
+                }
+
+               
+
+               
+                
+                
+                    // Sorting and refilling run only if every step above succeeded. On an
+                    // exception the listbox keeps its previous items.
+                    listaprec.Sort();
+                    mio.telef.listBox2.Items.Clear();
+                    foreach (string itru in listaprec)
+                    {
+                        mio.telef.listBox2.Items.Add(itru);
+
+                    }
+                    
+
+            }
+            catch
+            {
+            }
+
+        }
+
+
+        /// <summary>
+        /// Same merge as suggerimenticartoni2, for TV series into telef.listBox1.
+        /// </summary>
+        void suggerimentitelefilm2()
+        {
+
+            try
+            {
+                mio.telef.progressBar1.Value = 0;
+                
+
+                string url;
+                url = "http://film-stream.tv/serietv/lista-tv/";
+                Stream objStream = null;					  
+                WebRequest objRequest;							  
+                WebResponse objResponse;					
+                StreamReader objReader;						  
+                string strValue = "";
+
+                objRequest = WebRequest.Create(url);
+                objResponse = objRequest.GetResponse();
+                objStream = objResponse.GetResponseStream();
+                objReader = new StreamReader(objStream, System.Text.Encoding.UTF8);
+
+                string strText = objReader.ReadToEnd();
+                objReader.Close();
+                objStream.Close();
+
+                List<string> listaprec = new List<string>();
+
+                foreach (object o in mio.telef.listBox1.Items)
+                {
+                    listaprec.Add(o.ToString());
+                }
+                
+                
+
+                string huj = strText;
+                int ppuu = 0;
+                // Maximum is counted from "<p><strong>›› <", while the loop below walks the marker
+                // with the text-align style, so the two counts can differ.
+                while (huj.IndexOf("<p><strong>›› <") >= 0)
+                {
+                    huj = huj.Substring(huj.IndexOf("<p><strong>›› <") + 1);
+                    ppuu++;
+                }
+                mio.telef.progressBar1.Maximum = ppuu;
+                mio.telef.progressBar1.Value = 0;
+                huj = strText;
+
+                while (huj.IndexOf("<p style=\"text-align: left;\"><strong>›› <") >= 0)
+                {
+                    huj = huj.Substring(huj.IndexOf("<p style=\"text-align: left;\"><strong>›› <") + 1);
+                    huj = huj.Substring(huj.IndexOf("href=") + 6);
+                    string cri = huj.Substring(0, huj.IndexOf("\""));
+
+                    string hop = huj.Substring(0, huj.IndexOf("</p>") + 1);
+                    hop = hop.Substring(hop.IndexOf(">") + 1);
+                    string a1 = hop.Substring(0, hop.IndexOf("<"));
+                    a1 = trasf(a1);
+                    hop = hop.Substring(hop.IndexOf("<") + 1);
+                    string first = "";
+                    while (hop.IndexOf("<") >= 0)
+                    {
+                        hop = hop.Substring(hop.IndexOf(">") + 1);
+                        first = first + hop.Substring(0, hop.IndexOf("<"));
+                        hop = hop.Substring(hop.IndexOf("<") + 1);
+                    }
+
+                    first = trasf(first);
+
+                    
+                    bool match = false;
+                    int inde = 0;
+                    for (int l = 0; l < listaprec.Count; l++)
+                    {
+                        if (listaprec[l].ToLowerInvariant().IndexOf(a1.ToLowerInvariant()) >= 0)
+                        {
+                            match = true;
+                            inde = l;
+                            break;
+                        }
+                    }
+                    // Titles of 2 characters or fewer are skipped here as well.
+                    if (a1.Length > 2)
+                    {
+                        if (match == true)
+                        {
+                            if (listaprec[inde].IndexOf("|||") > 0)
+                                listaprec[inde] = listaprec[inde] + "|!|" + cri;
+                            else
+                                listaprec[inde] = listaprec[inde] + " " + first + "                                                                                           |!|" + cri;
+                        }
+                        else
+                            listaprec.Add(a1 + " " + first + "                                                                                       |!|" + cri);
+                    }
+
+                    mio.telef.progressBar1.PerformStep();
+                }
+
+
+               
+
+
+                // The sorted merge replaces the whole of listBox1.
+                listaprec.Sort();
+                mio.telef.listBox1.Items.Clear();
+                foreach (string itru in listaprec)
+                {
+                    mio.telef.listBox1.Items.Add(itru);
+
+                }
+
+            }
+            catch
+            {
+            }
+
+        }
+
+
+        
+   
+
+      
+
+    }
+}
