@@ -1,0 +1,206 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace GuardaQuelCAZZOkeVUOI
+{
+    public partial class Form1 : Form
+    {
+        // Finestre aperte dalla finestra principale.
+        public Benvenuto aki = new Benvenuto();
+        public Telefilm telef;
+        public EventiStreaming eventiparticolari;
+        public WEB cicciona;
+        public WEB adessowiki;
+
+        // Thread della ricerca (TTXV2) e dei trailer (TTXV4).
+        public Thread TTXV2 = null;
+        public Thread TTXV4 = null;
+
+        // Campi letti e scritti dai thread di Threadsniffa.
+        public int puntopartenzatrailer = 0;
+        public bool unavoltasola = true;
+        public bool trailermesigiafatto = false;
+        public bool ricercamesi = false;
+        public DateTimeImpl oraadesso = new DateTimeImpl();
+        public string ricforse = "";
+        public bool faiankericerca = false;
+        public bool connessione = false;
+        public Color coloreattuale = Color.Transparent;
+        public bool riparti = false;
+        public Stream streamingweb = null;
+        public string doctxt = "";
+        public string urlimmaginefilm = "";
+        public string urlimmaginemanga = "";
+        public string urlimmaginetelefilm = "";
+        public string urlpal = "http://www.filmtv-palinsesto.example/film-in-tv.php";
+        public string rictrailer = "";
+        public bool ricercaspeciale = false;
+        public bool escludidom = false;
+        public bool ordina = false;
+        public bool contaunico = false;
+        public List<string> listatemporaneas = new List<string>();
+        public List<string> listatemporaneav = new List<string>();
+
+        public Form1()
+        {
+            InitializeComponent();
+            // I thread scrivono direttamente nei controlli.
+            Control.CheckForIllegalCrossThreadCalls = false;
+            telef = new Telefilm(this);
+            eventiparticolari = new EventiStreaming(this);
+            cicciona = new WEB(this);
+            adessowiki = new WEB(this);
+            oraadesso.Year = DateTime.Now.Year;
+            oraadesso.Month = DateTime.Now.Month;
+            for (int i = DateTime.Now.Year; i >= 1995; i--)
+                comboBox4.Items.Add(i.ToString());
+            comboBox4.SelectedIndex = 0;
+            comboBox2.SelectedIndex = 0;
+            comboBox1.SelectedIndex = 0;
+        }
+
+        private void Form1_Load(object sender, EventArgs e)
+        {
+            Opacity = 0.2;
+            aki.Show();
+            Threadsniffa cls = new Threadsniffa(this);
+            Thread t = new Thread(cls.inizio);
+            t.IsBackground = true;
+            t.Start();
+            cls.crealistamesi();
+            cls.crealistamesiDVD();
+        }
+
+        /// <summary>
+        /// Mostra quanti film ci sono in listBox4.
+        /// </summary>
+        public void numeraris()
+        {
+            label3.Text = listBox4.Items.Count.ToString() + " film";
+        }
+
+        /// <summary>
+        /// Ricostruisce listBox1 e listBox2 dalle righe salvate, tenendo quelle che contengono il
+        /// testo di textBox3.
+        /// </summary>
+        public void creafiltri()
+        {
+            string filtro = textBox3.Text.ToLowerInvariant();
+            listBox1.Items.Clear();
+            listBox2.Items.Clear();
+            foreach (string s in listatemporaneav)
+                if (s.ToLowerInvariant().IndexOf(filtro) >= 0)
+                    listBox1.Items.Add(s);
+            foreach (string s in listatemporaneas)
+                if (s.ToLowerInvariant().IndexOf(filtro) >= 0)
+                    listBox2.Items.Add(s);
+        }
+
+        /// <summary>
+        /// Fa partire la ricerca: controlla prima il suggerimento, poi cercafilm.
+        /// </summary>
+        public void partiforse2()
+        {
+            riparti = false;
+            listBox1.Items.Clear();
+            listBox2.Items.Clear();
+            linkLabel1.Text = "..";
+            label22.Text = "0";
+            faiankericerca = true;
+            coloreattuale = pictureBox1.BackColor;
+            pictureBox1.Image = Properties.Resources.lente_di_ingrandimento_zoom;
+            Threadsniffa cls = new Threadsniffa(this);
+            TTXV2 = new Thread(cls.controlla);
+            TTXV2.IsBackground = true;
+            TTXV2.Start();
+        }
+
+        /// <summary>
+        /// Con una ricerca in corso la ferma (uccidialtrith) e, se riparti, la fa ripartire.
+        /// </summary>
+        private void fermaoparti(bool ripartire)
+        {
+            if (TTXV2 != null && TTXV2.IsAlive)
+            {
+                riparti = ripartire;
+                Threadsniffa cls = new Threadsniffa(this);
+                Thread t = new Thread(cls.uccidialtrith);
+                t.IsBackground = true;
+                t.Start();
+            }
+            else if (ripartire)
+                partiforse2();
+        }
+
+        private void button1_Click(object sender, EventArgs e)
+        {
+            fermaoparti(true);
+        }
+
+        private void button2_Click(object sender, EventArgs e)
+        {
+            fermaoparti(false);
+        }
+
+        private void textBox1_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Enter)
+                fermaoparti(true);
+        }
+
+        private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            if (ricforse == "")
+                return;
+            textBox1.Text = ricforse;
+            ricforse = "";
+            fermaoparti(true);
+        }
+
+        private void checkBox2_CheckedChanged(object sender, EventArgs e)
+        {
+            escludidom = checkBox2.Checked;
+        }
+
+        private void checkBox3_CheckedChanged(object sender, EventArgs e)
+        {
+            ordina = checkBox3.Checked;
+        }
+
+        private void checkBox4_CheckedChanged(object sender, EventArgs e)
+        {
+            ricercaspeciale = checkBox4.Checked;
+        }
+
+        private void textBox3_TextChanged(object sender, EventArgs e)
+        {
+            if (textBox3.Visible)
+                creafiltri();
+        }
+
+        /// <summary>
+        /// Apre una finestra WEB sull'indirizzo tra le ultime parentesi della riga.
+        /// </summary>
+        public void aprilink(object sender, EventArgs e)
+        {
+            try
+            {
+                string s = ((ListBox)sender).SelectedItem.ToString();
+                s = s.Substring(s.LastIndexOf("(") + 1);
+                s = s.Substring(0, s.IndexOf(")"));
+                new WEB(s, this).Show();
+            }
+            catch { }
+        }
+
+        private void webBrowser_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
+        {
+            doctxt = ((WebBrowser)sender).DocumentText;
+            streamingweb = ((WebBrowser)sender).DocumentStream;
+        }
+    }
+}

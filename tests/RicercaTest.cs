@@ -1,0 +1,134 @@
+using System;
+using System.IO;
+using System.Linq;
+using GuardaQuelCAZZOkeVUOI;
+using Xunit;
+
+namespace Tests
+{
+    public class RicercaTest
+    {
+        static string[] Righe(System.Windows.Forms.ListBox l)
+        {
+            return l.Items.Cast<object>().Select(o => o.ToString()).ToArray();
+        }
+
+        static Form1 Cerca(string titolo, string tag)
+        {
+            Form1 f = Aiuto.Apri();
+            f.textBox1.Text = titolo;
+            f.textBox4.Text = tag;
+            f.button1.PerformClick();
+            Assert.True(Aiuto.Attendi(() => !f.TTXV2.IsAlive, 120000));
+            return f;
+        }
+
+        [Fact]
+        public void UnTitoloDelCatalogoTrovaLaRecensioneDaiMotori()
+        {
+            Form1 f = Cerca("La Notte del Drago", "");
+            string[] r = Righe(f.listBox1);
+            Assert.Contains(r, s => s.EndsWith("(http://www.film-review.it/recensioni/la-notte-del-drago.html)"));
+            Assert.Equal(r.Length.ToString(), f.label22.Text);
+            Assert.Null(f.pictureBox1.Image);
+            Assert.Equal(f.progressBar1.Maximum, f.progressBar1.Value);
+            f.Close();
+        }
+
+        [Fact]
+        public void SenzaRisultatiLoDice()
+        {
+            Form1 f = Cerca("Zzyzx Qwerty", "");
+            Assert.Empty(f.listBox1.Items);
+            Assert.Equal("Nessun Risultato", f.linkLabel1.Text);
+            f.Close();
+        }
+
+        [Fact]
+        public void UnTitoloSbagliatoMostraIlSuggerimentoECliccandoloSiCerca()
+        {
+            Form1 f = Cerca("La Note del Drago", "");
+            Assert.Equal(System.Drawing.Color.Red, f.pictureBox1.BackColor);
+            Assert.Equal("La Notte del Drago", f.linkLabel1.Text);
+            Assert.Empty(f.listBox1.Items);
+
+            f.linkLabel1.Links[0].Visited = false;
+            typeof(System.Windows.Forms.LinkLabel).GetMethod("OnLinkClicked", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(f.linkLabel1, new object[] { new System.Windows.Forms.LinkLabelLinkClickedEventArgs(f.linkLabel1.Links[0]) });
+            Assert.Equal("La Notte del Drago", f.textBox1.Text);
+            Assert.True(Aiuto.Attendi(() => !f.TTXV2.IsAlive, 120000));
+            Assert.Contains(Righe(f.listBox1), s => s.IndexOf("la-notte-del-drago.html") >= 0);
+            f.Close();
+        }
+
+        [Fact]
+        public void StopFermaLaRicercaECercaDiNuovoLaFaRipartire()
+        {
+            Form1 f = Aiuto.Apri();
+            f.textBox1.Text = "Pianeta Rosso";
+            f.button1.PerformClick();
+            Assert.True(Aiuto.Attendi(() => f.listBox1.Items.Count > 0, 60000));
+            f.button2.PerformClick();
+            Assert.True(Aiuto.Attendi(() => !f.TTXV2.IsAlive && f.pictureBox1.Image == null, 30000));
+            Assert.False(f.riparti);
+
+            f.button1.PerformClick();
+            Assert.True(Aiuto.Attendi(() => f.listBox1.Items.Count > 0, 60000));
+            System.Threading.Thread prima = f.TTXV2;
+            f.textBox1.Text = "Ombre su Roma";
+            f.button1.PerformClick();
+            Assert.True(Aiuto.Attendi(() => f.TTXV2 != prima && !f.TTXV2.IsAlive, 120000));
+            Assert.False(prima.IsAlive);
+            string[] r = Righe(f.listBox1);
+            Assert.Contains(r, s => s.IndexOf("ombre-su-roma.html") >= 0);
+            Assert.DoesNotContain(r, s => s.IndexOf("pianeta-rosso.html") >= 0);
+            f.Close();
+        }
+
+        [Fact]
+        public void ConIlSegnoMaggioreElencaILinkDellePagineTrovate()
+        {
+            Form1 f = Aiuto.Apri();
+            f.checkBox2.Checked = true;
+            f.checkBox3.Checked = true;
+            f.textBox1.Text = "Pianeta Rosso";
+            f.textBox4.Text = "2026 >";
+            f.button1.PerformClick();
+            Assert.True(Aiuto.Attendi(() => !f.TTXV2.IsAlive, 120000));
+            string[] r = Righe(f.listBox1);
+            int i = Array.IndexOf(r, "Pianeta Rosso download Megaupload(http://www.megaupload.com/?d=ROSSO2)");
+            int j = Array.IndexOf(r, "Pianeta Rosso streaming Movshare(http://www.movshare.com/video/rosso1)");
+            Assert.True(i >= 0 && j > i, string.Join("\n", r));
+            Assert.Contains("Integrato (http://www.youtube.com/v/pianeta-rosso)", r);
+            // escludidom: the link back to the review site's home is left out.
+            Assert.DoesNotContain(r, s => s.EndsWith("(http://www.film-review.it/)"));
+            f.Close();
+        }
+
+        [Fact]
+        public void ConDueSegniMaggioreSegueAncheILinkDellaPagina()
+        {
+            Form1 f = Cerca("Pianeta Rosso", "2026 > >");
+            string[] r = Righe(f.listBox1);
+            Assert.Contains(r, s => s.EndsWith("(http://www.film-review.it/)"));
+            Assert.Contains(r, s => s.EndsWith("(http://www.film-review.it/recensioni/ombre-su-roma.html)"));
+            f.Close();
+        }
+
+        [Fact]
+        public void LaRicercaSpecialeElencaSoloILinkDelFileExtraspecial()
+        {
+            Form1 f = Aiuto.Apri();
+            File.WriteAllText(Program.pr + "\\extraspecial", "www.megaupload.com/?d=\n");
+            f.checkBox4.Checked = true;
+            f.textBox1.Text = "Pianeta Rosso";
+            f.textBox4.Text = "2026 >";
+            f.button1.PerformClick();
+            Assert.True(Aiuto.Attendi(() => !f.TTXV2.IsAlive, 120000));
+            string[] r = Righe(f.listBox1);
+            Assert.Contains("link (http://www.megaupload.com/?d=ROSSO2)", r);
+            Assert.DoesNotContain(r, s => s.IndexOf("movshare") >= 0);
+            f.Close();
+        }
+    }
+}
