@@ -1,0 +1,79 @@
+using System.Collections.Generic;
+using System.Linq;
+using GuardaQuelCAZZOkeVUOI;
+using Xunit;
+
+namespace Tests
+{
+    public class StreamingTest
+    {
+        static string[] Righe(System.Windows.Forms.ListBox l)
+        {
+            return l.Items.Cast<object>().Select(o => o.ToString()).ToArray();
+        }
+
+        [Fact]
+        public void LaRicercaInStreamingLeggeISitiDiStreaming()
+        {
+            Form1 f = Aiuto.Apri();
+            f.textBox1.Text = "Pianeta Rosso";
+            f.textBox4.Text = "streaming film >";
+            f.button1.PerformClick();
+            Assert.True(Aiuto.Attendi(() => !f.TTXV2.IsAlive, 240000));
+            string[] r = Righe(f.listBox1);
+            string tutto = string.Join("\n", r);
+            Assert.Contains("http://www.movshare.com/video/rosso1)", tutto);
+            // cineblog01 lists the cover first, videoresearch its own links.
+            Assert.Contains("Pianeta Rosso(http://cineblog01.com/img/pianeta-rosso.jpg)", r);
+            Assert.Contains("Pianeta Rosso (Links download Megaupload: ) (http://www.videoresearch.it/vai.php?id=pianeta-rosso-1)", r);
+            // The streaming-italiano index: its rows in listBox3, the downloads in listBox2.
+            Assert.Equal(f.listBox3.Items.Count.ToString(), f.label9.Text);
+            Assert.Equal("2", f.label5.Text);
+            Assert.Equal("", f.label7.Text);
+            Assert.Contains("Pianeta Rosso streaming Movshare (http://www.movshare.com/video/rosso1)", r);
+            Assert.Contains("Pianeta Rosso download Megaupload (http://www.megaupload.com/?d=ROSSO2)", Righe(f.listBox2));
+            f.Close();
+        }
+
+        [Fact]
+        public void LeRigheConPiuParoleDellaRicercaVengonoPrima()
+        {
+            Form1 f = Aiuto.Apri();
+            f.listBox3.Items.Add("Il Ritorno del Drago|$|http://a/1|||");
+            f.listBox3.Items.Add("La Vendetta del Drago|$|http://a/2|||");
+            f.listBox3.Items.Add("La Notte del Drago|$|http://a/3|||");
+            f.listBox3.Items.Add("Ombre su Roma|$|http://a/4|||");
+            f.textBox1.Text = "La Notte del Drago";
+            new Threadsniffa(f).cercastreamingita();
+            Assert.Equal(new[] { "La Notte del Drago (http://a/3)", "******************************",
+                                 "La Vendetta del Drago (http://a/2)", "******************************" }, Righe(f.listBox1));
+            Assert.Equal("4", f.label5.Text);
+            f.Close();
+        }
+
+        [Fact]
+        public void IDownloadMegauploadEAviVannoInListBox2()
+        {
+            Form1 f = Aiuto.Apri();
+            f.listBox3.Items.Add("Drago|$|http://www.megavideo.com/?v=1|||Drago avi|$|http://x/drago.avi|||Drago mu|$|http://www.megaupload.com/?d=2|||");
+            new Threadsniffa(f).inseriscidatistreamingita(new List<int> { 1 }, 1);
+            Assert.Equal(new[] { "Drago (http://www.megavideo.com/?v=1)" }, Righe(f.listBox1));
+            Assert.Equal(new[] { "Drago avi (http://x/drago.avi)", "Drago mu (http://www.megaupload.com/?d=2)", "******************************" }, Righe(f.listBox2));
+            f.Close();
+        }
+
+        [Fact]
+        public void ConTelefilmGeneration76CercaTraITelefilm()
+        {
+            Form1 f = Aiuto.Apri();
+            f.textBox1.Text = "Detective Rossi";
+            f.textBox4.Text = "streaming telefilm >";
+            new Threadsniffa(f).cercastreamingstream_ita();
+            string[] r = Righe(f.listBox1);
+            Assert.Contains("Detective Rossi (1x01 Movshare) (http://www.movshare.com/video/rossi101)", r);
+            Assert.Contains("Detective Rossi (1x02 Megaupload) (http://www.megaupload.com/?d=ROSSI102)", r);
+            Assert.DoesNotContain(r, s => s.IndexOf("streaming-ital.com") >= 0);
+            f.Close();
+        }
+    }
+}
