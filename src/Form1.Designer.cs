@@ -250,6 +250,7 @@ namespace GuardaQuelCAZZOkeVUOI
             // 
             // button3
             // 
+            this.button3.Click += new System.EventHandler(this.button3_Click);
             this.button3.Location = new System.Drawing.Point(10, 372);
             this.button3.Name = "button3";
             this.button3.Size = new System.Drawing.Size(150, 23);
@@ -264,6 +265,7 @@ namespace GuardaQuelCAZZOkeVUOI
             // 
             // listBox5
             // 
+            this.listBox5.SelectedIndexChanged += new System.EventHandler(this.listBox5_SelectedIndexChanged);
             this.listBox5.Location = new System.Drawing.Point(10, 415);
             this.listBox5.Name = "listBox5";
             this.listBox5.Size = new System.Drawing.Size(150, 108);
@@ -277,6 +279,7 @@ namespace GuardaQuelCAZZOkeVUOI
             // 
             // listBox6
             // 
+            this.listBox6.SelectedIndexChanged += new System.EventHandler(this.listBox6_SelectedIndexChanged);
             this.listBox6.Location = new System.Drawing.Point(10, 543);
             this.listBox6.Name = "listBox6";
             this.listBox6.Size = new System.Drawing.Size(150, 134);
@@ -362,6 +365,7 @@ namespace GuardaQuelCAZZOkeVUOI
             // 
             // button4
             // 
+            this.button4.Click += new System.EventHandler(this.button4_Click);
             this.button4.Location = new System.Drawing.Point(170, 576);
             this.button4.Name = "button4";
             this.button4.Size = new System.Drawing.Size(150, 23);
@@ -369,6 +373,7 @@ namespace GuardaQuelCAZZOkeVUOI
             // 
             // button5
             // 
+            this.button5.Click += new System.EventHandler(this.button5_Click);
             this.button5.Location = new System.Drawing.Point(170, 604);
             this.button5.Name = "button5";
             this.button5.Size = new System.Drawing.Size(150, 23);
@@ -376,6 +381,7 @@ namespace GuardaQuelCAZZOkeVUOI
             // 
             // button6
             // 
+            this.button6.Click += new System.EventHandler(this.button6_Click);
             this.button6.Location = new System.Drawing.Point(170, 632);
             this.button6.Name = "button6";
             this.button6.Size = new System.Drawing.Size(150, 23);
@@ -396,6 +402,7 @@ namespace GuardaQuelCAZZOkeVUOI
             // 
             // button7
             // 
+            this.button7.Click += new System.EventHandler(this.button7_Click);
             this.button7.Location = new System.Drawing.Point(485, 343);
             this.button7.Name = "button7";
             this.button7.Size = new System.Drawing.Size(145, 23);
@@ -403,6 +410,7 @@ namespace GuardaQuelCAZZOkeVUOI
             // 
             // listBox4
             // 
+            this.listBox4.SelectedIndexChanged += new System.EventHandler(this.listBox4_SelectedIndexChanged);
             this.listBox4.Location = new System.Drawing.Point(330, 372);
             this.listBox4.Name = "listBox4";
             this.listBox4.Size = new System.Drawing.Size(300, 290);
@@ -430,6 +438,7 @@ namespace GuardaQuelCAZZOkeVUOI
             // 
             // button8
             // 
+            this.button8.Click += new System.EventHandler(this.button8_Click);
             this.button8.Location = new System.Drawing.Point(640, 590);
             this.button8.Name = "button8";
             this.button8.Size = new System.Drawing.Size(170, 23);
@@ -437,6 +446,7 @@ namespace GuardaQuelCAZZOkeVUOI
             // 
             // button9
             // 
+            this.button9.Click += new System.EventHandler(this.button9_Click);
             this.button9.Location = new System.Drawing.Point(640, 618);
             this.button9.Name = "button9";
             this.button9.Size = new System.Drawing.Size(170, 23);
@@ -444,6 +454,7 @@ namespace GuardaQuelCAZZOkeVUOI
             // 
             // button10
             // 
+            this.button10.Click += new System.EventHandler(this.button10_Click);
             this.button10.Location = new System.Drawing.Point(820, 330);
             this.button10.Name = "button10";
             this.button10.Size = new System.Drawing.Size(170, 23);

@@ -197,6 +197,112 @@ namespace GuardaQuelCAZZOkeVUOI
             catch { }
         }
 
+        /// <summary>
+        /// Avvia un lavoro su un thread in background, con priorità bassa come in WEB.
+        /// </summary>
+        private Thread avvia(ThreadStart lavoro)
+        {
+            Thread t = new Thread(lavoro);
+            t.IsBackground = true;
+            t.Priority = ThreadPriority.BelowNormal;
+            t.Start();
+            return t;
+        }
+
+        private void button3_Click(object sender, EventArgs e)
+        {
+            avvia(new Threadsniffa(this).ricercageneri);
+        }
+
+        private void listBox5_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (listBox5.SelectedIndex < 0)
+                return;
+            // listBox5 parte dal mese corrente e va indietro di un mese per riga.
+            DateTime d = DateTime.Now.AddMonths(-listBox5.SelectedIndex);
+            oraadesso.Year = d.Year;
+            oraadesso.Month = d.Month;
+            ricercamesi = true;
+            avvia(new Threadsniffa(this).crealistamesi);
+        }
+
+        private void listBox6_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (listBox6.SelectedIndex >= 0)
+                avvia(new Threadsniffa(this).cercadvdmesi);
+        }
+
+        private void button4_Click(object sender, EventArgs e)
+        {
+            avvia(new Threadsniffa(this).cercaclassifica);
+        }
+
+        private void button5_Click(object sender, EventArgs e)
+        {
+            avvia(new Threadsniffa(this).vaitutti);
+        }
+
+        private void button6_Click(object sender, EventArgs e)
+        {
+            avvia(new Threadsniffa(this).compilaultimeuscitestreaming);
+        }
+
+        private void button7_Click(object sender, EventArgs e)
+        {
+            avvia(new Threadsniffa(this).cercatramiteattore);
+        }
+
+        /// <summary>
+        /// Il titolo scelto va nella ricerca e nel trailer, e si scarica la sua locandina.
+        /// </summary>
+        private void listBox4_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (listBox4.SelectedItem == null)
+                return;
+            textBox1.Text = listBox4.SelectedItem.ToString();
+            rictrailer = textBox1.Text;
+            urlimmaginefilm = "http://images.google.it/images?hl=it&q=" + rictrailer.Replace(" ", "+");
+            avvia(new Threadsniffa(this).scaricaimmagine);
+        }
+
+        /// <summary>
+        /// Cerca il trailer del titolo scelto in listBox4 (o di textBox1) e lo mostra in cicciona;
+        /// con checkBox1 i trailer di listBox4 vanno uno dopo l'altro dal titolo scelto.
+        /// </summary>
+        private void button8_Click(object sender, EventArgs e)
+        {
+            if (listBox4.SelectedItem != null)
+            {
+                rictrailer = listBox4.SelectedItem.ToString();
+                puntopartenzatrailer = listBox4.SelectedIndex;
+            }
+            else
+                rictrailer = textBox1.Text;
+            try { TTXV4.Abort(); }
+            catch { }
+            if (cicciona.IsDisposed)
+                cicciona = new WEB(this);
+            cicciona.Show();
+            // WEB_Load nasconde il menu: per i trailer va mostrato.
+            cicciona.menuStrip1.Visible = true;
+            TTXV4 = avvia(new Threadsniffa(this).cercatrailerfilm);
+        }
+
+        private void button9_Click(object sender, EventArgs e)
+        {
+            if (adessowiki.IsDisposed)
+                adessowiki = new WEB(this);
+            avvia(new Threadsniffa(this).cercawiki);
+            adessowiki.Show();
+        }
+
+        private void button10_Click(object sender, EventArgs e)
+        {
+            if (telef.IsDisposed)
+                telef = new Telefilm(this);
+            telef.Show();
+        }
+
         private void webBrowser_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
         {
             doctxt = ((WebBrowser)sender).DocumentText;

@@ -53,6 +53,8 @@ namespace GuardaQuelCAZZOkeVUOI
             // 
             // listBox1
             // 
+            this.listBox1.HorizontalScrollbar = true;
+            this.listBox1.SelectedIndexChanged += new System.EventHandler(this.listBox1_SelectedIndexChanged);
             this.listBox1.Location = new System.Drawing.Point(10, 52);
             this.listBox1.Name = "listBox1";
             this.listBox1.Size = new System.Drawing.Size(250, 264);
@@ -79,6 +81,8 @@ namespace GuardaQuelCAZZOkeVUOI
             // 
             // listBox2
             // 
+            this.listBox2.HorizontalScrollbar = true;
+            this.listBox2.SelectedIndexChanged += new System.EventHandler(this.listBox2_SelectedIndexChanged);
             this.listBox2.Location = new System.Drawing.Point(270, 52);
             this.listBox2.Name = "listBox2";
             this.listBox2.Size = new System.Drawing.Size(250, 264);
@@ -92,6 +96,7 @@ namespace GuardaQuelCAZZOkeVUOI
             // 
             // button1
             // 
+            this.button1.Click += new System.EventHandler(this.button1_Click);
             this.button1.Location = new System.Drawing.Point(10, 340);
             this.button1.Name = "button1";
             this.button1.Size = new System.Drawing.Size(120, 23);
@@ -107,6 +112,7 @@ namespace GuardaQuelCAZZOkeVUOI
             // listBox3
             // 
             this.listBox3.HorizontalScrollbar = true;
+            this.listBox3.DoubleClick += new System.EventHandler(this.listBox3_DoubleClick);
             this.listBox3.Location = new System.Drawing.Point(10, 370);
             this.listBox3.Name = "listBox3";
             this.listBox3.Size = new System.Drawing.Size(510, 186);
@@ -145,6 +151,7 @@ namespace GuardaQuelCAZZOkeVUOI
             this.Controls.Add(this.pictureBox2);
             this.Name = "Telefilm";
             this.Text = "Telefilm e cartoni";
+            this.Load += new System.EventHandler(this.Telefilm_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
 

@@ -120,10 +120,9 @@ namespace GuardaQuelCAZZOkeVUOI
 
                                 int hic = int.Parse(ora.Substring(0, ora.IndexOf(":")));
                                 int mic = int.Parse(ora.Substring(ora.IndexOf(":") + 1));
-                                // When the earlier time is not later than now in hour or minute,
-                                // and the next time is still ahead, the earlier title is the one
-                                // airing now.
-                                if (!(hc > nowx.Hour || mc > nowx.Minute))
+                                // When the earlier time is not later than now and the next time
+                                // is still ahead, the earlier title is the one airing now.
+                                if (!(hc > nowx.Hour || (hc == nowx.Hour && mc > nowx.Minute)))
                                 {
                                     if (hic > nowx.Hour) attuale = suff;
                                     else
@@ -192,7 +191,7 @@ namespace GuardaQuelCAZZOkeVUOI
 
                                 int hic = int.Parse(orario.Substring(0, orario.IndexOf(":")));
                                 int mic = int.Parse(orario.Substring(orario.IndexOf(":") + 1));
-                                if (!(hc > nowx.Hour || mc > nowx.Minute))
+                                if (!(hc > nowx.Hour || (hc == nowx.Hour && mc > nowx.Minute)))
                                 {
                                     if (hic > nowx.Hour) attuale = nome;
                                     else

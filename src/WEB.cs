@@ -60,7 +60,7 @@ namespace GuardaQuelCAZZOkeVUOI
            try
            {
                mio.puntopartenzatrailer++;
-               if (mio.puntopartenzatrailer > mio.listBox4.Items.Count)
+               if (mio.puntopartenzatrailer >= mio.listBox4.Items.Count)
                {
                    mio.puntopartenzatrailer = 0;
                }

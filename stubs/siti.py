@@ -53,6 +53,16 @@ def cerca_film(q):
     return [f for f in FILM if w and all(p in f['titolo'].lower() for p in w)]
 
 
+def per_anno(elenco):
+    return sorted(elenco, key=lambda f: (-f['anno'], f['titolo']))
+
+
+def cerca_titoli(q):
+    """Films, series and cartoons whose title holds every word of the query."""
+    w = parole(q)
+    return [v for k in ('film', 'telefilm', 'cartoni') for v in CAT.get(k, []) if w and all(p in v['titolo'].lower() for p in w)]
+
+
 def cerca_pagine(q):
     """Every servable page holding all the query words, the ones matching in the title first."""
     w = parole(q)
@@ -131,6 +141,11 @@ def ricerca(q, nome='s'):
     return cerca_film(primo(q, nome).replace('"', ''))
 
 
+def ricerca_o_ultimi(q):
+    """A site's search when the query has s=, else its latest films, newest first."""
+    return ricerca(q) if 's' in q else per_anno(FILM)
+
+
 def elenco_link(f, fmt, sep=''):
     return sep.join(fmt % (u, etichetta(f, n)) for n, u in f['link'])
 
@@ -148,6 +163,8 @@ def guardafilm(path, q):
         righe = ''.join('<font color="#423732"><b>%s</b></font> <a href="http://www.guardafilm.net/film/%s.htm">Guarda</a><br>\n'
                         % (f['titolo'], slug(f['titolo'])) for f in FILM if f['titolo'].lower().startswith(m.group(1).lower()))
         return html('Film con la lettera ' + m.group(1), '<font color="#423732"><b>PAG. %s</b></font><br>\n%s' % (m.group(1).upper(), righe))
+    if path == '/ultimiinseriti.htm':
+        return html('Ultimi inseriti', ''.join('<b>%s</b><br>\n' % f['titolo'] for f in per_anno(FILM)))
     return guardafilm_post(path)
 
 
@@ -180,11 +197,13 @@ cineblog_post = post(lambda f: 'http://cineblog01.com/film/%s/' % slug(f['titolo
 
 @sito('cineblog01.com', 'www.cineblog01.com')
 def cineblog(path, q):
-    if path == '/film/' and 's' in q:
+    if not path.startswith('/film/'):
+        return cineblog_serie(path, q)
+    if path == '/film/':
         return html('Risultati', ''.join(
             '<div id="covershot"><a href="http://cineblog01.com/img/%s.jpg"><img src="http://cineblog01.com/img/%s.jpg"></a></div>\n'
             '<div id="post-title"><a href="http://cineblog01.com/film/%s/"><h3>%s</h3></a></div>\n'
-            % (slug(f['titolo']), slug(f['titolo']), slug(f['titolo']), f['titolo']) for f in ricerca(q)))
+            % (slug(f['titolo']), slug(f['titolo']), slug(f['titolo']), f['titolo']) for f in ricerca_o_ultimi(q)))
     return cineblog_post(path)
 
 
@@ -243,10 +262,10 @@ streambiz_post = post(lambda f: 'http://www.film-stream.biz/%s/' % slug(f['titol
 
 @sito('www.film-stream.biz', 'film-stream.biz')
 def streambiz(path, q):
-    if path == '/' and 's' in q:
+    if path == '/':
         return html('Risultati', ''.join(
             '<div class="galleryitem"><a href="http://www.film-stream.biz/%s/" title="Permanent Link to %s"><img src="x.jpg"></a><p></p></div>\n'
-            % (slug(f['titolo']), f['titolo']) for f in ricerca(q)))
+            % (slug(f['titolo']), f['titolo']) for f in ricerca_o_ultimi(q)))
     return streambiz_post(path)
 
 
@@ -280,13 +299,13 @@ watch_post = post(lambda f: 'http://watch.altervista.org/blog/%s/' % slug(f['tit
 
 @sito('watch.altervista.org')
 def watch(path, q):
-    if path == '/blog/' and 's' in q:
-        trovati = ricerca(q)
+    if path == '/blog/':
+        trovati = ricerca_o_ultimi(q)
         pagina = int(primo(q, 'paged', '1'))
-        pagine = max(1, (len(trovati) + 1) // 2)
+        pagine = max(1, (len(trovati) + 1) // 2) if 's' in q else 1
         return html('Risultati', '<span class="pages">Page %d of %d:</span>\n%s' % (pagina, pagine, ''.join(
             '<div class="post-meta"><a href="http://watch.altervista.org/blog/%s/" title="Streaming : %s">%s</a></div>\n'
-            % (slug(f['titolo']), f['titolo'], f['titolo']) for f in trovati[2 * pagina - 2:2 * pagina])))
+            % (slug(f['titolo']), f['titolo'], f['titolo']) for f in (trovati[2 * pagina - 2:2 * pagina] if 's' in q else trovati))))
     return watch_post(path)
 
 
@@ -305,7 +324,237 @@ def linkstreaming(path, q):
             '<h2><a href="http://www.linkstreaming.com/%s/" rel="bookmark" title="%s">Streaming : %s</a></h2>\n%s\n'
             % (slug(f['titolo']), f['titolo'], f['titolo'], linkstreaming_corpo(f))
             for f in ricerca(q)) + '<!-- begin sidebar -->')
+    if path.startswith(('/category/serie-tv/', '/serie/')):
+        return linkstreaming_serie(path, q)
+    m = re.match(r'^/category/films/page/(\d+)$', path)
+    if m:
+        n, ultimi = int(m.group(1)), per_anno(FILM)
+        return html('Film', ''.join('<img style="float:left;margin:0px 5px 0px 0px;border:0;" src="x.jpg"><a href="http://www.linkstreaming.com/%s/">%s</a>\n'
+                                    % (slug(f['titolo']), f['titolo']) for f in ultimi[4 * n - 4:4 * n])
+                    + ('<a href="%d">Pagina successiva</a>' % (n + 1) if 4 * n < len(ultimi) else ''))
     return linkstreaming_post(path)
+
+
+# --- film lists ---
+
+@sito('www.movieplayer.it')
+def movieplayer(path, q):
+    if path == '/film/archivio/':
+        pagina = int(primo(q, 'pagina', '1'))
+        scelti = [f for f in FILM if f['genere'] == primo(q, 'genere')][2 * pagina - 2:2 * pagina]
+        return html('Archivio film', ''.join('<div class="divtitolo" ><a href="http://www.movieplayer.it/film/%s/">%s</a></div>\n'
+                                             % (slug(f['titolo']), f['titolo']) for f in scelti))
+    m = re.match(r'^/homevideo/ultime-uscite/(?:(\d+)/(\d+))?$', path)
+    if m:
+        mese = '%04d-%02d' % (int(m.group(1)), int(m.group(2))) if m.group(1) else __import__('time').strftime('%Y-%m')
+        return html('Ultime uscite in DVD', ''.join('<div class="txt18px"><a href="http://www.movieplayer.it/film/%s/">%s</a></div>\n'
+                                                    % (slug(f['titolo']), f['titolo']) for f in FILM if f['dvd'] == mese))
+    m = re.match(r'^/homevideo/archivio/order/is_null_asc__rank0_asc/page/(\d+)/$', path)
+    if m:
+        pagina = int(m.group(1))
+        return html('Archivio DVD', ''.join('<div class="archive_single"><a href="http://www.movieplayer.it/film/%s/" title="%s">%s</a></div>\n'
+                                            % (slug(f['titolo']), f['titolo'], f['titolo']) for f in FILM[5 * pagina - 5:5 * pagina]))
+
+
+MESI = ['gen', 'feb', 'mar', 'apr', 'mag', 'giu', 'lug', 'ago', 'set', 'ott', 'nov', 'dic']
+
+
+@sito('filmup.leonardo.it')
+def filmup(path, q):
+    m = re.match(r'^/cinema_([a-z]{3})(\d{4})\.htm$', path)
+    if m and m.group(1) in MESI:
+        mese = '%s-%02d' % (m.group(2), MESI.index(m.group(1)) + 1)
+        righe = ''.join('<a class="filmup" href="http://filmup.leonardo.it/sc_%s.htm">%s</a><br>\n' % (slug(f['titolo']), f['titolo'])
+                        for f in FILM if f['cinema'] == mese)
+        return html('Uscite al cinema', '<font class="filmup">%s</font><br>\n%s<img src="http://filmup.leonardo.it/logo.gif">\n'
+                    '<!-- contenuto FilmUP.com end -->' % (m.group(1).capitalize(), righe)), 'ascii'
+
+
+@sito('www.hitparadeitalia.it')
+def hitparade(path, q):
+    m = re.match(r'^/bof/boi/boi(\d{4})\.htm$', path)
+    if m:
+        righe = ''.join('<li><b>%s</b> - regia di %s</li>\n' % (f['titolo'], f['regista']) for f in FILM if f['anno'] == int(m.group(1)))
+        return html('Box office ' + m.group(1), '<!== CORPO CENTRALE>\n<ol>\n%s</ol>\n<!== Frame a destra>' % righe), 'ascii'
+
+
+CLASSIFICHE = {'crit': lambda: sorted(FILM, key=lambda f: f['titolo']), 'pub': lambda: per_anno(FILM),
+               '2': lambda: sorted(FILM, key=lambda f: f['regista']), '3': lambda: sorted(FILM, key=lambda f: f['genere']),
+               '1989': lambda: [f for f in FILM if f['anno'] <= 1989], '1999': lambda: [f for f in FILM if 1990 <= f['anno'] <= 1999],
+               '2000': lambda: [f for f in per_anno(FILM) if f['anno'] >= 2000]}
+GENERI = {'anim': 'animazione', 'arte': 'drammatico', 'avv': 'avventura', 'comm': 'commedia', 'fant': 'fantasy', 'fs': 'fantascienza',
+          'gial': 'thriller', 'hor': 'horror', 'noir': 'thriller', 'sport': 'sport', 'viol': 'azione'}
+
+
+@sito('www.classifiche-cinema.example')
+def classifiche(path, q):
+    m = re.match(r'^/classifichefilm(\w+)\.htm$', path)
+    if m and (m.group(1) in CLASSIFICHE or m.group(1) in GENERI):
+        elenco = CLASSIFICHE[m.group(1)]() if m.group(1) in CLASSIFICHE else [f for f in FILM if f['genere'] == GENERI[m.group(1)]]
+        righe = ''.join(('<tr class=riga><td>%d</td><td><a href="http://www.classifiche-cinema.example/film/%s.htm">%s</a></td></tr>\n'
+                         if i % 2 == 0 else '<tr class=riga><td>%d</td><td style="font-weight:bold">%s%s</td></tr>\n')
+                        % (i + 1, slug(f['titolo']) if i % 2 == 0 else '', f['titolo']) for i, f in enumerate(elenco))
+        return html('Classifica', "<table cellpadding=1 cellspacing=0 border=0 class='base' WIDTH=100%%>\n%s</table>" % righe)
+
+
+@sito('www.filmtv-palinsesto.example')
+def palinsesto(path, q):
+    if path != '/film-in-tv.php':
+        return None
+    import datetime
+    g = primo(q, 'g')
+    giorno = datetime.date(int(g[4:]), int(g[2:4]), int(g[:2])) if g else datetime.date.today()
+    righe = ''
+    for i, ora in enumerate(['06,30', '09,00', '12,15', '15,00', '18,30', '21,15']):
+        f = FILM[(i + giorno.toordinal()) % len(FILM)]
+        titolo = ('<a class="linktabella" style="font-size:100%%;" href="http://www.filmtv-palinsesto.example/%s"><b>%s</b></a>' % (slug(f['titolo']), f['titolo'])
+                  if i % 2 == 0 else '<span style="letter-spacing: 1px;">Rete %d</span> <span style="letter-spacing: 1px;">%s</span>' % (i, f['titolo']))
+        righe += '<tr><td style="width:5%%;">%s</td><td>%s</td></tr>\n' % (ora, titolo)
+    return html('Film in TV', '<table>\n%s</table>' % righe), 'iso-8859-1'
+
+
+# --- actors' filmographies and the posters of the image search ---
+
+def attori():
+    return sorted(set(a for f in FILM for a in f['attori']))
+
+
+def filmografia(attore):
+    return [f for f in per_anno(FILM) if attore in f['attori']]
+
+
+@indice
+def indice_filmografie():
+    for a in attori():
+        yield ('http://www.mymovies.it/filmografia/?a=%s' % slug(a), a + ' filmografia - MYmovies',
+               'Filmografia di %s: %s' % (a, ', '.join(f['titolo'] for f in filmografia(a))))
+
+
+@sito('www.mymovies.it', 'mymovies.it')
+def mymovies(path, q):
+    if path == '/filmografia/':
+        pagina = int(primo(q, 'page', '1'))
+        scelti = [a for a in attori() if slug(a) == primo(q, 'a')]
+        return scelti and html(scelti[0] + ' filmografia', ''.join(
+            '<div style="clear:both; height:10px;"></div><a href="http://www.mymovies.it/film/%s/" title="%s">%s</a>\n'
+            % (slug(f['titolo']), f['titolo'], f['titolo']) for f in filmografia(scelti[0])[3 * pagina - 3:3 * pagina]))
+
+
+@sito('images.google.it')
+def immagini(path, q):
+    if path == '/images':
+        return html('Immagini', ''.join('<div style="display:none"><a href="/imgres?imgurl=http://www.locandine.example/%s.png">'
+                                        '<img src="/imgres?imgurl=http://www.locandine.example/%s.png"></a></div>\n'
+                                        % (slug(v['titolo']), slug(v['titolo'])) for v in cerca_titoli(primo(q, 'q'))))
+
+
+FONT = {c: int(b, 16) for c, b in zip('ABCDEFGHIJKLMNOPQRSTUVWXYZ0123456789', (
+    '7bed 7aef 7927 6b6e 79e7 79e4 796f 5bed 7497 1257 5bad 4927 5fed 7b6d 7b6f 7be4 7b79 7bea 79cf 7492 5b6f 5b6a 5bfd 5aad 5a92 72a7 '
+    '7b6f 2492 73e7 73cf 5bc9 79cf 79ef 7249 7bef 7bcf').split())}
+
+
+@sito('www.locandine.example')
+def locandina(path, q):
+    """A blank poster with the title written on it, drawn as a PNG."""
+    import struct
+    import zlib
+    testo = path.strip('/').rsplit('.', 1)[0].replace('-', ' ').upper()[:24]
+    w, h = 4 * len(testo) * 3 + 6, 27
+    punti = [[255] * w for _ in range(h)]
+    for i, c in enumerate(testo):
+        for b in range(15):
+            if FONT.get(c, 0) >> (14 - b) & 1:
+                for dy in range(3):
+                    for dx in range(3):
+                        punti[6 + 3 * (b // 3) + dy][3 + 12 * i + 3 * (b % 3) + dx] = 0
+    grezzi = b''.join(b'\x00' + bytes(v for p in riga for v in (p, p, p)) for riga in punti)
+
+    def blocco(t, d):
+        return struct.pack('>I', len(d)) + t + d + struct.pack('>I', zlib.crc32(t + d))
+    return (b'\x89PNG\r\n\x1a\n' + blocco(b'IHDR', struct.pack('>IIBBBBB', w, h, 8, 2, 0, 0, 0))
+            + blocco(b'IDAT', zlib.compress(grezzi)) + blocco(b'IEND', b''))
+
+
+# --- trailers and the encyclopedia ---
+
+@sito('www.youtube.com')
+def youtube(path, q):
+    if path == '/results':
+        cercate = set(parole(primo(q, 'search_query').replace('"', ' ')))
+        return html('YouTube', ''.join(
+            '<li><a href="/watch?v=%s" class="ux-thumb-wrap" title="%s - trailer italiano"><span class="hovercard-duration">%s</span></a></li>\n'
+            % (slug(f['titolo']), f['titolo'], f['durata']) for f in FILM if set(parole(f['titolo'])) <= cercate))
+
+
+@indice
+def indice_wikipedia():
+    for f in FILM:
+        yield ('http://it.wikipedia.org/wiki/' + f['titolo'].replace(' ', '_'), f['titolo'] + ' - Wikipedia',
+               '<p><b>%s</b> e un film del %d diretto da %s, con %s.</p>' % (f['titolo'], f['anno'], f['regista'], ', '.join(f['attori'])))
+
+
+@sito('it.wikipedia.org')
+def wikipedia(path, q):
+    for u, t, testo in indice_wikipedia():
+        if urlsplit(u).path == path:
+            return html(t, testo)
+
+
+# --- series and cartoons ---
+
+SEZIONI = {'serietv': 'telefilm', 'anime': 'cartoni'}
+
+
+def sezione_cineblog(v):
+    return ''.join('<p><span style="color: #000000;">%s</span></p>\n%s' % (nome, ''.join(
+        '<a href="%s">%s</a><br />\n' % (u, n) for n, u in v['link'] if ('megaupload' in u) == (nome == 'Download')))
+        for nome in ('Streaming', 'Download')) + '<!-- You can start editing here. -->'
+
+
+def cineblog_serie(path, q):
+    m = re.match(r'^/(serietv|anime)/(?:([a-z0-9-]+)/)?$', path)
+    if not m:
+        return None
+    voci = CAT[SEZIONI[m.group(1)]]
+    if m.group(2):
+        scelti = [v for v in voci if slug(v['titolo']) == m.group(2)]
+        return scelti and html(scelti[0]['titolo'], sezione_cineblog(scelti[0]))
+    pagina = int(primo(q, 'paged', '1'))
+    return html(m.group(1), ''.join('<div id="post-title"><a href="http://cineblog01.com/%s/%s/"><h3>%s</h3></a></div>\n'
+                                    % (m.group(1), slug(v['titolo']), v['titolo']) for v in voci[2 * pagina - 2:2 * pagina])
+                + '<span class="pages">Pagina %d di %d</span>' % (pagina, (len(voci) + 1) // 2))
+
+
+@sito('film-stream.tv', 'www.film-stream.tv')
+def film_stream_tv(path, q):
+    elenchi = {'/anime/': ('cartoni', '<p>'), '/serietv/lista-tv/': ('telefilm', '<p style="text-align: left;">')}
+    if path in elenchi:
+        chiave, p = elenchi[path]
+        return html('Lista', ''.join('%s<strong>\u203a\u203a <a href="http://film-stream.tv/%s/%s/">%s</a></strong> (%d episodi)</p>\n'
+                                     % (p, chiave, slug(v['titolo']), v['titolo'], len(v['link'])) for v in CAT[chiave]))
+    m = re.match(r'^/(telefilm|cartoni)/([a-z0-9-]+)/$', path)
+    scelti = m and [v for v in CAT[m.group(1)] if slug(v['titolo']) == m.group(2)]
+    if scelti:
+        return html(scelti[0]['titolo'], '<div class="postdets"><strong>Titolo:</strong> %s<br />\n%s<a href="http://film-stream.tv/">Home</a>\n'
+                    '<!-- BEGIN SMOWTION TAG - 468x60 --></div>' % (scelti[0]['titolo'], ''.join(
+                        '<a href="%s">%s</a><br />\n' % (u, n) for n, u in scelti[0]['link'])))
+
+
+GRUPPI = {'0-9': '0123456789', 'a-f': 'abcdef', 'g-l': 'ghijkl', 'm-r': 'mnopqr', 's-z': 'stuvwxyz'}
+
+
+def linkstreaming_serie(path, q):
+    m = re.match(r'^/category/serie-tv/([0-9a-z-]+)/page/(\d+)$', path)
+    if m and m.group(1) in GRUPPI:
+        voci = [t for t in CAT['telefilm'] if t['titolo'][0].lower() in GRUPPI[m.group(1)]]
+        n = int(m.group(2))
+        return html('Serie TV', ''.join('<img style="float:left;margin:0px 5px 0px 0px;border:0;" src="x.jpg"><a href="http://www.linkstreaming.com/serie/%s/">%s</a>\n'
+                                        % (slug(t['titolo']), t['titolo']) for t in voci[n - 1:n]) + ('<a href="%d">Pagina successiva</a>' % (n + 1) if n < len(voci) else ''))
+    m = re.match(r'^/serie/([a-z0-9-]+)/$', path)
+    scelti = m and [t for t in CAT['telefilm'] if slug(t['titolo']) == m.group(1)]
+    if scelti:
+        return html(scelti[0]['titolo'], '<div class="dateright">Serie TV</div>\n%s<rdf:RDF xmlns:trackback="http://madskills.com/public/xml/rss/module/trackback/"></rdf:RDF>'
+                    % ''.join('<p>%s: <a href="%s">Guarda</a></p>\n' % (n, u) for n, u in scelti[0]['link']))
 
 
 # --- search engines ---
@@ -363,7 +612,7 @@ class Proxy(BaseHTTPRequestHandler):
         risposta = None
         if host in SITI:
             risposta = SITI[host](parti.path or '/', parse_qs(parti.query))
-        if risposta is None:
+        if not risposta:
             self.send_error(404)
             return
         if isinstance(risposta, bytes):

@@ -21,6 +21,7 @@ namespace Tests
 
         static Aiuto()
         {
+            Program.preparathread();
             string dir = AppDomain.CurrentDomain.BaseDirectory;
             while (!Directory.Exists(Path.Combine(dir, "stubs")))
                 dir = Path.GetDirectoryName(dir.TrimEnd('/'));
@@ -47,18 +48,23 @@ namespace Tests
         }
 
         /// <summary>
-        /// Fa girare i messaggi della finestra finché la condizione vale o il tempo scade.
+        /// Attende finché la condizione vale o il tempo scade. I messaggi della finestra si
+        /// elaborano durante l'attesa solo se richiesto (chiudere una finestra da un thread li
+        /// aspetta): sotto Mono un disegno mentre un thread scrive nei controlli può corrompere
+        /// la memoria di libgdiplus.
         /// </summary>
-        public static bool Attendi(Func<bool> cond, int ms)
+        public static bool Attendi(Func<bool> cond, int ms, bool messaggi = false)
         {
             Stopwatch sw = Stopwatch.StartNew();
             while (!cond())
             {
                 if (sw.ElapsedMilliseconds > ms)
                     return false;
-                Application.DoEvents();
+                if (messaggi)
+                    Application.DoEvents();
                 Thread.Sleep(50);
             }
+            Application.DoEvents();
             return true;
         }
     }

@@ -14,7 +14,7 @@ namespace Tests
             Assert.True(f.Opacity < 1);
             Assert.True(Aiuto.Attendi(() => f.aki.label1.Text != "", 2000));
             Assert.NotEqual("", f.aki.pi);
-            Assert.True(Aiuto.Attendi(() => f.aki.IsDisposed, 21000));
+            Assert.True(Aiuto.Attendi(() => f.aki.IsDisposed, 21000, true));
             Assert.Equal(1.0, f.Opacity);
             Assert.False(f.unavoltasola);
 

@@ -130,5 +130,22 @@ namespace Tests
             Assert.DoesNotContain(r, s => s.IndexOf("movshare") >= 0);
             f.Close();
         }
+    
+        [Fact]
+        public void ConMoltiRisultatiProponeIlFiltroCheTieneSoloLeRigheConIlSuoTesto()
+        {
+            Form1 f = Cerca("drago", "");
+            Assert.True(f.listBox1.Items.Count > 35, f.listBox1.Items.Count.ToString());
+            Assert.True(f.textBox3.Visible && f.label20.Visible);
+            Assert.Equal("drago", f.textBox3.Text);
+            Assert.Equal(f.listatemporaneav.Count, f.listBox1.Items.Count);
+
+            f.textBox3.Text = "Vendetta";
+            string[] r = Righe(f.listBox1);
+            Assert.NotEmpty(r);
+            Assert.All(r, s => Assert.Contains("vendetta", s.ToLowerInvariant()));
+            Assert.Equal(f.listatemporaneav.Count(s => s.ToLowerInvariant().IndexOf("vendetta") >= 0), r.Length);
+            f.Close();
+        }
     }
 }
