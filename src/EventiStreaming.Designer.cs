@@ -53,6 +53,7 @@ namespace GuardaQuelCAZZOkeVUOI
             // 
             // button1
             // 
+            this.button1.Click += new System.EventHandler(this.button1_Click);
             this.button1.Location = new System.Drawing.Point(320, 8);
             this.button1.Name = "button1";
             this.button1.Size = new System.Drawing.Size(75, 23);
@@ -82,6 +83,7 @@ namespace GuardaQuelCAZZOkeVUOI
             // listBox1
             // 
             this.listBox1.HorizontalScrollbar = true;
+            this.listBox1.DoubleClick += new System.EventHandler(this.listBox1_DoubleClick);
             this.listBox1.Location = new System.Drawing.Point(10, 40);
             this.listBox1.Name = "listBox1";
             this.listBox1.Size = new System.Drawing.Size(690, 186);
@@ -95,6 +97,7 @@ namespace GuardaQuelCAZZOkeVUOI
             // 
             // button2
             // 
+            this.button2.Click += new System.EventHandler(this.button2_Click);
             this.button2.Location = new System.Drawing.Point(10, 293);
             this.button2.Name = "button2";
             this.button2.Size = new System.Drawing.Size(120, 23);
@@ -102,6 +105,7 @@ namespace GuardaQuelCAZZOkeVUOI
             // 
             // button3
             // 
+            this.button3.Click += new System.EventHandler(this.button3_Click);
             this.button3.Location = new System.Drawing.Point(135, 293);
             this.button3.Name = "button3";
             this.button3.Size = new System.Drawing.Size(120, 23);
@@ -116,6 +120,7 @@ namespace GuardaQuelCAZZOkeVUOI
             // 
             // textBox2
             // 
+            this.textBox2.TextChanged += new System.EventHandler(this.textBox2_TextChanged);
             this.textBox2.Location = new System.Drawing.Point(310, 295);
             this.textBox2.Name = "textBox2";
             this.textBox2.Size = new System.Drawing.Size(200, 20);

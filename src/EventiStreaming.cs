@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace GuardaQuelCAZZOkeVUOI
@@ -33,6 +34,48 @@ namespace GuardaQuelCAZZOkeVUOI
         public void numeraris()
         {
             label5.Text = listBox1.Items.Count.ToString();
+        }
+
+        private void avvia(ThreadStart lavoro)
+        {
+            Thread t = new Thread(lavoro);
+            t.IsBackground = true;
+            t.Priority = ThreadPriority.BelowNormal;
+            t.Start();
+        }
+
+        private void button1_Click(object sender, EventArgs e)
+        {
+            listBox1.Items.Clear();
+            listBox3.Items.Clear();
+            listalink.Clear();
+            label4.Text = "";
+            pictureBox1.Image = Properties.Resources.lente_di_ingrandimento_zoom;
+            avvia(new ThreadLinkstreaming(mio).ricercaeventi);
+        }
+
+        private void button2_Click(object sender, EventArgs e)
+        {
+            listBox2.Items.Clear();
+            listatotale.Clear();
+            avvia(new ThreadLinkstreaming(mio).prossimamentestreaming);
+        }
+
+        private void button3_Click(object sender, EventArgs e)
+        {
+            listBox2.Items.Clear();
+            listatotale.Clear();
+            avvia(new ThreadLinkstreaming(mio).aggiornaattualmenteinonda);
+        }
+
+        private void textBox2_TextChanged(object sender, EventArgs e)
+        {
+            filtra(textBox2.Text);
+        }
+
+        private void listBox1_DoubleClick(object sender, EventArgs e)
+        {
+            mio.aprilink(sender, e);
         }
     }
 }

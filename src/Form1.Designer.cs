@@ -462,6 +462,7 @@ namespace GuardaQuelCAZZOkeVUOI
             // 
             // button11
             // 
+            this.button11.Click += new System.EventHandler(this.button11_Click);
             this.button11.Location = new System.Drawing.Point(820, 358);
             this.button11.Name = "button11";
             this.button11.Size = new System.Drawing.Size(170, 23);

@@ -303,6 +303,13 @@ namespace GuardaQuelCAZZOkeVUOI
             telef.Show();
         }
 
+        private void button11_Click(object sender, EventArgs e)
+        {
+            if (eventiparticolari.IsDisposed)
+                eventiparticolari = new EventiStreaming(this);
+            eventiparticolari.Show();
+        }
+
         private void webBrowser_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
         {
             doctxt = ((WebBrowser)sender).DocumentText;

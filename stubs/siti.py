@@ -557,6 +557,54 @@ def linkstreaming_serie(path, q):
                     % ''.join('<p>%s: <a href="%s">Guarda</a></p>\n' % (n, u) for n, u in scelti[0]['link']))
 
 
+# --- live sport events (these pages are read as UTF-7: plain ASCII, no plus sign) ---
+
+def eventi_link(e, sito):
+    return [l for l in e['link'] if l[0] == sito]
+
+
+@sito('livetv.ru', 'www.livetv.ru')
+def livetv(path, q):
+    if path == '/it/allupcoming/':
+        righe = ''.join('</tr><tr><td><img src="http://livetv.ru/img/%s.gif" alt="%s"></td><td><a class="live" href="/it/eventinfo/%d/">%s</a><br>'
+                        '<span class="evdesc">%s alle %s<br>(%s. %s)</span></td>' % (e['sport'].lower(), e['sport'], e['id'], e['nome'], e['giorno'], e['ora'],
+                                                                                  e['sport'], e['torneo']) for e in CAT['eventi'])
+        return html('LiveTV', '<span class="date">Oggi e prossimi giorni</span>\n<b>Tutte le diffusioni</b>\n<table><tr><th>Sport</th><th>Evento</th>%s</tr></table>'
+                    % righe), 'ascii'
+    m = re.match(r'^/it/eventinfo/(\d+)/$', path)
+    scelti = m and [e for e in CAT['eventi'] if e['id'] == int(m.group(1))]
+    if scelti:
+        return html(scelti[0]['nome'], ''.join(
+            '<table><tr><td>Link #%d</td><td><img src="x.gif" alt="%s"></td><td class="bitrate">%d kbps</td><td><div style="background-color:#0f0">%s&nbsp;</div></td>'
+            '<td><a target="_blank" href="%s">Guarda</a></td><td><span class="graydesc"><b>%s</b> %s</span></td></tr></table>\n'
+            % (i + 1, l[2], l[3], l[4], l[6], l[5], l[1]) for i, l in enumerate(eventi_link(scelti[0], 'livetv')))), 'ascii'
+
+
+@sito('www.rojadirecta.org', 'rojadirecta.org')
+def rojadirecta(path, q):
+    if path == '/':
+        return html('Rojadirecta', '<p>%s</p>\n' % ('Agenda degli eventi sportivi in diretta. ' * 4) + ''.join(
+            '<div class="menutitle"><span class="t">%s</span> <span class="en">%s</span>%s <b>%s</b></div>\n'
+            '<table><tr><th>#</th><th>Nome</th><th>Lingua</th><th>Tipo</th><th>Kbps</th><th>Link</th></tr>\n%s</table>\n'
+            % (e['ora'], e['sport'], e['torneo'], e['nome'], ''.join('<tr><td>%d</td><td>%s</td><td>%s</td><td>%s</td><td>%d</td><td><a href="%s">Vai</a></td></tr>\n'
+                                                               % (i + 1, l[1], l[5], l[2], l[3], l[6]) for i, l in enumerate(eventi_link(e, 'rojadirecta'))))
+            for e in CAT['eventi'])), 'ascii'
+
+
+@sito('www.myp2p.eu', 'myp2p.eu')
+def myp2p(path, q):
+    if path == '/index.php' and primo(q, 'part') == 'sports':
+        return html('MyP2P', '<table><tr><td><b><span class="subtext">Sport in diretta</span></b></td></tr>\n' + ''.join(
+            '<tr><td nowrap align="center" width="120"><b>%s</b></td><td><b><span class="subtext">%s</span></b> <b>Live!</b> <a href="event.php?id=%d">%s</a></td></tr>\n'
+            % (e['ora'], e['sport'], e['id'], e['nome']) for e in CAT['eventi']) + '</td></tr></table>'), 'ascii'
+    scelti = path == '/event.php' and [e for e in CAT['eventi'] if str(e['id']) == primo(q, 'id')]
+    if scelti:
+        return html(scelti[0]['nome'], ''.join(
+            '<tr><td width="80"><span class="">%s</span></td><td width="80"><span class="">dettagli</span></td></tr>\n'
+            '<tr><td><span class="subtext"><b>%s</b></span> <a href="%s">Vai</a> <span class="subtext">%d kbps</span></td></tr>\n'
+            % (l[1], l[2], l[6], l[3]) for l in eventi_link(scelti[0], 'myp2p'))), 'ascii'
+
+
 # --- search engines ---
 
 def primo(q, nome, d=''):
