@@ -103,7 +103,7 @@ def recensione(f):
 def indice_recensioni():
     for f in FILM:
         yield ('http://www.film-review.it/recensioni/%s.html' % slug(f['titolo']),
-               '%s (%d) - Recensione' % (f['titolo'], f['anno']), recensione(f))
+               f['titolo'] + ' - Recensione', recensione(f))
 
 
 @sito('www.film-review.it', 'film-review.it')

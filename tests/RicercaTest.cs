@@ -134,11 +134,11 @@ namespace Tests
         [Fact]
         public void ConMoltiRisultatiProponeIlFiltroCheTieneSoloLeRigheConIlSuoTesto()
         {
-            Form1 f = Cerca("drago", "");
-            Assert.True(f.listBox1.Items.Count > 35, f.listBox1.Items.Count.ToString());
+            Form1 f = Cerca("streaming", "");
+            Assert.True(f.listatemporaneav.Count > 35, f.listatemporaneav.Count.ToString());
             Assert.True(f.textBox3.Visible && f.label20.Visible);
-            Assert.Equal("drago", f.textBox3.Text);
-            Assert.Equal(f.listatemporaneav.Count, f.listBox1.Items.Count);
+            Assert.Equal("streaming", f.textBox3.Text);
+            Assert.Equal(f.listatemporaneav.Count(s => s.ToLowerInvariant().IndexOf("streaming") >= 0), f.listBox1.Items.Count);
 
             f.textBox3.Text = "Vendetta";
             string[] r = Righe(f.listBox1);
