@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Threading;
 using System.Windows.Forms;
 
 namespace GuardaQuelCAZZOkeVUOI
@@ -36,14 +35,6 @@ namespace GuardaQuelCAZZOkeVUOI
             label5.Text = listBox1.Items.Count.ToString();
         }
 
-        private void avvia(ThreadStart lavoro)
-        {
-            Thread t = new Thread(lavoro);
-            t.IsBackground = true;
-            t.Priority = ThreadPriority.BelowNormal;
-            t.Start();
-        }
-
         private void button1_Click(object sender, EventArgs e)
         {
             listBox1.Items.Clear();
@@ -51,21 +42,21 @@ namespace GuardaQuelCAZZOkeVUOI
             listalink.Clear();
             label4.Text = "";
             pictureBox1.Image = Properties.Resources.lente_di_ingrandimento_zoom;
-            avvia(new ThreadLinkstreaming(mio).ricercaeventi);
+            mio.avvia(new ThreadLinkstreaming(mio).ricercaeventi);
         }
 
         private void button2_Click(object sender, EventArgs e)
         {
             listBox2.Items.Clear();
             listatotale.Clear();
-            avvia(new ThreadLinkstreaming(mio).prossimamentestreaming);
+            mio.avvia(new ThreadLinkstreaming(mio).prossimamentestreaming);
         }
 
         private void button3_Click(object sender, EventArgs e)
         {
             listBox2.Items.Clear();
             listatotale.Clear();
-            avvia(new ThreadLinkstreaming(mio).aggiornaattualmenteinonda);
+            mio.avvia(new ThreadLinkstreaming(mio).aggiornaattualmenteinonda);
         }
 
         private void textBox2_TextChanged(object sender, EventArgs e)

@@ -200,7 +200,7 @@ namespace GuardaQuelCAZZOkeVUOI
         /// <summary>
         /// Avvia un lavoro su un thread in background, con priorità bassa come in WEB.
         /// </summary>
-        private Thread avvia(ThreadStart lavoro)
+        public Thread avvia(ThreadStart lavoro)
         {
             Thread t = new Thread(lavoro);
             t.IsBackground = true;

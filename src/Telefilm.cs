@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Threading;
 using System.Windows.Forms;
 
 namespace GuardaQuelCAZZOkeVUOI
@@ -49,17 +48,9 @@ namespace GuardaQuelCAZZOkeVUOI
                 l.Items.Add(righe[i]);
         }
 
-        private void avvia(ThreadStart lavoro)
-        {
-            Thread t = new Thread(lavoro);
-            t.IsBackground = true;
-            t.Priority = ThreadPriority.BelowNormal;
-            t.Start();
-        }
-
         private void button1_Click(object sender, EventArgs e)
         {
-            avvia(new Threadsniffa(mio).suggerimentitelefilmcartoni);
+            mio.avvia(new Threadsniffa(mio).suggerimentitelefilmcartoni);
         }
 
         /// <summary>
@@ -86,8 +77,8 @@ namespace GuardaQuelCAZZOkeVUOI
                 return;
             textBox1.Text = nome(listBox1.SelectedItem);
             mio.urlimmaginetelefilm = immagine(textBox1.Text);
-            avvia(new Threadsniffa(mio).cercatelefilm);
-            avvia(new Threadsniffa(mio).scaricaimmaginetelefilm);
+            mio.avvia(new Threadsniffa(mio).cercatelefilm);
+            mio.avvia(new Threadsniffa(mio).scaricaimmaginetelefilm);
         }
 
         private void listBox2_SelectedIndexChanged(object sender, EventArgs e)
@@ -96,8 +87,8 @@ namespace GuardaQuelCAZZOkeVUOI
                 return;
             textBox2.Text = nome(listBox2.SelectedItem);
             mio.urlimmaginemanga = immagine(textBox2.Text);
-            avvia(new Threadsniffa(mio).cercamanga);
-            avvia(new Threadsniffa(mio).scaricaimmaginemanga);
+            mio.avvia(new Threadsniffa(mio).cercamanga);
+            mio.avvia(new Threadsniffa(mio).scaricaimmaginemanga);
         }
 
         private void listBox3_DoubleClick(object sender, EventArgs e)

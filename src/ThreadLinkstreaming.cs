@@ -386,6 +386,9 @@ namespace GuardaQuelCAZZOkeVUOI
                         tutto = tutto.Substring(tutto.IndexOf("</tr>") + 6);
                     }
 
+                    // The next match is looked for after this event's table, not in its name.
+                    data1 = data1.Substring(data1.IndexOf("</table"));
+
                     if (!inserito)
                     {
                         mio2.listBox3.Items.Add("Nessun risultato, evento sportivo ricercato " + nnome);

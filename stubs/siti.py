@@ -586,6 +586,7 @@ def rojadirecta(path, q):
         return html('Rojadirecta', '<p>%s</p>\n' % ('Agenda degli eventi sportivi in diretta. ' * 4) + ''.join(
             '<div class="menutitle"><span class="t">%s</span> <span class="en">%s</span>%s <b>%s</b></div>\n'
             '<table><tr><th>#</th><th>Nome</th><th>Lingua</th><th>Tipo</th><th>Kbps</th><th>Link</th></tr>\n%s</table>\n'
+            '<p>Altri eventi sportivi in diretta streaming</p>\n'
             % (e['ora'], e['sport'], e['torneo'], e['nome'], ''.join('<tr><td>%d</td><td>%s</td><td>%s</td><td>%s</td><td>%d</td><td><a href="%s">Vai</a></td></tr>\n'
                                                                % (i + 1, l[1], l[5], l[2], l[3], l[6]) for i, l in enumerate(eventi_link(e, 'rojadirecta'))))
             for e in CAT['eventi'])), 'ascii'

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -45,6 +46,11 @@ namespace Tests
             Form1 f = new Form1();
             f.Show();
             return f;
+        }
+
+        public static string[] Righe(ListBox l)
+        {
+            return l.Items.Cast<object>().Select(o => o.ToString()).ToArray();
         }
 
         /// <summary>

@@ -7,11 +7,6 @@ namespace Tests
 {
     public class EventiTest
     {
-        static string[] Righe(System.Windows.Forms.ListBox l)
-        {
-            return l.Items.Cast<object>().Select(o => o.ToString()).ToArray();
-        }
-
         static string Indirizzo(string riga)
         {
             return riga.Substring(riga.LastIndexOf("(") + 1).TrimEnd(')');
@@ -34,21 +29,24 @@ namespace Tests
             ev.button1.PerformClick();
             Assert.NotNull(ev.pictureBox1.Image);
             Assert.True(Aiuto.Attendi(() => ev.pictureBox1.Image == null, 60000));
-            string[] r = Righe(ev.listBox1);
+            string[] r = Aiuto.Righe(ev.listBox1);
             // flash by kbps, then the WebPlayer group (Others, WebPlayer), then Sopcast (a sopcast address).
             Assert.Equal(new[] { "704", "801", "701", "802", "705", "702", "703" },
                          r.Select(s => Indirizzo(s).Substring(Indirizzo(s).LastIndexOf('/') + 1)).ToArray());
             Assert.StartsWith("** Calcio. Serie A ** 19 dicembre alle 20:45 Sopcast --> Roma - Lazio [en] 800 kbps (affidabilità 80%)", r[6]);
             Assert.Equal("4 - 5 - 7", ev.label4.Text);
+            // rojadirecta has no links for the second match yet.
+            Assert.Equal(new[] { "Nessun risultato, evento sportivo ricercato Milan - Roma", "Evento previsto : 18:00", "Ricercare successivamente" },
+                         Aiuto.Righe(ev.listBox3));
 
             // An event with no links yet: the window says so, and a new search clears the old rows.
             ev.textBox1.Text = "Juventus";
             ev.button1.PerformClick();
             Assert.True(Aiuto.Attendi(() => ev.pictureBox1.Image == null, 60000));
-            Assert.Equal(new[] { "Nessun risultato" }, Righe(ev.listBox1));
+            Assert.Equal(new[] { "Nessun risultato" }, Aiuto.Righe(ev.listBox1));
             Assert.Equal(new[] { "Nessun risultato, evento sportivo ricercato Juventus - Inter", "Evento previsto : 21 dicembre alle 20:45",
                                  "Ricercare successivamente", "Nessun risultato, evento sportivo ricercato Juventus - Inter",
-                                 "Evento previsto : 20:45", "Ricercare successivamente" }, Righe(ev.listBox3));
+                                 "Evento previsto : 20:45", "Ricercare successivamente" }, Aiuto.Righe(ev.listBox3));
             f.Close();
         }
 
@@ -61,11 +59,11 @@ namespace Tests
             Assert.True(Aiuto.Attendi(() => ev.listBox2.Items.Count == 4, 30000));
             Assert.Equal("GIORNO : 19 dicembre alle 20:45 Calcio --> Roma - Lazio", ev.listBox2.Items[0]);
             ev.textBox2.Text = "tennis";
-            Assert.Equal(new[] { "GIORNO : 19 dicembre alle 14:00 Tennis --> Federer - Nadal" }, Righe(ev.listBox2));
+            Assert.Equal(new[] { "GIORNO : 19 dicembre alle 14:00 Tennis --> Federer - Nadal" }, Aiuto.Righe(ev.listBox2));
 
             ev.button3.PerformClick();
             Assert.True(Aiuto.Attendi(() => ev.listatotale.Count == 4 && ev.listBox2.Items.Count == 1
-                                            && ev.listBox2.Items[0].ToString().StartsWith("ORARIO"), 30000), string.Join("|", Righe(ev.listBox2)));
+                                            && ev.listBox2.Items[0].ToString().StartsWith("ORARIO"), 30000), string.Join("|", Aiuto.Righe(ev.listBox2)));
             Assert.Equal("ORARIO : 14:00 Tennis --> Federer - Nadal", ev.listBox2.Items[0]);
             f.Close();
         }
@@ -79,7 +77,7 @@ namespace Tests
             f.button1.PerformClick();
             Assert.True(Aiuto.Attendi(() => !f.TTXV2.IsAlive, 120000));
             Assert.Equal("Federer", f.eventiparticolari.textBox1.Text);
-            Assert.Contains(Righe(f.listBox1), s => s.EndsWith("(http://www.diretta-sport.example/live/901)"));
+            Assert.Contains(Aiuto.Righe(f.listBox1), s => s.EndsWith("(http://www.diretta-sport.example/live/901)"));
             Assert.Equal("1", f.eventiparticolari.label5.Text);
             f.Close();
         }

@@ -10,7 +10,7 @@ namespace Tests
     {
         static string[] Film(Form1 f)
         {
-            return f.listBox4.Items.Cast<object>().Select(o => o.ToString()).ToArray();
+            return Aiuto.Righe(f.listBox4);
         }
 
         static void Aspetta(Form1 f, params string[] attesi)

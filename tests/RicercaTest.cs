@@ -8,11 +8,6 @@ namespace Tests
 {
     public class RicercaTest
     {
-        static string[] Righe(System.Windows.Forms.ListBox l)
-        {
-            return l.Items.Cast<object>().Select(o => o.ToString()).ToArray();
-        }
-
         static Form1 Cerca(string titolo, string tag)
         {
             Form1 f = Aiuto.Apri();
@@ -27,7 +22,7 @@ namespace Tests
         public void UnTitoloDelCatalogoTrovaLaRecensioneDaiMotori()
         {
             Form1 f = Cerca("La Notte del Drago", "");
-            string[] r = Righe(f.listBox1);
+            string[] r = Aiuto.Righe(f.listBox1);
             Assert.Contains(r, s => s.EndsWith("(http://www.film-review.it/recensioni/la-notte-del-drago.html)"));
             Assert.Equal(r.Length.ToString(), f.label22.Text);
             Assert.Null(f.pictureBox1.Image);
@@ -57,7 +52,7 @@ namespace Tests
                 .Invoke(f.linkLabel1, new object[] { new System.Windows.Forms.LinkLabelLinkClickedEventArgs(f.linkLabel1.Links[0]) });
             Assert.Equal("La Notte del Drago", f.textBox1.Text);
             Assert.True(Aiuto.Attendi(() => !f.TTXV2.IsAlive, 120000));
-            Assert.Contains(Righe(f.listBox1), s => s.IndexOf("la-notte-del-drago.html") >= 0);
+            Assert.Contains(Aiuto.Righe(f.listBox1), s => s.IndexOf("la-notte-del-drago.html") >= 0);
             f.Close();
         }
 
@@ -79,7 +74,7 @@ namespace Tests
             f.button1.PerformClick();
             Assert.True(Aiuto.Attendi(() => f.TTXV2 != prima && !f.TTXV2.IsAlive, 120000));
             Assert.False(prima.IsAlive);
-            string[] r = Righe(f.listBox1);
+            string[] r = Aiuto.Righe(f.listBox1);
             Assert.Contains(r, s => s.IndexOf("ombre-su-roma.html") >= 0);
             Assert.DoesNotContain(r, s => s.IndexOf("pianeta-rosso.html") >= 0);
             f.Close();
@@ -95,7 +90,7 @@ namespace Tests
             f.textBox4.Text = "2026 >";
             f.button1.PerformClick();
             Assert.True(Aiuto.Attendi(() => !f.TTXV2.IsAlive, 120000));
-            string[] r = Righe(f.listBox1);
+            string[] r = Aiuto.Righe(f.listBox1);
             int i = Array.IndexOf(r, "Pianeta Rosso download Megaupload(http://www.megaupload.com/?d=ROSSO2)");
             int j = Array.IndexOf(r, "Pianeta Rosso streaming Movshare(http://www.movshare.com/video/rosso1)");
             Assert.True(i >= 0 && j > i, string.Join("\n", r));
@@ -109,7 +104,7 @@ namespace Tests
         public void ConDueSegniMaggioreSegueAncheILinkDellaPagina()
         {
             Form1 f = Cerca("Pianeta Rosso", "2026 > >");
-            string[] r = Righe(f.listBox1);
+            string[] r = Aiuto.Righe(f.listBox1);
             Assert.Contains(r, s => s.EndsWith("(http://www.film-review.it/)"));
             Assert.Contains(r, s => s.EndsWith("(http://www.film-review.it/recensioni/ombre-su-roma.html)"));
             f.Close();
@@ -125,7 +120,7 @@ namespace Tests
             f.textBox4.Text = "2026 >";
             f.button1.PerformClick();
             Assert.True(Aiuto.Attendi(() => !f.TTXV2.IsAlive, 120000));
-            string[] r = Righe(f.listBox1);
+            string[] r = Aiuto.Righe(f.listBox1);
             Assert.Contains("link (http://www.megaupload.com/?d=ROSSO2)", r);
             Assert.DoesNotContain(r, s => s.IndexOf("movshare") >= 0);
             f.Close();
@@ -141,7 +136,7 @@ namespace Tests
             Assert.Equal(f.listatemporaneav.Count(s => s.ToLowerInvariant().IndexOf("streaming") >= 0), f.listBox1.Items.Count);
 
             f.textBox3.Text = "Vendetta";
-            string[] r = Righe(f.listBox1);
+            string[] r = Aiuto.Righe(f.listBox1);
             Assert.NotEmpty(r);
             Assert.All(r, s => Assert.Contains("vendetta", s.ToLowerInvariant()));
             Assert.Equal(f.listatemporaneav.Count(s => s.ToLowerInvariant().IndexOf("vendetta") >= 0), r.Length);

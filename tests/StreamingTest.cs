@@ -7,11 +7,6 @@ namespace Tests
 {
     public class StreamingTest
     {
-        static string[] Righe(System.Windows.Forms.ListBox l)
-        {
-            return l.Items.Cast<object>().Select(o => o.ToString()).ToArray();
-        }
-
         [Fact]
         public void LaRicercaInStreamingLeggeISitiDiStreaming()
         {
@@ -20,7 +15,7 @@ namespace Tests
             f.textBox4.Text = "streaming film >";
             f.button1.PerformClick();
             Assert.True(Aiuto.Attendi(() => !f.TTXV2.IsAlive, 240000));
-            string[] r = Righe(f.listBox1);
+            string[] r = Aiuto.Righe(f.listBox1);
             string tutto = string.Join("\n", r);
             Assert.Contains("http://www.movshare.com/video/rosso1)", tutto);
             // cineblog01 lists the cover first, videoresearch its own links.
@@ -31,7 +26,7 @@ namespace Tests
             Assert.Equal("2", f.label5.Text);
             Assert.Equal("", f.label7.Text);
             Assert.Contains("Pianeta Rosso streaming Movshare (http://www.movshare.com/video/rosso1)", r);
-            Assert.Contains("Pianeta Rosso download Megaupload (http://www.megaupload.com/?d=ROSSO2)", Righe(f.listBox2));
+            Assert.Contains("Pianeta Rosso download Megaupload (http://www.megaupload.com/?d=ROSSO2)", Aiuto.Righe(f.listBox2));
             f.Close();
         }
 
@@ -46,7 +41,7 @@ namespace Tests
             f.textBox1.Text = "La Notte del Drago";
             new Threadsniffa(f).cercastreamingita();
             Assert.Equal(new[] { "La Notte del Drago (http://a/3)", "******************************",
-                                 "La Vendetta del Drago (http://a/2)", "******************************" }, Righe(f.listBox1));
+                                 "La Vendetta del Drago (http://a/2)", "******************************" }, Aiuto.Righe(f.listBox1));
             Assert.Equal("4", f.label5.Text);
             f.Close();
         }
@@ -57,8 +52,8 @@ namespace Tests
             Form1 f = Aiuto.Apri();
             f.listBox3.Items.Add("Drago|$|http://www.megavideo.com/?v=1|||Drago avi|$|http://x/drago.avi|||Drago mu|$|http://www.megaupload.com/?d=2|||");
             new Threadsniffa(f).inseriscidatistreamingita(new List<int> { 1 }, 1);
-            Assert.Equal(new[] { "Drago (http://www.megavideo.com/?v=1)" }, Righe(f.listBox1));
-            Assert.Equal(new[] { "Drago avi (http://x/drago.avi)", "Drago mu (http://www.megaupload.com/?d=2)", "******************************" }, Righe(f.listBox2));
+            Assert.Equal(new[] { "Drago (http://www.megavideo.com/?v=1)" }, Aiuto.Righe(f.listBox1));
+            Assert.Equal(new[] { "Drago avi (http://x/drago.avi)", "Drago mu (http://www.megaupload.com/?d=2)", "******************************" }, Aiuto.Righe(f.listBox2));
             f.Close();
         }
 
@@ -69,7 +64,7 @@ namespace Tests
             f.textBox1.Text = "Detective Rossi";
             f.textBox4.Text = "streaming telefilm >";
             new Threadsniffa(f).cercastreamingstream_ita();
-            string[] r = Righe(f.listBox1);
+            string[] r = Aiuto.Righe(f.listBox1);
             Assert.Contains("Detective Rossi (1x01 Movshare) (http://www.movshare.com/video/rossi101)", r);
             Assert.Contains("Detective Rossi (1x02 Megaupload) (http://www.megaupload.com/?d=ROSSI102)", r);
             Assert.DoesNotContain(r, s => s.IndexOf("streaming-ital.com") >= 0);

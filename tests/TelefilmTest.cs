@@ -7,11 +7,6 @@ namespace Tests
 {
     public class TelefilmTest
     {
-        static string[] Righe(System.Windows.Forms.ListBox l)
-        {
-            return l.Items.Cast<object>().Select(o => o.ToString()).ToArray();
-        }
-
         static Telefilm Apri(Form1 f)
         {
             f.button10.PerformClick();
@@ -26,17 +21,17 @@ namespace Tests
             Telefilm t = Apri(f);
             t.button1.PerformClick();
             Assert.True(Aiuto.Attendi(() => File.Exists(Program.pr + "\\dbtfl"), 60000));
-            string[] serie = Righe(t.listBox1);
+            string[] serie = Aiuto.Righe(t.listBox1);
             Assert.Equal(3, serie.Length);
             Assert.Equal("3", t.label3.Text);
             Assert.Equal("3", t.label4.Text);
             string medici = serie.Single(s => s.StartsWith("Medici in Corsia"));
             Assert.Contains("|||http://cineblog01.com/serietv/medici-in-corsia/|!|http://film-stream.tv/telefilm/medici-in-corsia/", medici);
-            Assert.Contains(Righe(t.listBox2), s => s.StartsWith("Ninja Gatti") && s.EndsWith("|||http://cineblog01.com/anime/ninja-gatti/|!|http://film-stream.tv/cartoni/ninja-gatti/"));
+            Assert.Contains(Aiuto.Righe(t.listBox2), s => s.StartsWith("Ninja Gatti") && s.EndsWith("|||http://cineblog01.com/anime/ninja-gatti/|!|http://film-stream.tv/cartoni/ninja-gatti/"));
 
             t.Close();
             t = Apri(f);
-            Assert.Equal(serie, Righe(t.listBox1));
+            Assert.Equal(serie, Aiuto.Righe(t.listBox1));
             Assert.Equal(3, t.listBox2.Items.Count);
             f.Close();
         }
@@ -50,8 +45,8 @@ namespace Tests
             Telefilm t = Apri(f);
             t.listBox1.SelectedIndex = 0;
             Assert.Equal("Medici in Corsia", t.textBox1.Text);
-            Assert.True(Aiuto.Attendi(() => Righe(t.listBox3).Any(s => s.StartsWith("*- ")), 30000), string.Join("\n", Righe(t.listBox3)));
-            string[] r = Righe(t.listBox3);
+            Assert.True(Aiuto.Attendi(() => Aiuto.Righe(t.listBox3).Any(s => s.StartsWith("*- ")), 30000), string.Join("\n", Aiuto.Righe(t.listBox3)));
+            string[] r = Aiuto.Righe(t.listBox3);
             Assert.Equal("Streaming", r[0]);
             Assert.Contains("Medici in Corsia 1x01 Megavideo (http://www.megavideo.com/?v=MEDICI101)", r);
             Assert.Contains("*- Medici in Corsia 1x02 Megavideo:Guarda (http://www.megavideo.com/?v=MEDICI102)", r);
@@ -71,9 +66,9 @@ namespace Tests
             Telefilm t = Apri(f);
             t.listBox2.SelectedIndex = 0;
             Assert.Equal("Robot Stellare", t.textBox2.Text);
-            Assert.True(Aiuto.Attendi(() => Righe(t.listBox3).Contains("************************************************************************"), 30000));
-            Assert.True(Aiuto.Attendi(() => Righe(t.listBox3).Count(s => s.EndsWith("(http://www.megavideo.com/?v=ROBOT2)")) == 2, 30000),
-                        string.Join("\n", Righe(t.listBox3)));
+            Assert.True(Aiuto.Attendi(() => Aiuto.Righe(t.listBox3).Contains("************************************************************************"), 30000));
+            Assert.True(Aiuto.Attendi(() => Aiuto.Righe(t.listBox3).Count(s => s.EndsWith("(http://www.megavideo.com/?v=ROBOT2)")) == 2, 30000),
+                        string.Join("\n", Aiuto.Righe(t.listBox3)));
             Assert.True(Aiuto.Attendi(() => t.pictureBox2.Image != null, 30000));
             f.Close();
         }
