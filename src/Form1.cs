@@ -68,9 +68,7 @@ namespace GuardaQuelCAZZOkeVUOI
             Opacity = 0.2;
             aki.Show();
             Threadsniffa cls = new Threadsniffa(this);
-            Thread t = new Thread(cls.inizio);
-            t.IsBackground = true;
-            t.Start();
+            avvia(cls.inizio);
             cls.crealistamesi();
             cls.crealistamesiDVD();
         }
@@ -113,10 +111,7 @@ namespace GuardaQuelCAZZOkeVUOI
             faiankericerca = true;
             coloreattuale = pictureBox1.BackColor;
             pictureBox1.Image = Properties.Resources.lente_di_ingrandimento_zoom;
-            Threadsniffa cls = new Threadsniffa(this);
-            TTXV2 = new Thread(cls.controlla);
-            TTXV2.IsBackground = true;
-            TTXV2.Start();
+            TTXV2 = avvia(new Threadsniffa(this).controlla);
         }
 
         /// <summary>
@@ -127,10 +122,7 @@ namespace GuardaQuelCAZZOkeVUOI
             if (TTXV2 != null && TTXV2.IsAlive)
             {
                 riparti = ripartire;
-                Threadsniffa cls = new Threadsniffa(this);
-                Thread t = new Thread(cls.uccidialtrith);
-                t.IsBackground = true;
-                t.Start();
+                avvia(new Threadsniffa(this).uccidialtrith);
             }
             else if (ripartire)
                 partiforse2();
