@@ -47,20 +47,14 @@ def html(titolo, corpo):
     return '<html><head><title>%s</title></head><body>\n%s\n</body></html>' % (titolo, corpo)
 
 
-def cerca_film(q):
-    """Catalogue films whose title holds every word of the query."""
+def cerca_film(q, tipi=('film',)):
+    """Catalogue entries of those kinds (films by default) whose title holds every word of the query."""
     w = parole(q)
-    return [f for f in FILM if w and all(p in f['titolo'].lower() for p in w)]
+    return [v for k in tipi for v in CAT[k] if w and all(p in v['titolo'].lower() for p in w)]
 
 
 def per_anno(elenco):
     return sorted(elenco, key=lambda f: (-f['anno'], f['titolo']))
-
-
-def cerca_titoli(q):
-    """Films, series and cartoons whose title holds every word of the query."""
-    w = parole(q)
-    return [v for k in ('film', 'telefilm', 'cartoni') for v in CAT.get(k, []) if w and all(p in v['titolo'].lower() for p in w)]
 
 
 def cerca_pagine(q):
@@ -137,8 +131,8 @@ def post(url_di, titolo_di, corpo_di, elenco=None):
     return trova
 
 
-def ricerca(q, nome='s'):
-    return cerca_film(primo(q, nome).replace('"', ''))
+def ricerca(q, nome='s', tipi=('film',)):
+    return cerca_film(primo(q, nome).replace('"', ''), tipi)
 
 
 def ricerca_o_ultimi(q):
@@ -233,7 +227,7 @@ g76_telefilm = post(lambda f: 'http://www.generation76.net/telefilm/%s/' % slug(
 def generation76(path, q):
     m = re.match(r'^/(film|telefilm)/$', path)
     if m and 's' in q:
-        voci = ricerca(q) if m.group(1) == 'film' else [t for t in CAT['telefilm'] if all(p in t['titolo'].lower() for p in parole(primo(q, 's')))]
+        voci = ricerca(q, tipi=(m.group(1),))
         return html('Search results', '<h2>Search results</h2>\n%s<div id="sidebar"></div>' % ''.join(
             '<div class="entry"><a href="http://www.generation76.net/%s/%s/" title="%s">%s</a></div>\n'
             % (m.group(1), slug(v['titolo']), v['titolo'], v['titolo']) for v in voci))
@@ -445,7 +439,7 @@ def immagini(path, q):
     if path == '/images':
         return html('Immagini', ''.join('<div style="display:none"><a href="/imgres?imgurl=http://www.locandine.example/%s.png">'
                                         '<img src="/imgres?imgurl=http://www.locandine.example/%s.png"></a></div>\n'
-                                        % (slug(v['titolo']), slug(v['titolo'])) for v in cerca_titoli(primo(q, 'q'))))
+                                        % (slug(v['titolo']), slug(v['titolo'])) for v in cerca_film(primo(q, 'q'), ('film', 'telefilm', 'cartoni'))))
 
 
 FONT = {c: int(b, 16) for c, b in zip('ABCDEFGHIJKLMNOPQRSTUVWXYZ0123456789', (
