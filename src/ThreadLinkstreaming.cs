@@ -283,7 +283,7 @@ namespace GuardaQuelCAZZOkeVUOI
                 request1 = WebRequest.Create(urlx);
                 response1 = request1.GetResponse();
                 streamx = response1.GetResponseStream();
-                reader1 = new StreamReader(streamx, System.Text.Encoding.UTF7);
+                reader1 = new StreamReader(streamx, System.Text.Encoding.UTF8);
 
                 data1 = reader1.ReadToEnd();
                 reader1.Close();
@@ -312,7 +312,7 @@ namespace GuardaQuelCAZZOkeVUOI
 
                     // When the "en" marker is within 30 characters, the discipline is written in
                     // two spans, and both are joined with a space.
-                    if (data1.IndexOf("class=\"en\"") < 30)
+                    if (data1.IndexOf("class=\"en\"") >= 0 && data1.IndexOf("class=\"en\"") < 30)
                     {
                         pippo = true;
                         data1 = data1.Substring(data1.IndexOf("class=\"en\""));
@@ -426,7 +426,7 @@ namespace GuardaQuelCAZZOkeVUOI
                 request1 = WebRequest.Create(urlx);
                 response1 = request1.GetResponse();
                 streamx = response1.GetResponseStream();
-                reader1 = new StreamReader(streamx, System.Text.Encoding.UTF7);
+                reader1 = new StreamReader(streamx, System.Text.Encoding.UTF8);
 
                 data1 = reader1.ReadToEnd();
                 reader1.Close();
@@ -459,6 +459,8 @@ namespace GuardaQuelCAZZOkeVUOI
                     data1 = data1.Substring(data1.IndexOf(">") + 1);
 
                     string tmp = data1.Substring(0, data1.IndexOf("</span"));
+                    // The next match is looked for after this event's description.
+                    data1 = data1.Substring(data1.IndexOf("</span"));
 
                     // The description is "time<br>discipline". A missing <br> makes Substring
                     // throw and ends the scan.
@@ -494,7 +496,7 @@ namespace GuardaQuelCAZZOkeVUOI
                 WebRequest request1 = WebRequest.Create(urlx);
                 WebResponse response1 = request1.GetResponse();
                 streamx = response1.GetResponseStream();
-                StreamReader reader1 = new StreamReader(streamx, System.Text.Encoding.UTF7);
+                StreamReader reader1 = new StreamReader(streamx, System.Text.Encoding.UTF8);
                 string data1 = reader1.ReadToEnd();
                 reader1.Close();
 
@@ -521,8 +523,6 @@ namespace GuardaQuelCAZZOkeVUOI
 
                     // tempo is limited to the current block, up to the next termine, so links from
                     // the following group are not read here.
-                    tempo = tempo.Substring(tempo.IndexOf(termine) + 1);
-
                     if (tempo.IndexOf(termine) >= 0)
                     {
                         tempo = tempo.Substring(0, tempo.IndexOf(termine));
@@ -597,7 +597,7 @@ namespace GuardaQuelCAZZOkeVUOI
                 request1 = WebRequest.Create(urlx);
                 response1 = request1.GetResponse();
                 streamx = response1.GetResponseStream();
-                reader1 = new StreamReader(streamx, System.Text.Encoding.UTF7);
+                reader1 = new StreamReader(streamx, System.Text.Encoding.UTF8);
 
                 data1 = reader1.ReadToEnd();
                 reader1.Close();
@@ -686,7 +686,7 @@ namespace GuardaQuelCAZZOkeVUOI
                 WebRequest request1 = WebRequest.Create(urlx);
                 WebResponse response1 = request1.GetResponse();
                 streamx = response1.GetResponseStream();
-                StreamReader reader1 = new StreamReader(streamx, System.Text.Encoding.UTF7);
+                StreamReader reader1 = new StreamReader(streamx, System.Text.Encoding.UTF8);
                 string data1 = reader1.ReadToEnd();
                 reader1.Close();
 
@@ -950,7 +950,7 @@ namespace GuardaQuelCAZZOkeVUOI
                 WebRequest request1 = WebRequest.Create(urlx);
                 WebResponse response1 = request1.GetResponse();
                 streamx = response1.GetResponseStream();
-                StreamReader reader1 = new StreamReader(streamx, System.Text.Encoding.UTF7);
+                StreamReader reader1 = new StreamReader(streamx, System.Text.Encoding.UTF8);
                 string data1 = reader1.ReadToEnd();
                 reader1.Close();
 

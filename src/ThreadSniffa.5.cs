@@ -136,6 +136,7 @@ namespace GuardaQuelCAZZOkeVUOI
                                 }
                             }
                             mio.listBox4.Items.Add(suff);
+                            orario = "";
                         }
                         // A title is either a link or plain text inside two letter-spacing spans.
                         // The +7 offsets move past each span's start so the next search finds the
@@ -215,6 +216,19 @@ namespace GuardaQuelCAZZOkeVUOI
                         }
 
 
+                    }
+                    // The second title of the last pair has no later cell to add it: it is added
+                    // here and, today, it is the one airing now once its time has come.
+                    if (orario != "")
+                    {
+                        if (cont == 1)
+                        {
+                            int hc = int.Parse(orario.Substring(0, orario.IndexOf(":")));
+                            int mc = int.Parse(orario.Substring(orario.IndexOf(":") + 1));
+                            if (!(hc > nowx.Hour || (hc == nowx.Hour && mc > nowx.Minute)))
+                                attuale = suff;
+                        }
+                        mio.listBox4.Items.Add(suff);
                     }
                     // numeraris runs once per day, after that day's rows are added.
                     mio.progressBar2.PerformStep();
@@ -350,6 +364,7 @@ namespace GuardaQuelCAZZOkeVUOI
                     {
                         metodicartoni.Add(ss);
                     }
+                    sr.Close();
                 }
                 catch
                 {
@@ -611,9 +626,9 @@ namespace GuardaQuelCAZZOkeVUOI
                         break;
                     prp = prp.Substring(prp.IndexOf(" ") + 1);
                 }
-                // This also covers text with no spaces, or a long last word that the loop never
-                // reaches.
-                if (now.Length <= 3) now = shshs;
+                // A long last word, which the loop never reaches, is taken next; the whole text
+                // covers text with no spaces or no long word.
+                if (now.Length <= 3) now = prp.Length > 3 ? prp : shshs;
                     mio.eventiparticolari.textBox1.Text = now;
                 ThreadLinkstreaming inn = new ThreadLinkstreaming(mio);
                 inn.ricercaeventi();
@@ -697,7 +712,7 @@ namespace GuardaQuelCAZZOkeVUOI
             nnome = nnome.Replace("\t", "");
             nnome = nnome.Replace("  ", "");
             nnome = nnome.Replace("</a>", " ");
-            nnome = nnome.Replace("&nbps;", "");
+            nnome = nnome.Replace("&nbsp;", "");
             nnome = nnome.Replace("\n", "");
             pres = nnome;
             return pres;

@@ -551,7 +551,7 @@ def linkstreaming_serie(path, q):
                     % ''.join('<p>%s: <a href="%s">Guarda</a></p>\n' % (n, u) for n, u in scelti[0]['link']))
 
 
-# --- live sport events (these pages are read as UTF-7: plain ASCII, no plus sign) ---
+# --- live sport events (plain ASCII pages) ---
 
 def eventi_link(e, sito):
     return [l for l in e['link'] if l[0] == sito]
@@ -595,7 +595,7 @@ def myp2p(path, q):
     scelti = path == '/event.php' and [e for e in CAT['eventi'] if str(e['id']) == primo(q, 'id')]
     if scelti:
         return html(scelti[0]['nome'], ''.join(
-            '<tr><td width="80"><span class="">%s</span></td><td width="80"><span class="">dettagli</span></td></tr>\n'
+            '<tr><td width="80"><span class="">%s</span></td></tr>\n'
             '<tr><td><span class="subtext"><b>%s</b></span> <a href="%s">Vai</a> <span class="subtext">%d kbps</span></td></tr>\n'
             % (l[1], l[2], l[6], l[3]) for l in eventi_link(scelti[0], 'myp2p'))), 'ascii'
 

@@ -31,10 +31,13 @@ namespace Tests
             Assert.True(Aiuto.Attendi(() => ev.pictureBox1.Image == null, 60000));
             string[] r = Aiuto.Righe(ev.listBox1);
             // flash by kbps, then the WebPlayer group (Others, WebPlayer), then Sopcast (a sopcast address).
-            Assert.Equal(new[] { "704", "801", "701", "802", "705", "702", "703" },
+            Assert.Equal(new[] { "704", "801", "701", "706", "802", "705", "702", "703" },
                          r.Select(s => Indirizzo(s).Substring(Indirizzo(s).LastIndexOf('/') + 1)).ToArray());
-            Assert.StartsWith("** Calcio. Serie A ** 19 dicembre alle 20:45 Sopcast --> Roma - Lazio [en] 800 kbps (affidabilità 80%)", r[6]);
-            Assert.Equal("4 - 5 - 7", ev.label4.Text);
+            Assert.StartsWith("** Calcio. Serie A ** 19 dicembre alle 20:45 Sopcast --> Roma - Lazio [en] 800 kbps (affidabilità 80%)", r[7]);
+            // Each myp2p channel group gives its own links, under its own name.
+            Assert.Contains("--> Roma - Lazio Canale 6 450 kbps", r[3]);
+            Assert.Contains("--> Roma - Lazio Canale 5 400 kbps", r[5]);
+            Assert.Equal("4 - 5 - 8", ev.label4.Text);
             // rojadirecta has no links for the second match yet.
             Assert.Equal(new[] { "Nessun risultato, evento sportivo ricercato Milan - Roma", "Evento previsto : 18:00", "Ricercare successivamente" },
                          Aiuto.Righe(ev.listBox3));
@@ -47,6 +50,13 @@ namespace Tests
             Assert.Equal(new[] { "Nessun risultato, evento sportivo ricercato Juventus - Inter", "Evento previsto : 21 dicembre alle 20:45",
                                  "Ricercare successivamente", "Nessun risultato, evento sportivo ricercato Juventus - Inter",
                                  "Evento previsto : 20:45", "Ricercare successivamente" }, Aiuto.Righe(ev.listBox3));
+
+            // A word of the events' descriptions finds every event that has it on livetv.
+            ev.textBox1.Text = "Calcio";
+            ev.button1.PerformClick();
+            Assert.True(Aiuto.Attendi(() => ev.pictureBox1.Image == null, 60000));
+            Assert.Equal("4 - 5 - 5", ev.label4.Text);
+            Assert.Contains(Aiuto.Righe(ev.listBox1), s => s.EndsWith("(http://www.diretta-sport.example/live/801)"));
             f.Close();
         }
 

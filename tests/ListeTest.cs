@@ -106,12 +106,12 @@ namespace Tests
             string[] r = Film(f);
             int oggi = Array.IndexOf(r, "******************OGGI******************");
             string[] diOggi = r.Skip(oggi + 1).TakeWhile(s => !s.StartsWith("****")).ToArray();
-            // Slots 06:30, 09:00, 12:15, 15:00, 18:30, 21:15: the show on now has started and the
-            // next one has not; outside the listed shows the first one stands.
+            // Slots 06:30, 09:00, 12:15, 15:00, 18:30, 21:15: the show on now is the last one that
+            // has started, the last of the day included; before the first one it stands.
             int[] inizi = { 390, 540, 735, 900, 1110, 1275 };
             int adesso = DateTime.Now.Hour * 60 + DateTime.Now.Minute;
-            int k = Math.Max(0, Enumerable.Range(0, 5).LastOrDefault(i => inizi[i] <= adesso && adesso < inizi[i + 1]));
-            Assert.Equal(5, diOggi.Length);
+            int k = Enumerable.Range(0, 6).LastOrDefault(i => inizi[i] <= adesso);
+            Assert.Equal(6, diOggi.Length);
             Assert.Equal("FILM ATTUALMENTE IN VISIONE : -->" + diOggi[k], r[0]);
             Assert.Equal("", r[1]);
             Assert.Equal("******************IERI******************", r[2]);
