@@ -261,14 +261,15 @@ namespace GuardaQuelCAZZOkeVUOI
                     // a later position than the row start.
                     html = html.Substring(html.IndexOf("<tr>") + 6);
                     string str = "";
-                    while (html.IndexOf("<td") >= 0)
+                    while (html.IndexOf("<td") >= 0 || str.IndexOf("href=") >= 0)
                     {
                         // A cell can hold several links. A new cell is taken only when the current
-                        // one has no "href=" left.
+                        // one has no "href=" left, and a cell without a link is passed over.
                         if (str.IndexOf("href=") < 0)
                         {
                             html = html.Substring(html.IndexOf("<td") + 1);
                             str = html.Substring(0, html.IndexOf("</td>"));
+                            if (str.IndexOf("href=") < 0) continue;
                         }
                         string link = "";
                         str = str.Substring(str.IndexOf("href=") + 6);
@@ -278,9 +279,10 @@ namespace GuardaQuelCAZZOkeVUOI
                         if (link.IndexOf("www") >= 0 || link.IndexOf("http") >= 0)
                         {
                             string div = "";
-                            // Text fragments shorter than 2 characters are skipped by stepping
-                            // past the following '>' until a real label is found.
-                            while (div.Length < 2)
+                            // Empty and blank one-character fragments are skipped by stepping
+                            // past the following '>' until a real label is found; one visible
+                            // character, such as a part number, is a label.
+                            while (div.Length < 2 && div.Trim() == "")
                             {
                                 str = str.Substring(str.IndexOf(">") + 1);
                                 div = str.Substring(0, str.IndexOf("<"));
@@ -337,7 +339,7 @@ namespace GuardaQuelCAZZOkeVUOI
 
         /// <summary>
         /// Collects links from every paragraph that starts with "&lt;p&gt;Link". Each link gets the
-        /// first text fragment of at least 2 characters after it.
+        /// first text fragment after it that is not empty or one blank.
         /// </summary>
         public void aggiungilinkstremissimo(string urlx, string nome)
         {
@@ -367,7 +369,7 @@ namespace GuardaQuelCAZZOkeVUOI
                         str = str.Substring(str.IndexOf("href=") + 6);
                         string link = str.Substring(0, str.IndexOf("\""));
                         string div = "";
-                        while (div.Length < 2)
+                        while (div.Length < 2 && div.Trim() == "")
                         {
                             str = str.Substring(str.IndexOf(">") + 1);
                             div = str.Substring(0, str.IndexOf("<"));
@@ -473,9 +475,10 @@ namespace GuardaQuelCAZZOkeVUOI
                         while (div.Length < 2)
                         {
                             // Stops collecting a label when the next href comes before the next
-                            // '>'. This keeps the following link's text from being merged into
-                            // this one.
-                            if (str.IndexOf("href=") < str.IndexOf(">")) break;
+                            // '>', which keeps the following link's text from being merged into
+                            // this one, or when no text follows.
+                            if ((str.IndexOf("href=") >= 0 && str.IndexOf("href=") < str.IndexOf(">"))
+                                || str.IndexOf("<", str.IndexOf(">") + 1) < 0) break;
                             str = str.Substring(str.IndexOf(">") + 1);
                             // Fragments are appended, so a label split across tags ("A<b>B")
                             // becomes "AB" once it reaches 2 characters.
@@ -537,7 +540,8 @@ namespace GuardaQuelCAZZOkeVUOI
                     int conte = 0;
                     while (div.Length < 2)
                     {
-                        if (html.IndexOf("href=") < html.IndexOf(">")) break;
+                        if ((html.IndexOf("href=") >= 0 && html.IndexOf("href=") < html.IndexOf(">"))
+                            || html.IndexOf("<", html.IndexOf(">") + 1) < 0) break;
                         html = html.Substring(html.IndexOf(">") + 1);
                         div += html.Substring(0, html.IndexOf("<"));
                     }
@@ -705,6 +709,7 @@ namespace GuardaQuelCAZZOkeVUOI
                 pellat++;
             }
             mio.progressBar1.Maximum = pellat;
+            mio.progressBar1.Value = 0;
             while (html.IndexOf("<div id=\"covershot\">") >= 0)
             {
                 mio.progressBar1.PerformStep();

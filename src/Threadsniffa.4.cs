@@ -479,7 +479,7 @@ namespace GuardaQuelCAZZOkeVUOI
                                     tel = tel.Substring(tel.IndexOf("Streaming Film Gratis:"));
 
                             // Links are read only up to the clearing div. If that div is missing,
-                            // Substring throws, the catch aborts, and nothing is shown.
+                            // Substring throws, and the catch ends the search with the posts before.
                             string tcr = tel.Substring(0, tel.IndexOf("<div style=\"clear:both;\">"));
                             while (tcr.IndexOf("href=") >= 0)
                             {
@@ -497,15 +497,15 @@ namespace GuardaQuelCAZZOkeVUOI
                         
                     }
                 }
-                // Results are passed on only after both passes complete. An exception anywhere
-                // before this point shows nothing.
+                // Results are passed on after both passes complete, or when a post fails, with
+                // what the posts before it gave.
                 inserisciinlistarisultati(listoneriscine);
 
                
             }
             catch
             {
-
+                inserisciinlistarisultati(listoneriscine);
             }
 
         }
@@ -612,6 +612,7 @@ namespace GuardaQuelCAZZOkeVUOI
                     {
                         linksx.Add(line);
                     }
+                    sr.Close();
                 }
                 catch
                 {

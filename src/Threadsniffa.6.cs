@@ -24,9 +24,8 @@ namespace GuardaQuelCAZZOkeVUOI
                 // The initial is taken before trailing spaces are trimmed, so a leading space
                 // gives a blank initial and no index range is chosen.
                 string iniziale = nome.Substring(0,1);
-                // Strips trailing spaces one at a time. An empty string would loop forever here:
-                // Length - 1 and LastIndexOf(" ") are both -1. The Substring on the line above
-                // throws first, so that case never reaches this loop.
+                // Strips trailing spaces one at a time. A name of spaces only becomes empty, and
+                // then Substring throws, which ends the search.
                 while (nome.Length - 1 == nome.LastIndexOf(" "))
                 {
                     nome = nome.Substring(0, nome.Length - 1);
@@ -434,9 +433,8 @@ namespace GuardaQuelCAZZOkeVUOI
                 // anchor on that line matches, it and every later anchor on the line are added.
                 while (chil1.IndexOf("<a class=\"postlink\"") >= 0)
                 {
-                    // Moving on by only 1 character means the next pass finds the following
-                    // postlink on the same line again. A line with several anchors is therefore
-                    // scanned once from each of its anchors and can add duplicate rows.
+                    // The pass reads the whole line, and then moves past its "<br", so each line
+                    // is scanned once.
                     chil1 = chil1.Substring(chil1.IndexOf("<a class=\"postlink\"")+1);
                     string titolo = "";
                     string datii = chil1;
@@ -464,6 +462,7 @@ namespace GuardaQuelCAZZOkeVUOI
 
                     if (trovato)
                         listoneriscine.Add("**********************");
+                    chil1 = chil1.Substring(chil1.IndexOf("<br"));
                 }
 
                 inserisciinlistarisultati(listoneriscine);
@@ -476,8 +475,8 @@ namespace GuardaQuelCAZZOkeVUOI
         }
 
         /// <summary>
-        /// For every search hit it opens the post and lists each megavideo link. Any failing post
-        /// ends the whole search, and nothing is shown because the catch does not publish the list.
+        /// For every search hit it opens the post and lists each megavideo link. A failing post
+        /// ends the search, and the links of the posts before it are still shown.
         /// </summary>
         private void cercastreamingitalianstreaming()
         {
@@ -552,11 +551,13 @@ namespace GuardaQuelCAZZOkeVUOI
                         titolo = rititolo;
                     }
                     listoneriscine.Add("**********************");
+                    mio.progressBar1.PerformStep();
                 }
                 inserisciinlistarisultati(listoneriscine);
             }
             catch
             {
+                inserisciinlistarisultati(listoneriscine);
             }
         }
 

@@ -245,7 +245,8 @@ def filmpertutti(path, q):
 def streambiz_corpo(f):
     if FILM.index(f) % 2 == 0:
         return ('<p>Scarica o guarda %s: <img src="http://www.film-stream.biz/img/dl.png" alt="download"></p>\n'
-                '<table><tbody>\n<tr><td>Link</td>%s</tr>\n</tbody></table>' % (f['titolo'], elenco_link(f, '<td><a href="%s">%s</a></td>')))
+                '<table><tbody>\n<tr><td>Link</td><td>Guarda o scarica:</td><td>%s</td></tr>\n</tbody></table>'
+                % (f['titolo'], elenco_link(f, '<a href="%s">%s</a>', ' - ')))
     return ('<p>vedi film in streaming</p>\n%s<table width="400" border="0"><tr><td><a href="http://www.film-stream.biz/">Home</a></td></tr></table>'
             % elenco_link(f, '<a href="%s">%s</a><br />\n'))
 
@@ -304,7 +305,9 @@ def watch(path, q):
 
 
 def linkstreaming_corpo(f):
-    return '<div class="entry">Streaming: %s<div style="clear:both;"></div></div>' % elenco_link(f, '<a href="%s">%s</a><br />\n')
+    # Posts older than 2010 were written before the theme had the clearing div.
+    return '<div class="entry">Streaming: %s%s</div>' % (elenco_link(f, '<a href="%s">%s</a><br />\n'),
+                                                        '<div style="clear:both;"></div>' if f['anno'] >= 2010 else '')
 
 
 linkstreaming_post = post(lambda f: 'http://www.linkstreaming.com/%s/' % slug(f['titolo']),

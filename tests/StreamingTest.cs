@@ -58,6 +58,46 @@ namespace Tests
         }
 
         [Fact]
+        public void ILinkDaUnCarattereEIlLinkUltimoHannoLaLoroEtichetta()
+        {
+            Form1 f = Aiuto.Apri();
+            f.textBox1.Text = "Ombre su Roma";
+            // film-stream.biz: a cell without links, then one cell with every link.
+            new Threadsniffa(f).cercastreamingstreambiz();
+            string[] r = Aiuto.Righe(f.listBox1);
+            Assert.Contains("Ombre su Roma (streaming Megavideo) (http://www.megavideo.com/?v=OMBRE1)", r);
+            Assert.Contains("Ombre su Roma (1) (http://www.megaupload.com/?d=OMBRE3)", r);
+            Assert.Contains("Ombre su Roma (2) (http://www.megaupload.com/?d=OMBRE4)", r);
+
+            // streamissimo: every link in one paragraph.
+            f.listBox1.Items.Clear();
+            new Threadsniffa(f).cercastreamingstreamissimo();
+            r = Aiuto.Righe(f.listBox1);
+            Assert.Contains("Ombre su Roma (1) (http://www.megaupload.com/?d=OMBRE3)", r);
+            Assert.Contains("Ombre su Roma (2) (http://www.megaupload.com/?d=OMBRE4)", r);
+
+            // generation76: each link is the last one of its paragraph.
+            f.listBox1.Items.Clear();
+            new Threadsniffa(f).cercastreamingstream_ita();
+            r = Aiuto.Righe(f.listBox1);
+            Assert.Contains("Ombre su Roma (streaming Megavideo) (http://www.megavideo.com/?v=OMBRE1)", r);
+            Assert.Contains("Ombre su Roma (2) (http://www.megaupload.com/?d=OMBRE4)", r);
+            f.Close();
+        }
+
+        [Fact]
+        public void LinkstreamingMostraIPostPrimaDiUnoSenzaIlDivDiChiusura()
+        {
+            Form1 f = Aiuto.Apri();
+            f.textBox1.Text = "la";
+            new Threadsniffa(f).cercastreaminglinkstreaming();
+            string[] r = Aiuto.Righe(f.listBox1);
+            Assert.Contains("La Notte del Drago streaming Megavideo (http://www.megavideo.com/?v=NDRAGO1)", r);
+            Assert.Contains("La Vendetta del Drago streaming Megavideo (http://www.megavideo.com/?v=VDRAGO1)", r);
+            f.Close();
+        }
+
+        [Fact]
         public void ConTelefilmGeneration76CercaTraITelefilm()
         {
             Form1 f = Aiuto.Apri();
