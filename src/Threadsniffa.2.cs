@@ -254,7 +254,7 @@ namespace GuardaQuelCAZZOkeVUOI
             {
                 foreach (var g in mio.listBox3.Items)
                 {
-                    if (g.ToString().IndexOf(r) >= 0)
+                    if (g.ToString().IndexOf("|$|" + r + "|||") >= 0)
                     {
                         mess = false;
                     }
@@ -387,14 +387,15 @@ namespace GuardaQuelCAZZOkeVUOI
                                     leggi = leggi.Substring(leggi.IndexOf(">") + 1);
                                     if (applemess) leggi = leggi.Substring(leggi.IndexOf(">") + 1);
                                     String titolo = leggi.Substring(0, leggi.IndexOf("<"));
-                                    mess = inseriscidb(url);
+                                    bool nuovo = inseriscidb(url);
                                     titolo = titolo.Replace("&#8211;", "-");
                                     titolo = titolo.Replace("&#8217;", "'");
                                     titolo = titolo.Replace("&#8230;", "...");
                                     titolo = titolo.Replace("&#8216;", "'");
-                                    if (mess)
+                                    if (nuovo)
                                     {
                                         r += titolo+"|$|" + url + "|||";
+                                        mess = true;
                                     }
                                 }
                                 catch
@@ -402,10 +403,8 @@ namespace GuardaQuelCAZZOkeVUOI
                                 }
 
                             }
-                            // mess holds only the result for the last link on the line. If that
-                            // link was already stored, the whole row is discarded even when
-                            // earlier links on it were new, and a row can also be stored with only
-                            // some of its links.
+                            // mess is set when any link on the line was new. The row then holds
+                            // only the new links.
                             if (mess)
                             {
                                 turni++;
@@ -479,10 +478,8 @@ namespace GuardaQuelCAZZOkeVUOI
                             addressings = addressings.Substring(addressings.IndexOf("title=") + 7);
                             String nomi = addressings.Substring(0, addressings.IndexOf("\""));
                             nomi = nomi.Replace("Battute frasi celebri di ", "");
-                            // Names that contain the searched text are left out. The comparison
-                            // lowercases only the page text, so typing in capitals filters
-                            // nothing.
-                            if (nomi.ToLowerInvariant().IndexOf(mio.textBox2.Text) < 0) mio.listBox4.Items.Add(nomi);
+                            // Names that contain the searched text, in any case, are left out.
+                            if (nomi.ToLowerInvariant().IndexOf(mio.textBox2.Text.ToLowerInvariant()) < 0) mio.listBox4.Items.Add(nomi);
                         }
                         mio.numeraris();
                     }

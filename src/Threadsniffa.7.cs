@@ -15,6 +15,8 @@ namespace GuardaQuelCAZZOkeVUOI
                 System.Net.WebResponse Response1;
                 System.IO.StreamReader loReader1;
                 string temporaneo1= "";
+                // Each site's titles read before an entry that fails are still listed.
+                List<string> ll = new List<string>();
                 try
                 {
                       urlw="http://cineblog01.com/film/";
@@ -35,7 +37,6 @@ namespace GuardaQuelCAZZOkeVUOI
                         rp = rp.Substring(rp.IndexOf("<div id=\"covershot\">") + 2);
                         n++;
                     }
-                    List<string> ll = new List<string>();
 
                     mio.progressBar2.Value = 0;
                     mio.progressBar2.Maximum = n;
@@ -65,11 +66,11 @@ namespace GuardaQuelCAZZOkeVUOI
                         
                         if (press) ll.Add(ni);
                     }
-                    ll.Sort();
-                    foreach (string voce in ll)
-                        mio.listBox4.Items.Add(voce);
                 }
                 catch { }
+                ll.Sort();
+                foreach (string voce in ll)
+                    mio.listBox4.Items.Add(voce);
                 mio.numeraris();
 
 
@@ -95,7 +96,7 @@ namespace GuardaQuelCAZZOkeVUOI
                         Stream1.Close();
                         string rp = temporaneo1;
 
-                        List<string> ll = new List<string>();
+                        ll = new List<string>();
                         if (!(temporaneo1.IndexOf(">Pagina successiva") >= 0 && ncc <= 1))
                             lcc = false;
                         while (temporaneo1.IndexOf("<img style=\"float:left;margin:0px 5px 0px 0px;border:0;") >= 0)
@@ -135,6 +136,7 @@ namespace GuardaQuelCAZZOkeVUOI
 
 
 
+                ll = new List<string>();
                 try
                 {
                     temporaneo1 = "";
@@ -161,7 +163,6 @@ namespace GuardaQuelCAZZOkeVUOI
 
                     mio.progressBar2.Value = 0;
                     mio.progressBar2.Maximum = n;
-                    List<string> ll = new List<string>();
                     while (temporaneo1.IndexOf("<div class=\"galleryitem\"") >= 0)
                     {
                         temporaneo1 = temporaneo1.Substring(temporaneo1.IndexOf("<div class=\"galleryitem\"") + 1);
@@ -190,16 +191,17 @@ namespace GuardaQuelCAZZOkeVUOI
                             mio.progressBar2.PerformStep();
                         }
                     }
-                    ll.Sort();
-                    foreach (string voce in ll)
-                        mio.listBox4.Items.Add(voce);
                 }
                 catch { }
+                ll.Sort();
+                foreach (string voce in ll)
+                    mio.listBox4.Items.Add(voce);
                 mio.numeraris();
 
 
 
 
+                ll = new List<string>();
                 try
                 {
                     urlw = "http://watch.altervista.org/blog/";
@@ -215,7 +217,6 @@ namespace GuardaQuelCAZZOkeVUOI
                     string rp = temporaneo1;
                     int n = 0;
                     bool prr = false;
-                    List<string> ll = new List<string>();
                     while (rp.IndexOf("<div class=\"post-meta\"") >= 0)
                     {
                         rp = rp.Substring(rp.IndexOf("<div class=\"post-meta\"") + 3);
@@ -247,16 +248,17 @@ namespace GuardaQuelCAZZOkeVUOI
 
                         mio.progressBar2.PerformStep();
                     }
-                    ll.Sort();
-                    foreach (string voce in ll)
-                        mio.listBox4.Items.Add(voce);
                 }
                 catch { }
+                ll.Sort();
+                foreach (string voce in ll)
+                    mio.listBox4.Items.Add(voce);
                 mio.numeraris();
 
 
 
 
+                ll = new List<string>();
                 try
                 {
                     urlw = "http://www.guardafilm.net/ultimiinseriti.htm";
@@ -272,7 +274,6 @@ namespace GuardaQuelCAZZOkeVUOI
                     string rp = temporaneo1;
                     int n = 0;
                     bool prr = false;
-                    List<string> ll = new List<string>();
                     while (rp.IndexOf("<b>") >= 0)
                     {
                         rp = rp.Substring(rp.IndexOf("<b>") + 3);
@@ -313,11 +314,11 @@ namespace GuardaQuelCAZZOkeVUOI
 
                         mio.progressBar2.PerformStep();
                     }
-                    ll.Sort();
-                    foreach (string voce in ll)
-                        mio.listBox4.Items.Add(voce);
                 }
                 catch { }
+                ll.Sort();
+                foreach (string voce in ll)
+                    mio.listBox4.Items.Add(voce);
 
 
 
@@ -379,7 +380,8 @@ namespace GuardaQuelCAZZOkeVUOI
                         {
                             sss = hhh;
                             sss = sss.Substring(sss.IndexOf("//") + 2);
-                            sss = "http://" + sss.Substring(0, sss.IndexOf("/"));
+                            if (sss.IndexOf("/") >= 0) sss = sss.Substring(0, sss.IndexOf("/"));
+                            sss = "http://" + sss;
                             if (hhh == urlw) ppp = false;
                             if (urlw.IndexOf(sss) >= 0)
                             {
@@ -402,7 +404,7 @@ namespace GuardaQuelCAZZOkeVUOI
 
                     System.Net.WebRequest Request1 = System.Net.WebRequest.Create(urlw);
                     string basew = urlw.Substring(urlw.IndexOf("http://") + 7);
-                    basew = basew.Substring(0, basew.IndexOf("/"));
+                    if (basew.IndexOf("/") >= 0) basew = basew.Substring(0, basew.IndexOf("/"));
                     if (urlw.IndexOf("mixsreaming.com") >= 0) basew = "google.it";
                     if (urlw.IndexOf("filmpertutti.com") >= 0) basew = "google.it";
                     System.Net.WebResponse Response1 = Request1.GetResponse();
@@ -488,7 +490,7 @@ namespace GuardaQuelCAZZOkeVUOI
                              ursl.IndexOf("megavideo.com") >= 0 || ursl.IndexOf("depositfiles") >= 0 ||
                              ursl.IndexOf("metadivx.") >= 0 || ursl.IndexOf(".avi") >= 0))
                             {
-                                if (ursl.IndexOf("h") > 0) ursl = ursl.Substring(ursl.IndexOf("http"));
+                                if (ursl.IndexOf("http") > 0) ursl = ursl.Substring(ursl.IndexOf("http"));
                                 ursl = ursl.Replace("http://lik.cl/?", "");
 
                                 namew = namew.Replace("http:/apidshare", "http://rapidshare");
@@ -567,7 +569,7 @@ namespace GuardaQuelCAZZOkeVUOI
 
                 System.Net.WebRequest Request1 = System.Net.WebRequest.Create(urlw);
                 string basew = urlw.Substring(urlw.IndexOf("http://") + 7);
-                basew = basew.Substring(0, basew.IndexOf("/"));
+                if (basew.IndexOf("/") >= 0) basew = basew.Substring(0, basew.IndexOf("/"));
                 if (urlw.IndexOf("mixsreaming.com") >= 0) basew = "google.it";
                 if (urlw.IndexOf("filmpertutti.com") >= 0) basew = "google.it";
                 System.Net.WebResponse Response1 = Request1.GetResponse();

@@ -470,10 +470,10 @@ namespace GuardaQuelCAZZOkeVUOI
             foreach (string a in list)
             {
                 string b=a;
-                // The key is the text after the first '('. If the title itself contains '(', the
-                // key covers part of the title as well.
-                if (b.IndexOf("(")>=0)
-                    b = b.Substring(b.IndexOf("(") + 1);
+                // The key is the text after the last " (", where the link starts, so a title
+                // that contains '(' is not part of it.
+                if (b.IndexOf(" (")>=0)
+                    b = b.Substring(b.LastIndexOf(" (") + 2);
                 b = b.Replace(")", "");
                 // Spaces are stripped from the key but not from existing items, so a link with
                 // spaces in it will never match and is added again.
@@ -563,14 +563,15 @@ namespace GuardaQuelCAZZOkeVUOI
                 // anchor before the title heading.
                 for (int fok = 0; totale.IndexOf("\"><h3>") >= 0; fok++)
                 {
+                    // The link is the href that the marker closes, the last one before it.
+                    string link = totale.Substring(0, totale.IndexOf("\"><h3>"));
+                    link = link.Substring(link.LastIndexOf("href=") + 6);
                     totale = totale.Substring(totale.IndexOf("\"><h3>") + 1);
                     string de = totale;
                     if (totale.IndexOf("\"><h3>") >= 0)
                     {
                         de = de.Substring(0, de.IndexOf("\"><h3>"));
                     }
-                    de = de.Substring(de.IndexOf("href=") + 6);
-                    string link = de.Substring(0, de.IndexOf("\""));
 
                     string titolo = "";
                     while (de.IndexOf(">") >= 0)
@@ -1020,7 +1021,7 @@ namespace GuardaQuelCAZZOkeVUOI
                         // left as it is.
                         while (faf.IndexOf(" ") == 0 && faf.Length > 2)
                             faf = faf.Substring(1);
-                        while (faf.LastIndexOf(" ") == faf.Length - 1)
+                        while (faf.Length > 0 && faf.LastIndexOf(" ") == faf.Length - 1)
                             faf = faf.Substring(0, faf.Length - 1);
                         string faf2 = faf;
                         faf = "";
@@ -1046,7 +1047,7 @@ namespace GuardaQuelCAZZOkeVUOI
                             else
                                 break;
                         }
-                        while (faf.LastIndexOf(" ") == faf.Length - 1)
+                        while (faf.Length > 0 && faf.LastIndexOf(" ") == faf.Length - 1)
                             faf = faf.Substring(0, faf.Length - 1);
 
 

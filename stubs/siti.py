@@ -86,10 +86,10 @@ def motore(q, ordine):
 def recensione(f):
     link = ''.join('<li><a href="%s">%s</a></li>\n' % (u, n) for n, u in f['link'])
     corpo = ('<h1>%s</h1>\n<p>Recensione del film %s (%d), %s, regia di %s, con %s.</p>\n'
-             '<embed src="%s" width="400" height="300">\n<ul>\n%s</ul>\n'
+             '<embed src="%s" width="400" height="300">\n<ul>\n%s</ul>\n<p><a href="/archivio/%s.avi">Scarica il trailer</a></p>\n'
              '<p><a href="http://www.film-review.it/">Tutte le recensioni di film-review</a></p>'
              % (f['titolo'], f['titolo'], f['anno'], f['genere'], f['regista'], ', '.join(f['attori']),
-                "http://www.youtube.com/v/" + slug(f["titolo"]), link))
+                "http://www.youtube.com/v/" + slug(f["titolo"]), link, slug(f['titolo'])))
     return corpo
 
 
@@ -100,10 +100,21 @@ def indice_recensioni():
                f['titolo'] + ' - Recensione', recensione(f))
 
 
+def home_recensioni():
+    return ''.join('<p><a href="http://www.film-review.it/recensioni/%s.html">%s (%d)</a></p>\n' % (slug(f['titolo']), f['titolo'], f['anno'])
+                   for f in FILM) + '<p><a href="http://www.locandine.example/">Le locandine dei film</a></p>'
+
+
+@indice
+def indice_home_recensioni():
+    # The home page is listed by its bare address, with no path.
+    yield 'http://www.film-review.it', 'film-review', home_recensioni()
+
+
 @sito('www.film-review.it', 'film-review.it')
 def film_review(path, q):
     if path == '/':
-        return html('film-review', ''.join('<p><a href="%s">%s</a></p>\n' % (u, t) for u, t, _ in indice_recensioni()))
+        return html('film-review', home_recensioni())
     for u, t, testo in indice_recensioni():
         if urlsplit(u).path == path:
             return html(t, testo)
@@ -634,7 +645,7 @@ def virgilio(path, q):
     testo = primo(q, 'qs')
     offset = int(primo(q, 'offset', '0') or 0)
     risultati = motore(testo, lambda u: [-ord(c) for c in u])
-    blocchi = ''.join('<div class="ris"><h3><a href="%s">%s</a></h3></div>\n' % r for r in risultati[offset:offset + 10])
+    blocchi = ''.join('<div class="ris"><a href="%s"><h3>%s</h3></a></div>\n' % r for r in risultati[offset:offset + 10])
     return html('Virgilio Ricerca: ' + testo, blocchi)
 
 

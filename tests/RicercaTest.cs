@@ -31,6 +31,15 @@ namespace Tests
         }
 
         [Fact]
+        public void IlSecondoMotoreDaAOgniTitoloIlSuoLink()
+        {
+            // Of the pages holding "Drago", only the second engine lists this one on its two pages.
+            Form1 f = Cerca("Drago", "");
+            Assert.Contains("La Notte del Drago - Italia Film Streaming (http://www.italiafilmstreaming.com/la-notte-del-drago/)", Aiuto.Righe(f.listBox1));
+            f.Close();
+        }
+
+        [Fact]
         public void SenzaRisultatiLoDice()
         {
             Form1 f = Cerca("Zzyzx Qwerty", "");
@@ -95,6 +104,9 @@ namespace Tests
             int j = Array.IndexOf(r, "Pianeta Rosso streaming Movshare(http://www.movshare.com/video/rosso1)");
             Assert.True(i >= 0 && j > i, string.Join("\n", r));
             Assert.Contains("Integrato (http://www.youtube.com/v/pianeta-rosso)", r);
+            // The home page found by its bare address, and a relative link of the review.
+            Assert.Contains("Le locandine dei film(http://www.locandine.example/)", r);
+            Assert.Contains("Scarica il trailer(/archivio/pianeta-rosso.avi)", r);
             // escludidom: the link back to the review site's home is left out.
             Assert.DoesNotContain(r, s => s.EndsWith("(http://www.film-review.it/)"));
             f.Close();
@@ -104,7 +116,9 @@ namespace Tests
         public void ConDueSegniMaggioreSegueAncheILinkDellaPagina()
         {
             Form1 f = Cerca("Pianeta Rosso", "2026 > >");
-            string[] r = Aiuto.Righe(f.listBox1);
+            // So many results that the filter is offered: all of them are in listatemporaneav.
+            Assert.True(f.textBox3.Visible);
+            string[] r = f.listatemporaneav.ToArray();
             Assert.Contains(r, s => s.EndsWith("(http://www.film-review.it/)"));
             Assert.Contains(r, s => s.EndsWith("(http://www.film-review.it/recensioni/ombre-su-roma.html)"));
             f.Close();
@@ -114,7 +128,7 @@ namespace Tests
         public void LaRicercaSpecialeElencaSoloILinkDelFileExtraspecial()
         {
             Form1 f = Aiuto.Apri();
-            File.WriteAllText(Program.pr + "\\extraspecial", "www.megaupload.com/?d=\n");
+            File.WriteAllText(Program.pr + "\\extraspecial", "www.megaupload.com/?d=\nwww.locandine.example\n");
             f.checkBox4.Checked = true;
             f.textBox1.Text = "Pianeta Rosso";
             f.textBox4.Text = "2026 >";
@@ -122,6 +136,8 @@ namespace Tests
             Assert.True(Aiuto.Attendi(() => !f.TTXV2.IsAlive, 120000));
             string[] r = Aiuto.Righe(f.listBox1);
             Assert.Contains("link (http://www.megaupload.com/?d=ROSSO2)", r);
+            // The home page, found by its bare address, is read too.
+            Assert.Contains("link (http://www.locandine.example/)", r);
             Assert.DoesNotContain(r, s => s.IndexOf("movshare") >= 0);
             f.Close();
         }
