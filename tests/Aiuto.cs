@@ -62,7 +62,7 @@ namespace Tests
         public static bool Attendi(Func<bool> cond, int ms, bool messaggi = false)
         {
             Stopwatch sw = Stopwatch.StartNew();
-            while (!cond())
+            while (!Vale(cond))
             {
                 if (sw.ElapsedMilliseconds > ms)
                     return false;
@@ -72,6 +72,21 @@ namespace Tests
             }
             Application.DoEvents();
             return true;
+        }
+
+        /// <summary>
+        /// La condizione; se legge una lista mentre il thread la riempie, vale falso per ora.
+        /// </summary>
+        static bool Vale(Func<bool> cond)
+        {
+            try
+            {
+                return cond();
+            }
+            catch (InvalidOperationException)
+            {
+                return false;
+            }
         }
     }
 }
