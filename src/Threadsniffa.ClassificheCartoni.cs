@@ -22,7 +22,6 @@ namespace GuardaQuelCAZZOkeVUOI
                 WebRequest objRequest;
                 WebResponse objResponse;
                 StreamReader objReader;
-                string strValue = "";
                 objRequest = WebRequest.Create(urix);
                 objResponse = objRequest.GetResponse();
                 objStream = objResponse.GetResponseStream();
@@ -98,7 +97,6 @@ namespace GuardaQuelCAZZOkeVUOI
                 WebRequest objRequest;
                 WebResponse objResponse;
                 StreamReader objReader;
-                string strValue = "";
                 objRequest = WebRequest.Create(urix);
                 objResponse = objRequest.GetResponse();
                 objStream = objResponse.GetResponseStream();
@@ -240,7 +238,6 @@ namespace GuardaQuelCAZZOkeVUOI
                 WebRequest objRequest;							   
                 WebResponse objResponse;						   
                 StreamReader objReader;						   
-                string strValue = "";
 
                 objRequest = WebRequest.Create(url);
                 objResponse = objRequest.GetResponse();
@@ -384,7 +381,6 @@ namespace GuardaQuelCAZZOkeVUOI
                 string url;
                 url = "http://www.linkstreaming.com/index.php/index.php?s=" + rf;
                 Stream objStream = null;					  
-                string strValue="";
                 WebRequest objRequest;							     
                 WebResponse objResponse;						   
                 StreamReader objReader;						   
@@ -528,7 +524,6 @@ namespace GuardaQuelCAZZOkeVUOI
                 WebRequest objRequest;							   
                 WebResponse objResponse;						   
                 StreamReader objReader;						   
-                string strValue = "";
 
                 objRequest = WebRequest.Create(url);
                 objResponse = objRequest.GetResponse();
@@ -562,7 +557,6 @@ namespace GuardaQuelCAZZOkeVUOI
                     if (ppuu != 1)
                     {
                         url = "http://cineblog01.com/anime/?paged=" + ppuu.ToString();
-                        strValue = "";
                         objRequest = WebRequest.Create(url);
                         objResponse = objRequest.GetResponse();
                         objStream = objResponse.GetResponseStream();
@@ -655,7 +649,6 @@ namespace GuardaQuelCAZZOkeVUOI
                 WebRequest objRequest;							 
                 WebResponse objResponse;						   
                 StreamReader objReader;						   
-                string strValue = "";
 
                 objRequest = WebRequest.Create(url);
                 objResponse = objRequest.GetResponse();
@@ -783,7 +776,6 @@ namespace GuardaQuelCAZZOkeVUOI
                 WebRequest objRequest;							  
                 WebResponse objResponse;					
                 StreamReader objReader;						  
-                string strValue = "";
 
                 objRequest = WebRequest.Create(url);
                 objResponse = objRequest.GetResponse();

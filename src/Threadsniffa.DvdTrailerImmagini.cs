@@ -48,7 +48,6 @@ namespace GuardaQuelCAZZOkeVUOI
                     // whatever year and month were parsed from it.
                     if (mio.listBox6.SelectedIndex == 0) url = "http://www.movieplayer.it/homevideo/ultime-uscite/";
                     Stream objStream = null;
-                    string a = "";
                     WebRequest objRequest;
                     WebResponse objResponse;
                     StreamReader objReader;
@@ -334,7 +333,6 @@ namespace GuardaQuelCAZZOkeVUOI
 
                     }
                     Stream objStream = null;
-                    string a = "";
                     WebRequest objRequest;
                     WebResponse objResponse;
                     StreamReader objReader;
@@ -447,7 +445,6 @@ namespace GuardaQuelCAZZOkeVUOI
                         try
                         {
                             Stream objStream = null;
-                            string a = "";
                             WebRequest objRequest;
                             WebResponse objResponse;
                             StreamReader objReader;
@@ -535,7 +532,6 @@ namespace GuardaQuelCAZZOkeVUOI
                 if (mio.unavoltasola) add = "http://www.youtube.com/results?search_query=" + ricercafilm + "+&search_type=&aq=f";
                 else add = "http://www.youtube.com/results?search_query=\"" + ricercafilm + "\"+trailer+film+italiano&search_type=&aq=f";
                 Stream objStream = null;
-                string a = "";
                 WebRequest objRequest;
                 WebResponse objResponse;
                 StreamReader objReader;
@@ -600,7 +596,6 @@ namespace GuardaQuelCAZZOkeVUOI
                 ricercafilm += "+filmografia";
                 String add = "http://www.google.it/search?hl=it&client=firefox-a&rls=org.mozilla%3Ait%3Aofficial&channel=s&q=" + ricercafilm + "&btnG=Cerca&meta=&aq=f&oq=";
                 Stream objStream = null;
-                string a = "";
                 WebRequest objRequest;
                 WebResponse objResponse;
                 StreamReader objReader;

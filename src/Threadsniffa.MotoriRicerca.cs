@@ -16,12 +16,10 @@ namespace GuardaQuelCAZZOkeVUOI
         {
             try
             {
-                bool esci = false;
 
                 // The word " wikipedia" is added so that the encyclopedia page ranks among the
                 // first results.
                 string ricerca = mio.textBox1.Text.Replace("&", " ") + " wikipedia";
-                int f = 0;
                 ricerca = ricerca.Replace("&", " ");
                 ricerca = ricerca.Replace(" ", "+");
 
@@ -36,7 +34,6 @@ namespace GuardaQuelCAZZOkeVUOI
                 System.Net.WebRequest myWebRequest;
                 System.Net.WebResponse myResponse;
                 System.IO.StreamReader sr;
-                String strResult = "";
 
                 myWebRequest = System.Net.WebRequest.Create(url);
                 myResponse = myWebRequest.GetResponse();
@@ -134,7 +131,6 @@ namespace GuardaQuelCAZZOkeVUOI
                 System.Net.WebRequest myWebRequest;
                 System.Net.WebResponse myResponse;
                 System.IO.StreamReader sr;
-                String strResult = "";
 
                 myWebRequest = System.Net.WebRequest.Create(url);
                 myResponse = myWebRequest.GetResponse();
@@ -260,7 +256,6 @@ namespace GuardaQuelCAZZOkeVUOI
                 System.Net.WebRequest myWebRequest;
                 System.Net.WebResponse myResponse;
                 System.IO.StreamReader sr;
-                String strResult = "";
 
                 myWebRequest = System.Net.WebRequest.Create(url);
                 myResponse = myWebRequest.GetResponse();
@@ -540,7 +535,6 @@ namespace GuardaQuelCAZZOkeVUOI
                 System.Net.WebRequest myWebRequest;
                 System.Net.WebResponse myResponse;
                 System.IO.StreamReader sr;
-                String strResult = "";
 
                 myWebRequest = System.Net.WebRequest.Create(url);
                 myResponse = myWebRequest.GetResponse();
@@ -661,7 +655,6 @@ namespace GuardaQuelCAZZOkeVUOI
                 System.Net.WebRequest myWebRequest;
                 System.Net.WebResponse myResponse;
                 System.IO.StreamReader sr;
-                String strResult = "";
 
                 myWebRequest = System.Net.WebRequest.Create(url);
                 myResponse = myWebRequest.GetResponse();

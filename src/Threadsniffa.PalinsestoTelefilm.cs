@@ -274,7 +274,6 @@ namespace GuardaQuelCAZZOkeVUOI
                 WebRequest request;
                 WebResponse response;
                 StreamReader readstream;
-                string stt = "";
 
                 request = WebRequest.Create(url);
                 response = request.GetResponse();
@@ -311,8 +310,6 @@ namespace GuardaQuelCAZZOkeVUOI
                         if (cc != 1)
                         {
                             url = "http://cineblog01.com/serietv/" + "?paged=" + cc.ToString();
-                            stt = "";
-
                             request = WebRequest.Create(url);
                             response = request.GetResponse();
 
@@ -468,7 +465,6 @@ namespace GuardaQuelCAZZOkeVUOI
                 WebRequest request;
                 WebResponse response;
                 StreamReader readstream;
-                string stt = "";
 
                 request = WebRequest.Create(urlx);
                 response = request.GetResponse();
@@ -736,7 +732,6 @@ namespace GuardaQuelCAZZOkeVUOI
                 WebRequest request;
                 WebResponse response;
                 StreamReader readstream;
-                string stt = "";
 
 
                 request = WebRequest.Create(pr);
@@ -829,7 +824,6 @@ namespace GuardaQuelCAZZOkeVUOI
                 WebRequest request;
                 WebResponse response;
                 StreamReader readstream;
-                string stt = "";
 
 
                 request = WebRequest.Create(urlx);

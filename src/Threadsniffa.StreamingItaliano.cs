@@ -35,10 +35,8 @@ namespace GuardaQuelCAZZOkeVUOI
                         {
                             string linkatt = mio.listBox3.Items[c].ToString();
                             string titoloatt = "";
-                            string linkpart = "";
                             string parteditesto = "";
                             bool videookappo = true;
-                            bool siono = false;
                             // An entry has the form "title|$|text|||title|$|text|||...". Cutting
                             // at the last "|||" leaves the final pair with no trailing separator,
                             // which is what makes the loop below stop one pair early.
@@ -58,11 +56,10 @@ namespace GuardaQuelCAZZOkeVUOI
                                 if (parteditesto.ToLowerInvariant().IndexOf("megaupload") >= 0)
                                 {
                                     videookappo = false;
-                                    siono = true;
                                 }
                                 if (parteditesto.ToLowerInvariant().IndexOf(".avi") >= 0)
                                 {
-                                    videookappo = false; siono = true;
+                                    videookappo = false;
                                 }
                                 if (videookappo)
                                 {
@@ -81,11 +78,11 @@ namespace GuardaQuelCAZZOkeVUOI
                             videookappo = true;
                             if (parteditesto.ToLowerInvariant().IndexOf("megaupload") >= 0)
                             {
-                                videookappo = false; siono = true;
+                                videookappo = false;
                             }
                             if (parteditesto.ToLowerInvariant().IndexOf(".avi") >= 0)
                             {
-                                videookappo = false; siono = true;
+                                videookappo = false;
                             }
                             if (videookappo)
                             {
@@ -180,7 +177,6 @@ namespace GuardaQuelCAZZOkeVUOI
                 response = req.GetResponse();
                 stream = response.GetResponseStream();
                 StreamReader sr = new StreamReader(stream, System.Text.Encoding.UTF8);
-                String ss = "";
 
                 String html = sr.ReadToEnd();
                 sr.Close();
@@ -247,7 +243,6 @@ namespace GuardaQuelCAZZOkeVUOI
                 WebResponse response = req.GetResponse();
                 stream = response.GetResponseStream();
                 StreamReader sr = new StreamReader(stream, System.Text.Encoding.UTF8);
-                String ss = "";
 
                 String html = sr.ReadToEnd();
                 sr.Close();
@@ -351,7 +346,6 @@ namespace GuardaQuelCAZZOkeVUOI
                 WebResponse response = req.GetResponse();
                 stream = response.GetResponseStream();
                 StreamReader sr = new StreamReader(stream, System.Text.Encoding.UTF8);
-                String ss = "";
 
                 String html = sr.ReadToEnd();
                 sr.Close();
@@ -454,7 +448,6 @@ namespace GuardaQuelCAZZOkeVUOI
                 WebResponse response = req.GetResponse();
                 stream = response.GetResponseStream();
                 StreamReader sr = new StreamReader(stream, System.Text.Encoding.UTF8);
-                String ss = "";
 
                 String html = sr.ReadToEnd();
                 sr.Close();
@@ -471,7 +464,6 @@ namespace GuardaQuelCAZZOkeVUOI
                         str = str.Substring(str.IndexOf("href=") + 6);
                         string link = str.Substring(0, str.IndexOf("\""));
                         string div = "";
-                        int conte = 0;
                         while (div.Length < 2)
                         {
                             // Stops collecting a label when the next href comes before the next
@@ -521,13 +513,11 @@ namespace GuardaQuelCAZZOkeVUOI
                 WebResponse response = req.GetResponse();
                 stream = response.GetResponseStream();
                 StreamReader sr = new StreamReader(stream, System.Text.Encoding.UTF8);
-                String ss = "";
 
                 String html = sr.ReadToEnd();
                 sr.Close();
                 stream.Close();
                 nome = trasf(nome);
-                string str = "";
                 html = html.Substring(html.IndexOf("<div id=\"article\">"));
                 html = html.Substring(0,html.IndexOf("<div id=\"commentblock\">"));
                 while (html.IndexOf("a href") >= 0)
@@ -537,7 +527,6 @@ namespace GuardaQuelCAZZOkeVUOI
                     html = html.Substring(html.IndexOf("href=") + 6);
                     link = html.Substring(0, html.IndexOf("\""));
                     string div = "";
-                    int conte = 0;
                     while (div.Length < 2)
                     {
                         if ((html.IndexOf("href=") >= 0 && html.IndexOf("href=") < html.IndexOf(">"))
@@ -583,7 +572,6 @@ namespace GuardaQuelCAZZOkeVUOI
                 string nomec = li[0].Substring(0, li[0].IndexOf("("));
                 bool primavolta = true;
 
-                bool videookappo = true;
                 bool siono = true;
                 bool siono2 = true;
                 foreach (string ss in li)
@@ -690,7 +678,6 @@ namespace GuardaQuelCAZZOkeVUOI
             WebRequest req = WebRequest.Create(urlx);
             WebResponse response = req.GetResponse();
             stream = response.GetResponseStream();
-            String ss = "";
             StreamReader sr = new StreamReader(stream, System.Text.Encoding.UTF8);
 
             String html = sr.ReadToEnd();
@@ -768,7 +755,6 @@ namespace GuardaQuelCAZZOkeVUOI
             if (numericoso == 2)
             {
                 Stream stream = null;
-                string html = "";
 
 
 
@@ -854,7 +840,6 @@ namespace GuardaQuelCAZZOkeVUOI
             if (numericoso == 2)
             {
                 Stream stream = null;
-                string html = "";
 
 
 
@@ -932,7 +917,6 @@ namespace GuardaQuelCAZZOkeVUOI
             try
             {
             Random gen = new Random((int)DateTime.Now.Ticks );
-            String ss="";
             string urlx = "http://streamissimo.altervista.org/blog/index.php?s=" + mio.textBox1.Text.Replace(" ","+") + "&x=0&y=0";
 
 

@@ -100,7 +100,6 @@ namespace GuardaQuelCAZZOkeVUOI
                     chilemstr = chiltemp + pag.ToString();
 
                     Stream objStreamDaWeb = null;
-                    string temp = "";
                     WebRequest objRequestDaWeb = WebRequest.Create(chilemstr);
                     WebResponse objResponseDaWeb = objRequestDaWeb.GetResponse();
                     objStreamDaWeb = objResponseDaWeb.GetResponseStream();
@@ -287,7 +286,6 @@ namespace GuardaQuelCAZZOkeVUOI
                 string lasito = "http://www.guardafilm.net/" + iniziale + ".htm";
 
                 Stream objStreamDaWeb = null;
-                string temp = "";
                 WebRequest objRequestDaWeb = WebRequest.Create(lasito);
                 WebResponse objResponseDaWeb = objRequestDaWeb.GetResponse();
                 objStreamDaWeb = objResponseDaWeb.GetResponseStream();
@@ -350,7 +348,6 @@ namespace GuardaQuelCAZZOkeVUOI
 
                 string urlx = urx;
                 Stream objStream = null;
-                string temp = "";
                 WebRequest objRequest = WebRequest.Create(urlx);
                 WebResponse objResponse = objRequest.GetResponse();
                 objStream = objResponse.GetResponseStream();
@@ -418,7 +415,6 @@ namespace GuardaQuelCAZZOkeVUOI
                 string nomerico = mio.textBox1.Text;
                 string urlx = "http://filmpertutti.com/lista-film-in-streaming-a-z/";
                 Stream objStream = null;
-                string temp = "";
                 WebRequest objRequest = WebRequest.Create(urlx);
                 WebResponse objResponse = objRequest.GetResponse();
                 objStream = objResponse.GetResponseStream();
@@ -436,7 +432,6 @@ namespace GuardaQuelCAZZOkeVUOI
                     // The pass reads the whole line, and then moves past its "<br", so each line
                     // is scanned once.
                     chil1 = chil1.Substring(chil1.IndexOf("<a class=\"postlink\"")+1);
-                    string titolo = "";
                     string datii = chil1;
                     string chilf = "";
                     chilf = datii.Substring(0, datii.IndexOf("<br"));
@@ -486,7 +481,6 @@ namespace GuardaQuelCAZZOkeVUOI
 
                 string urlx = "http://www.italiafilmstreaming.com/?s=" + mio.textBox1.Text.Replace(" ", "+");
                 Stream objStream = null;
-                string temp = "";
                 WebRequest objRequest = WebRequest.Create(urlx);
                 WebResponse objResponse = objRequest.GetResponse();
                 objStream = objResponse.GetResponseStream();
@@ -573,7 +567,6 @@ namespace GuardaQuelCAZZOkeVUOI
 
                 string urlx = "http://watch.altervista.org/blog/?s=" + mio.textBox1.Text.Replace(" ", "+") + "&paged=" + npg.ToString();
                 Stream objStream = null;
-                string temp = "";
                 WebRequest objRequest = WebRequest.Create(urlx);
                 WebResponse objResponse = objRequest.GetResponse();
                 objStream = objResponse.GetResponseStream();

@@ -216,7 +216,6 @@ namespace GuardaQuelCAZZOkeVUOI
                     Stream1.Close();
                     string rp = temporaneo1;
                     int n = 0;
-                    bool prr = false;
                     while (rp.IndexOf("<div class=\"post-meta\"") >= 0)
                     {
                         rp = rp.Substring(rp.IndexOf("<div class=\"post-meta\"") + 3);
@@ -273,7 +272,6 @@ namespace GuardaQuelCAZZOkeVUOI
                     Stream1.Close();
                     string rp = temporaneo1;
                     int n = 0;
-                    bool prr = false;
                     while (rp.IndexOf("<b>") >= 0)
                     {
                         rp = rp.Substring(rp.IndexOf("<b>") + 3);

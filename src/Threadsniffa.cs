@@ -202,7 +202,6 @@ namespace GuardaQuelCAZZOkeVUOI
                     {
                         string url = "http://www.movieplayer.it/film/archivio/?pagina=" + i + "&genere=" + mio.comboBox1.SelectedItem.ToString();
                         Stream resposeStream = null;
-                        string post = "";
                         WebRequest request3 = WebRequest.Create(url);
 
                         WebResponse response3 = request3.GetResponse();
@@ -314,7 +313,6 @@ namespace GuardaQuelCAZZOkeVUOI
                 try
                 {
                     Stream resposeStream = null;
-                    string post = "";
                     WebRequest request3 = WebRequest.Create(url);
 
                     WebResponse response3 = request3.GetResponse();
@@ -548,7 +546,6 @@ namespace GuardaQuelCAZZOkeVUOI
                     mio.listBox4.Items.Clear();
 
                     Stream resposeStream = null;
-                    string post = "";
                     WebRequest request3 = WebRequest.Create(pr);
 
                     WebResponse response3 = request3.GetResponse();

@@ -16,7 +16,6 @@ namespace GuardaQuelCAZZOkeVUOI
 {
     public partial class WEB : Form
     {  
-        Thread txm = null;
         string links = "";
         Form1 mio = null;
        public WEB(string l,Form1 m)
