@@ -234,8 +234,6 @@ namespace GuardaQuelCAZZOkeVUOI
         /// </summary>
         private string trasf(string nnome)
         {
-            string finale = "";
-
             nnome = nnome.Replace("&#8211;", "");
             nnome = nnome.Replace("&#8220;", "");
             nnome = nnome.Replace("&#8230;", "");
@@ -254,9 +252,7 @@ namespace GuardaQuelCAZZOkeVUOI
             nnome = nnome.Replace("/r", "");
             nnome = nnome.Replace("/n", "");
 
-            finale = nnome;
-
-            return finale;
+            return nnome;
         }
 
         /// <summary>

@@ -78,7 +78,7 @@ namespace GuardaQuelCAZZOkeVUOI
                             // inside any title already kept. With "Alien" kept, "Alien" is
                             // dropped, but "Alien 2" is kept because the longer string is not
                             // inside the shorter one.
-                            if (e.ToString().IndexOf(tt) >= 0) messx = false;
+                            if (e.IndexOf(tt) >= 0) messx = false;
                         }
                         if (messx)
                         {
@@ -98,7 +98,7 @@ namespace GuardaQuelCAZZOkeVUOI
                         bool messx = true;
                         foreach (var e in l)
                         {
-                            if (e.ToString().IndexOf(tt) >= 0) messx = false;
+                            if (e.IndexOf(tt) >= 0) messx = false;
                         }
                         if (messx)
                         {
@@ -171,7 +171,7 @@ namespace GuardaQuelCAZZOkeVUOI
                                 // Here the first loop uses exact equality, while the archive loop
                                 // below and the monthly branch use substring matching, so the two
                                 // loops do not drop the same titles.
-                                if (e.ToString().CompareTo(tt) == 0) messx = false;
+                                if (e.CompareTo(tt) == 0) messx = false;
                             }
                             if (messx)
                             {
@@ -187,7 +187,7 @@ namespace GuardaQuelCAZZOkeVUOI
                             bool messx = true;
                             foreach (var e in l)
                             {
-                                if (e.ToString().IndexOf(tt) >= 0) messx = false;
+                                if (e.IndexOf(tt) >= 0) messx = false;
                             }
                             if (messx)
                             {

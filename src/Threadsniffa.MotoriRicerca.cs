@@ -47,11 +47,9 @@ namespace GuardaQuelCAZZOkeVUOI
                 receiveStream.Close();
 
 
-                string variante = totale;
 
                 mio.progressBar1.Maximum = 10;
                 mio.progressBar1.Value = 0;
-                List<string> risultati = new List<string>();
                 // Each result block starts at the list-item marker. Cutting one character past the
                 // marker makes the next IndexOf find the following block, which is what lets the
                 // loop end.
@@ -144,7 +142,6 @@ namespace GuardaQuelCAZZOkeVUOI
                 receiveStream.Close();
                 mio.connessione = false;
 
-                string variante = totale;
 
                 mio.progressBar1.Maximum = 10;
                 mio.progressBar1.Value = 0;
@@ -269,7 +266,6 @@ namespace GuardaQuelCAZZOkeVUOI
                 receiveStream.Close();
                 mio.connessione = false;
 
-                string variante = totale;
 
                 mio.progressBar1.Maximum = 10;
                 mio.progressBar1.Value = 0;
@@ -389,10 +385,7 @@ namespace GuardaQuelCAZZOkeVUOI
 
                 // If the page never arrived, doctxt is still empty, no blocks match, and nothing
                 // is added.
-                string variante = mio.doctxt;
-
-
-                string totale =variante;
+                string totale = mio.doctxt;
 
                 mio.progressBar1.Maximum = 10;
                 mio.progressBar1.Value = 0;
@@ -548,7 +541,6 @@ namespace GuardaQuelCAZZOkeVUOI
                 receiveStream.Close();
 
 
-                string variante = totale;
 
                 mio.progressBar1.Maximum = 10;
                 mio.progressBar1.Value = 0;
@@ -668,7 +660,6 @@ namespace GuardaQuelCAZZOkeVUOI
                 receiveStream.Close();
 
 
-                string variante = totale;
 
                 mio.progressBar1.Maximum = 10;
                 mio.progressBar1.Value = 0;
@@ -776,7 +767,6 @@ namespace GuardaQuelCAZZOkeVUOI
             try
             {
                 string anno=mio.textBox4.Text.ToLowerInvariant();
-                string regi=mio.textBox5.Text.ToLowerInvariant();
                 mio.textBox3.Visible = false;
                 mio.label20.Visible = false;
 

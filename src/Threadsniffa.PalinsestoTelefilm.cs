@@ -641,7 +641,6 @@ namespace GuardaQuelCAZZOkeVUOI
         /// </summary>
         private string trasf(string nnome)
         {
-            string pres = "";
             nnome = nnome.Replace("&#8211;", "");
             nnome = nnome.Replace("&#8220;", "");
             nnome = nnome.Replace("&#8230;", "");
@@ -682,15 +681,13 @@ namespace GuardaQuelCAZZOkeVUOI
             nnome = nnome.Replace("amp;", "");
             nnome = nnome.Replace("\n", "");
             nnome = nnome.Replace("gggg", "");
-            pres = nnome;
-            return pres;
+            return nnome;
         }
         /// <summary>
         /// Shorter variant of trasf that only maps the listed entities and removes whitespace runs.
         /// </summary>
         private string trasf2(string nnome)
         {
-            string pres = "";
             nnome = nnome.Replace("&#8211;", "");
             nnome = nnome.Replace("&#8220;", "");
             nnome = nnome.Replace("&#8230;", "");
@@ -710,8 +707,7 @@ namespace GuardaQuelCAZZOkeVUOI
             nnome = nnome.Replace("</a>", " ");
             nnome = nnome.Replace("&nbsp;", "");
             nnome = nnome.Replace("\n", "");
-            pres = nnome;
-            return pres;
+            return nnome;
         }
         /// <summary>
         /// Appends the links from a second page to listBox3, after a separator if the list already
@@ -744,7 +740,6 @@ namespace GuardaQuelCAZZOkeVUOI
 
                 readstream.Close();
                 stream.Close();
-                string gg = res;
                 // The text is taken from the first of Titolo, Trama or postdets that exists, and
                 // cut at the banner comment. A missing marker throws, and the catch ends the
                 // listing.
@@ -836,7 +831,6 @@ namespace GuardaQuelCAZZOkeVUOI
 
                 readstream.Close();
                 stream.Close();
-                string gg = res;
                 // Both limits are used only when found; otherwise the whole page is scanned.
                 if (res.IndexOf("<div class=\"dateright\">") >= 0)
                     res = res.Substring(res.IndexOf("<div class=\"dateright\">"));
@@ -851,7 +845,6 @@ namespace GuardaQuelCAZZOkeVUOI
                 {
                     bool pritem = false;
                     int item1 = res.IndexOf("<p");
-                    int itemf = res.IndexOf("</p");
                     int itemh = res.IndexOf("href");
                     // pritem means a paragraph opens before the next link, so its text becomes the
                     // link's title. item1 > 0 ignores a "<p" at position 0.

@@ -738,7 +738,6 @@ namespace GuardaQuelCAZZOkeVUOI
             try
             {
                 bool ottelef = false;
-                Random gen = new Random((int)DateTime.Now.Ticks);
             int numericoso = 2;
             String ss = "";
             string urlx = "";
@@ -831,7 +830,6 @@ namespace GuardaQuelCAZZOkeVUOI
 
             try
             {
-            Random gen = new Random((int)DateTime.Now.Ticks);
             int numericoso = 2;
             String ss = "";
 
@@ -916,7 +914,6 @@ namespace GuardaQuelCAZZOkeVUOI
         {
             try
             {
-            Random gen = new Random((int)DateTime.Now.Ticks );
             string urlx = "http://streamissimo.altervista.org/blog/index.php?s=" + mio.textBox1.Text.Replace(" ","+") + "&x=0&y=0";
 
 

@@ -108,7 +108,6 @@ namespace GuardaQuelCAZZOkeVUOI
                     oReader.Close();
                     objStreamDaWeb.Close();
 
-                    string originale = chil1;
 
                     if (chil1.IndexOf(">Pagina successiva") < 0)
                     { sidagir = false; }
@@ -294,7 +293,6 @@ namespace GuardaQuelCAZZOkeVUOI
                 oReader.Close();
                 objStreamDaWeb.Close();
 
-                string original = chil1;
                 
 
                 while (chil1.IndexOf("<font color=\"#423732\">") >= 0)
@@ -356,7 +354,6 @@ namespace GuardaQuelCAZZOkeVUOI
                 oReader.Close();
                 objStream.Close();
 
-                string ori = chil1;
 
                 while (chil1.IndexOf("<p><b>") >= 0)
                 {
@@ -422,8 +419,6 @@ namespace GuardaQuelCAZZOkeVUOI
                 string chil1 = oReader.ReadToEnd();
                 oReader.Close();
                 objStream.Close();
-
-                string origin = chil1;
 
                 // Each postlink anchor up to the next "<br" is one line of the list. Once an
                 // anchor on that line matches, it and every later anchor on the line are added.

@@ -20,8 +20,6 @@ namespace GuardaQuelCAZZOkeVUOI
                 try
                 {
                       urlw="http://cineblog01.com/film/";
-                    Stream1 = null;
-                    temporaneo1 = "";
                     Request1 = System.Net.WebRequest.Create(urlw);
                     Response1 = Request1.GetResponse();
                     Stream1 = Response1.GetResponseStream();
@@ -85,8 +83,6 @@ namespace GuardaQuelCAZZOkeVUOI
                     {
                         ncc++;
                         url2 = qat + ncc.ToString();
-                        Stream1 = null;
-                        temporaneo1 = "";
                         Request1 = System.Net.WebRequest.Create(url2);
                         Response1 = Request1.GetResponse();
                         Stream1 = Response1.GetResponseStream();
@@ -139,10 +135,7 @@ namespace GuardaQuelCAZZOkeVUOI
                 ll = new List<string>();
                 try
                 {
-                    temporaneo1 = "";
                     urlw = "http://www.film-stream.biz/";
-                    Stream1 = null;
-                    temporaneo1 = "";
                     Request1 = System.Net.WebRequest.Create(urlw);
                     Response1 = Request1.GetResponse();
                     Stream1 = Response1.GetResponseStream();
@@ -205,8 +198,6 @@ namespace GuardaQuelCAZZOkeVUOI
                 try
                 {
                     urlw = "http://watch.altervista.org/blog/";
-                    Stream1 = null;
-                    temporaneo1 = "";
                     Request1 = System.Net.WebRequest.Create(urlw);
                     Response1 = Request1.GetResponse();
                     Stream1 = Response1.GetResponseStream();
@@ -261,8 +252,6 @@ namespace GuardaQuelCAZZOkeVUOI
                 try
                 {
                     urlw = "http://www.guardafilm.net/ultimiinseriti.htm";
-                    Stream1 = null;
-                    temporaneo1 = "";
                     Request1 = System.Net.WebRequest.Create(urlw);
                     Response1 = Request1.GetResponse();
                     Stream1 = Response1.GetResponseStream();
@@ -577,7 +566,6 @@ namespace GuardaQuelCAZZOkeVUOI
                 string temporaneo1 = loReader1.ReadToEnd();
                 loReader1.Close();
                 Stream1.Close();
-                string rpu = temporaneo1;
                 int n = 0;
 
                 mio.progressBar1.Maximum = n;
