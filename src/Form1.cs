@@ -25,7 +25,7 @@ namespace GuardaQuelCAZZOkeVUOI
         public bool unavoltasola = true;
         public bool trailermesigiafatto = false;
         public bool ricercamesi = false;
-        public DateTimeImpl oraadesso = new DateTimeImpl();
+        public DateTime oraadesso = DateTime.Now;
         public string ricforse = "";
         public bool faiankericerca = false;
         public bool connessione = false;
@@ -54,8 +54,6 @@ namespace GuardaQuelCAZZOkeVUOI
             eventiparticolari = new EventiStreaming(this);
             cicciona = new WEB(this);
             adessowiki = new WEB(this);
-            oraadesso.Year = DateTime.Now.Year;
-            oraadesso.Month = DateTime.Now.Month;
             for (int i = DateTime.Now.Year; i >= 1995; i--)
                 comboBox4.Items.Add(i.ToString());
             comboBox4.SelectedIndex = 0;
@@ -211,9 +209,7 @@ namespace GuardaQuelCAZZOkeVUOI
             if (listBox5.SelectedIndex < 0)
                 return;
             // listBox5 parte dal mese corrente e va indietro di un mese per riga.
-            DateTime d = DateTime.Now.AddMonths(-listBox5.SelectedIndex);
-            oraadesso.Year = d.Year;
-            oraadesso.Month = d.Month;
+            oraadesso = DateTime.Now.AddMonths(-listBox5.SelectedIndex);
             ricercamesi = true;
             avvia(new Threadsniffa(this).crealistamesi);
         }
