@@ -43,30 +43,30 @@ namespace GuardaQuelCAZZOkeVUOI
                     while (strText.IndexOf("<tr class=") >= 0)
                     {
                         strText = strText.Substring(strText.IndexOf("<tr class=") + 1);
-                        string pu;
-                        pu = strText.Substring(0, strText.IndexOf("</tr>"));
+                        string riga;
+                        riga = strText.Substring(0, strText.IndexOf("</tr>"));
                         // A row with a link takes its text from after the first '>' following
                         // "href=". A row without one falls back to the text after a "style="
                         // attribute. Rows with neither add nothing.
-                        if (pu.IndexOf("href=") >= 0)
+                        if (riga.IndexOf("href=") >= 0)
                         {
-                            pu = pu.Substring(pu.IndexOf("href=") + 1);
-                            pu = pu.Substring(pu.IndexOf(">") + 1);
-                            string poo;
-                            poo = pu.Substring(0, pu.IndexOf("<"));
+                            riga = riga.Substring(riga.IndexOf("href=") + 1);
+                            riga = riga.Substring(riga.IndexOf(">") + 1);
+                            string titolo;
+                            titolo = riga.Substring(0, riga.IndexOf("<"));
                             // trasf is applied to every extracted title before it is listed.
-                            poo = trasf(poo);
-                            mio.listBox4.Items.Add(poo);
+                            titolo = trasf(titolo);
+                            mio.listBox4.Items.Add(titolo);
                         }
                         else
-                            if (pu.IndexOf("style=") >= 0)
+                            if (riga.IndexOf("style=") >= 0)
                             {
-                                pu = pu.Substring(pu.IndexOf("style=") + 1);
-                                pu = pu.Substring(pu.IndexOf(">") + 1);
-                                string poo;
-                                poo = pu.Substring(0, pu.IndexOf("<"));
-                                poo = trasf(poo);
-                                mio.listBox4.Items.Add(poo);
+                                riga = riga.Substring(riga.IndexOf("style=") + 1);
+                                riga = riga.Substring(riga.IndexOf(">") + 1);
+                                string titolo;
+                                titolo = riga.Substring(0, riga.IndexOf("<"));
+                                titolo = trasf(titolo);
+                                mio.listBox4.Items.Add(titolo);
                             }
                             
                     }
@@ -118,10 +118,10 @@ namespace GuardaQuelCAZZOkeVUOI
                     strText = strText.Substring(strText.IndexOf("<li>") + 1);
                     strText = strText.Substring(strText.IndexOf("<b>") + 1);
                     strText = strText.Substring(strText.IndexOf(">") + 1);
-                    string torpedo;
-                    torpedo = strText.Substring(0, strText.IndexOf("<"));
-                    torpedo = trasf(torpedo);
-                    mio.listBox4.Items.Add(torpedo);
+                    string titolo;
+                    titolo = strText.Substring(0, strText.IndexOf("<"));
+                    titolo = trasf(titolo);
+                    mio.listBox4.Items.Add(titolo);
                 }
 
 
@@ -247,17 +247,17 @@ namespace GuardaQuelCAZZOkeVUOI
                 string strText = objReader.ReadToEnd();
                 objReader.Close();
                 objStream.Close();
-                string huj = strText;
+                string conta = strText;
                 // First pass only counts result blocks so the progress bar Maximum matches the
                 // number of PerformStep calls below.
-                int ppuu = 0;
-                while (huj.IndexOf("<td>Titolo: <strong>") >= 0)
+                int nrisultati = 0;
+                while (conta.IndexOf("<td>Titolo: <strong>") >= 0)
                 {
-                    ppuu++;
-                    huj=huj.Substring(huj.IndexOf("<td>Titolo: <strong>") +1);
+                    nrisultati++;
+                    conta=conta.Substring(conta.IndexOf("<td>Titolo: <strong>") +1);
                 }
 
-                mio.progressBar1.Maximum = ppuu;
+                mio.progressBar1.Maximum = nrisultati;
                 mio.progressBar1.Value = 0;
                
                 while (strText.IndexOf("<td>Titolo: <strong>") >= 0)
@@ -265,20 +265,20 @@ namespace GuardaQuelCAZZOkeVUOI
                     strText = strText.Substring(strText.IndexOf("<td>Titolo: <strong>") + 1);
                     // Each result is cut at its first "</table>". Links beyond that point are not
                     // read.
-                    string struc = strText.Substring(0, strText.IndexOf("</table>"));
+                    string risultato = strText.Substring(0, strText.IndexOf("</table>"));
                     string titolo = "";
-                    struc = struc.Substring(struc.IndexOf("<strong>"));
-                    struc = struc.Substring(struc.IndexOf(">") + 1);
-                    titolo = struc.Substring(0, struc.IndexOf("<"));
-                    while (struc.IndexOf("Links") >= 0)
+                    risultato = risultato.Substring(risultato.IndexOf("<strong>"));
+                    risultato = risultato.Substring(risultato.IndexOf(">") + 1);
+                    titolo = risultato.Substring(0, risultato.IndexOf("<"));
+                    while (risultato.IndexOf("Links") >= 0)
                     {
-                        struc = struc.Substring(struc.IndexOf("Links"));
-                        string poo = struc.Substring(0, struc.IndexOf("<"));
+                        risultato = risultato.Substring(risultato.IndexOf("Links"));
+                        string gruppo = risultato.Substring(0, risultato.IndexOf("<"));
                         // +6 skips the 6 characters of href=" so the relative link starts right
                         // after the quote.
-                        struc = struc.Substring(struc.IndexOf("href=") + 6);
-                        string link = "http://www.videoresearch.it/" + struc.Substring(0, struc.IndexOf("\""));
-                        mio.listBox1.Items.Add(titolo + " (" + poo + ") (" + link + ")");
+                        risultato = risultato.Substring(risultato.IndexOf("href=") + 6);
+                        string link = "http://www.videoresearch.it/" + risultato.Substring(0, risultato.IndexOf("\""));
+                        mio.listBox1.Items.Add(titolo + " (" + gruppo + ") (" + link + ")");
 
                     }
                     
@@ -293,57 +293,57 @@ namespace GuardaQuelCAZZOkeVUOI
 
         /// <summary>
         /// Returns true when enough query words occur inside title words, compared
-        /// case-insensitively by substring. wow counts the words in the query. Queries of up to 3
+        /// case-insensitively by substring. parole counts the words in the query. Queries of up to 3
         /// words need every word matched, and longer queries need any 3. For example, "il re leone"
-        /// gives wow 3 and needs 3 hits, while a 5-word query also needs 3.
+        /// gives parole 3 and needs 3 hits, while a 5-word query also needs 3.
         /// </summary>
         bool linkcorretto(string ric, string tit)
         {
-            bool math = false;
+            bool corretto = false;
             try
             {
-                int wow = 1;
+                int parole = 1;
                 
-                List<string>  keys = new List<string>();
-                List<string>  keyd = new List<string>();
+                List<string>  parolericerca = new List<string>();
+                List<string>  paroletitolo = new List<string>();
                 while (ric.IndexOf(" ")>=0)
                 {
-                    wow++;
-                    keys.Add(ric.Substring(0,ric.IndexOf(" ")));
+                    parole++;
+                    parolericerca.Add(ric.Substring(0,ric.IndexOf(" ")));
                     ric = ric.Substring(ric.IndexOf(" ") + 1);
                 }
                 // The last word, or the whole string if it has no space, is added after the loop.
                 // Consecutive spaces yield empty words, and an empty word matches any title word.
-                keys.Add(ric);
+                parolericerca.Add(ric);
                 while (tit.IndexOf(" ") >= 0)
                 {
-                    keyd.Add(tit.Substring(0, tit.IndexOf(" ")));
+                    paroletitolo.Add(tit.Substring(0, tit.IndexOf(" ")));
                     tit = tit.Substring(tit.IndexOf(" ") + 1);
                 }
-                keyd.Add(tit);
+                paroletitolo.Add(tit);
 
-                int samples = 0;
-                foreach (string mel in keys)
+                int trovate = 0;
+                foreach (string parola in parolericerca)
                 {
-                    foreach (string mele in keyd)
+                    foreach (string parolatitolo in paroletitolo)
                     {
-                        if (mele.ToLowerInvariant().IndexOf(mel.ToLowerInvariant()) >= 0)
+                        if (parolatitolo.ToLowerInvariant().IndexOf(parola.ToLowerInvariant()) >= 0)
                         {
-                            samples++;
-                            // break counts each query word at most once, so samples can never
-                            // exceed keys.Count.
+                            trovate++;
+                            // break counts each query word at most once, so trovate can never
+                            // exceed parolericerca.Count.
                             break;
                         }
 
                     }
                 }
-                if (wow <= 3)
+                if (parole <= 3)
                 {
-                    if (samples >= wow) math = true;
+                    if (trovate >= parole) corretto = true;
                 }
                 else
                 {
-                    if (samples >= 3) math = true;
+                    if (trovate >= 3) corretto = true;
                 }
                
 			   
@@ -351,7 +351,7 @@ namespace GuardaQuelCAZZOkeVUOI
             catch
             {
             }
-            return math;
+            return corretto;
         }
 
         
@@ -365,16 +365,16 @@ namespace GuardaQuelCAZZOkeVUOI
             try
             {
                 string rf = mio.textBox1.Text.Replace(" ", "+");
-                int bubu = 1;
+                int parole = 1;
                 string tr = rf;
                 while (tr.IndexOf("+") >= 0)
                 {
                     tr = tr.Substring(tr.IndexOf("+") + 1);
-                    bubu++;
+                    parole++;
                 }
-                // Queries of one or two words are wrapped in quotes. bubu counts words, so "a+b"
+                // Queries of one or two words are wrapped in quotes. parole counts words, so "a+b"
                 // gives 2 and is quoted.
-                if (bubu < 3)
+                if (parole < 3)
                 {
                     rf = "\"" + rf + "\"";
                 }
@@ -393,42 +393,42 @@ namespace GuardaQuelCAZZOkeVUOI
                 string strText = objReader.ReadToEnd();
                 objReader.Close();
                 objStream.Close();
-                string huj = strText;
-                int ppuu = 0;
-                // Counting pass for the progress bar. tel is this post's text up to the next
+                string testo = strText;
+                int nrisultati = 0;
+                // Counting pass for the progress bar. blocco is this post's text up to the next
                 // bookmark, the sidebar, or the page end.
-                while (huj.IndexOf("rel=\"bookmark\"") >= 0)
+                while (testo.IndexOf("rel=\"bookmark\"") >= 0)
                 {
-                    huj = huj.Substring(huj.IndexOf("rel=\"bookmark\"") + 1);
-                    string tel = "";
+                    testo = testo.Substring(testo.IndexOf("rel=\"bookmark\"") + 1);
+                    string blocco = "";
 
-                    if (huj.IndexOf("rel=\"bookmark\"") >= 0)
+                    if (testo.IndexOf("rel=\"bookmark\"") >= 0)
                     {
-                        tel = huj.Substring(0, huj.IndexOf("rel=\"bookmark\""));
+                        blocco = testo.Substring(0, testo.IndexOf("rel=\"bookmark\""));
                     }
                     else
-                        if (huj.IndexOf("<!-- begin sidebar -->") >= 0)
+                        if (testo.IndexOf("<!-- begin sidebar -->") >= 0)
                         {
-                            tel = huj.Substring(0, huj.IndexOf("<!-- begin sidebar -->"));
+                            blocco = testo.Substring(0, testo.IndexOf("<!-- begin sidebar -->"));
                         }
                         else
-                            tel = huj;
+                            blocco = testo;
 
                     // This pass does not test "Streaming del film", so posts matched only by that
                     // text are listed but not counted in Maximum.
-                    if (tel.IndexOf("Streaming:") >= 0 || tel.IndexOf("Streaming Film Gratis:") >= 0)
+                    if (blocco.IndexOf("Streaming:") >= 0 || blocco.IndexOf("Streaming Film Gratis:") >= 0)
                     {
-                        huj = huj.Substring(huj.IndexOf(">") + 1);
-                        string ttitle = huj.Substring(0, huj.IndexOf("<"));
-                        ttitle = ttitle.Replace("Streaming : ", "");
-                        if (linkcorretto(mio.textBox1.Text, ttitle) == true)
-                          ppuu++;
+                        testo = testo.Substring(testo.IndexOf(">") + 1);
+                        string titolo = testo.Substring(0, testo.IndexOf("<"));
+                        titolo = titolo.Replace("Streaming : ", "");
+                        if (linkcorretto(mio.textBox1.Text, titolo) == true)
+                          nrisultati++;
                     }
                 }
 
-                mio.progressBar1.Maximum = ppuu;
+                mio.progressBar1.Maximum = nrisultati;
                 mio.progressBar1.Value = 0;
-                huj = strText;
+                testo = strText;
                 // listoneriscine is reused between searches, so it must be cleared before the
                 // second pass refills it.
                 listoneriscine.Clear();
@@ -436,56 +436,56 @@ namespace GuardaQuelCAZZOkeVUOI
 
 
 
-                while (huj.IndexOf("rel=\"bookmark\"") >= 0)
+                while (testo.IndexOf("rel=\"bookmark\"") >= 0)
                 {
-                    huj = huj.Substring(huj.IndexOf("rel=\"bookmark\"") + 1);
-                    string tel = "";
+                    testo = testo.Substring(testo.IndexOf("rel=\"bookmark\"") + 1);
+                    string blocco = "";
 
-                    if (huj.IndexOf("rel=\"bookmark\"") >= 0)
+                    if (testo.IndexOf("rel=\"bookmark\"") >= 0)
                     {
-                        tel = huj.Substring(0, huj.IndexOf("rel=\"bookmark\""));
+                        blocco = testo.Substring(0, testo.IndexOf("rel=\"bookmark\""));
                     }
                     else
-                        if (huj.IndexOf("<!-- begin sidebar -->") >= 0)
+                        if (testo.IndexOf("<!-- begin sidebar -->") >= 0)
                         {
-                            tel = huj.Substring(0, huj.IndexOf("<!-- begin sidebar -->"));
+                            blocco = testo.Substring(0, testo.IndexOf("<!-- begin sidebar -->"));
                         }
                         else
-                            tel = huj;
+                            blocco = testo;
 
-                    if (tel.IndexOf("Streaming:") >= 0 || tel.IndexOf("Streaming Film Gratis:") >= 0 || tel.IndexOf("Streaming del film") >= 0)
+                    if (blocco.IndexOf("Streaming:") >= 0 || blocco.IndexOf("Streaming Film Gratis:") >= 0 || blocco.IndexOf("Streaming del film") >= 0)
                     {
-                        huj = huj.Substring(huj.IndexOf(">") + 1);
-                        string ttitle = huj.Substring(0, huj.IndexOf("<"));
-                        ttitle = ttitle.Replace("Streaming : ", "");
-                        if (linkcorretto(mio.textBox1.Text, ttitle) == true)
+                        testo = testo.Substring(testo.IndexOf(">") + 1);
+                        string titolo = testo.Substring(0, testo.IndexOf("<"));
+                        titolo = titolo.Replace("Streaming : ", "");
+                        if (linkcorretto(mio.textBox1.Text, titolo) == true)
                         {
-                            if (tel.IndexOf("Streaming:") >= 0)
+                            if (blocco.IndexOf("Streaming:") >= 0)
                             {
-                                tel = tel.Substring(tel.IndexOf("Streaming:"));
+                                blocco = blocco.Substring(blocco.IndexOf("Streaming:"));
                             }
                             else
-                                if (tel.IndexOf("Streaming del film") >= 0)
+                                if (blocco.IndexOf("Streaming del film") >= 0)
                                 {
                                     // Starts from "Streaming" instead of the full phrase, which
-                                    // lands on the first "Streaming" in tel.
-                                    tel = tel.Substring(tel.IndexOf("Streaming"));
+                                    // lands on the first "Streaming" in blocco.
+                                    blocco = blocco.Substring(blocco.IndexOf("Streaming"));
                                 }
                                 else
-                                    tel = tel.Substring(tel.IndexOf("Streaming Film Gratis:"));
+                                    blocco = blocco.Substring(blocco.IndexOf("Streaming Film Gratis:"));
 
                             // Links are read only up to the clearing div. If that div is missing,
                             // Substring throws, and the catch ends the search with the posts before.
-                            string tcr = tel.Substring(0, tel.IndexOf("<div style=\"clear:both;\">"));
-                            while (tcr.IndexOf("href=") >= 0)
+                            string links = blocco.Substring(0, blocco.IndexOf("<div style=\"clear:both;\">"));
+                            while (links.IndexOf("href=") >= 0)
                             {
                                 // +6 skips href=" and the link runs to the closing quote. The name
                                 // is the anchor text after '>'.
-                                tcr = tcr.Substring(tcr.IndexOf("href=") + 6);
-                                string laalinkk = tcr.Substring(0, tcr.IndexOf("\""));
-                                tcr = tcr.Substring(tcr.IndexOf(">") + 1);
-                                string laanomee = tcr.Substring(0, tcr.IndexOf("<"));
-                                listoneriscine.Add(ttitle + " " + laanomee + " (" + laalinkk + ")");
+                                links = links.Substring(links.IndexOf("href=") + 6);
+                                string indirizzo = links.Substring(0, links.IndexOf("\""));
+                                links = links.Substring(links.IndexOf(">") + 1);
+                                string nomelink = links.Substring(0, links.IndexOf("<"));
+                                listoneriscine.Add(titolo + " " + nomelink + " (" + indirizzo + ")");
                             }
                             mio.progressBar1.PerformStep();
                             listoneriscine.Add("******************");
@@ -534,29 +534,29 @@ namespace GuardaQuelCAZZOkeVUOI
                 objReader.Close();
                 objStream.Close();
                
-                string huj = strText;
-                string pbu = "Pagina 1 di ";
+                string testo = strText;
+                string paginadi = "Pagina 1 di ";
                 // The page count is the text after "Pagina 1 di " up to the next tag, with spaces
                 // removed. If it is not a number, int.Parse throws and the whole list stays empty.
-                huj = huj.Substring(huj.IndexOf(pbu)+pbu.Length);
-                string syy = huj.Substring(0, huj.IndexOf("<"));
-                syy=syy.Replace(" ","");
-                int cvb=int.Parse(syy);
+                testo = testo.Substring(testo.IndexOf(paginadi)+paginadi.Length);
+                string npagine = testo.Substring(0, testo.IndexOf("<"));
+                npagine=npagine.Replace(" ","");
+                int pagine=int.Parse(npagine);
 
                 mio.telef.progressBar1.Value = 0;
-                mio.telef.progressBar1.Maximum = cvb;
+                mio.telef.progressBar1.Maximum = pagine;
 
-                int ppuu = 1;
+                int pagina = 1;
                 List<string> linksx = new List<string>();
-                while (ppuu <= cvb)
+                while (pagina <= pagine)
                 {
                     // One second between page requests, so N pages take at least N seconds.
                     System.Threading.Thread.Sleep(1000);
                     mio.telef.progressBar1.PerformStep();
                     // Page 1 was already fetched above and is reused instead of downloaded again.
-                    if (ppuu != 1)
+                    if (pagina != 1)
                     {
-                        url = "http://cineblog01.com/anime/?paged=" + ppuu.ToString();
+                        url = "http://cineblog01.com/anime/?paged=" + pagina.ToString();
                         objRequest = WebRequest.Create(url);
                         objResponse = objRequest.GetResponse();
                         objStream = objResponse.GetResponseStream();
@@ -566,15 +566,15 @@ namespace GuardaQuelCAZZOkeVUOI
                         objReader.Close();
                         objStream.Close();
                     }
-                    huj = strText;
-                    string qua = huj;
+                    testo = strText;
+                    string qua = testo;
                     while (qua.IndexOf("<div id=\"post-title\">") >= 0)
                     {
                         // +6 only moves past the marker's start, and the following href cut finds
                         // the post link.
                         qua = qua.Substring(qua.IndexOf("<div id=\"post-title\">") + 6);
                         qua = qua.Substring(qua.IndexOf("href=") + 6);
-                        string lalink = qua.Substring(0, qua.IndexOf("\""));
+                        string indirizzo = qua.Substring(0, qua.IndexOf("\""));
                         qua = qua.Substring(qua.IndexOf(">") + 1);
                         // Two '>' cuts skip the end of the anchor tag and one more tag before the
                         // title text.
@@ -588,11 +588,11 @@ namespace GuardaQuelCAZZOkeVUOI
 
                         // Entries use "|||" to separate name from link. suggerimenticartoni2
                         // checks for "|||" to recognise these entries when it appends more links.
-                        linksx.Add(nomeanime + "                                                                           |||" + lalink);
+                        linksx.Add(nomeanime + "                                                                           |||" + indirizzo);
                     }
 
                    
-                    ppuu++;
+                    pagina++;
                 }
                 try
                 {
@@ -666,29 +666,29 @@ namespace GuardaQuelCAZZOkeVUOI
                   listaprec.Add( o.ToString());
                 }
 
-                string huj = strText;
-                int ppuu = 0;
-                while (huj.IndexOf("<p><strong>›› <") >= 0)
+                string testo = strText;
+                int nvoci = 0;
+                while (testo.IndexOf("<p><strong>›› <") >= 0)
                 {
-                    huj = huj.Substring(huj.IndexOf("<p><strong>›› <") + 1);
-                    ppuu++;
+                    testo = testo.Substring(testo.IndexOf("<p><strong>›› <") + 1);
+                    nvoci++;
                 }
-                mio.telef.progressBar1.Maximum = ppuu;
+                mio.telef.progressBar1.Maximum = nvoci;
                 mio.telef.progressBar1.Value = 0;
-                huj = strText;
+                testo = strText;
 
-                while (huj.IndexOf("<p><strong>›› <") >= 0)
+                while (testo.IndexOf("<p><strong>›› <") >= 0)
                 {
-                    huj = huj.Substring(huj.IndexOf("<p><strong>›› <") + 1);
-                    huj = huj.Substring(huj.IndexOf("href=") + 6);
-                    string cri = huj.Substring(0, huj.IndexOf("\""));
+                    testo = testo.Substring(testo.IndexOf("<p><strong>›› <") + 1);
+                    testo = testo.Substring(testo.IndexOf("href=") + 6);
+                    string indirizzo = testo.Substring(0, testo.IndexOf("\""));
 
-                    // hop covers this paragraph up to and including the '<' of "</p>". a1 is the
+                    // hop covers this paragraph up to and including the '<' of "</p>". titolo is the
                     // first text node and first is the rest of the text with tags removed.
-                    string hop = huj.Substring(0, huj.IndexOf("</p>") + 1);
+                    string hop = testo.Substring(0, testo.IndexOf("</p>") + 1);
                     hop = hop.Substring(hop.IndexOf(">") + 1);
-                    string a1 = hop.Substring(0, hop.IndexOf("<"));
-                    a1 = trasf(a1);
+                    string titolo = hop.Substring(0, hop.IndexOf("<"));
+                    titolo = trasf(titolo);
                     hop = hop.Substring(hop.IndexOf("<") + 1);
                     string first = "";
                     // Each pass takes the text between one '>' and the next '<'. Because hop ends
@@ -703,33 +703,33 @@ namespace GuardaQuelCAZZOkeVUOI
                     first = trasf(first);
                     
                     bool match = false;
-                    int inde=0;
+                    int indice=0;
                     for (int l = 0; l < listaprec.Count; l++)
                     {
-                        // Takes the first existing entry that contains a1, ignoring case. Later
+                        // Takes the first existing entry that contains titolo, ignoring case. Later
                         // matching entries are never updated.
-                        if (listaprec[l].ToLowerInvariant().IndexOf(a1.ToLowerInvariant()) >= 0)
+                        if (listaprec[l].ToLowerInvariant().IndexOf(titolo.ToLowerInvariant()) >= 0)
                         {
                              match = true;
-                            inde = l;
+                            indice = l;
                             break;
                         }
                     }
                     // Titles of 2 characters or fewer are neither merged nor added, but the
                     // progress bar still steps for them.
-                    if (a1.Length > 2)
+                    if (titolo.Length > 2)
                     {
                         if (match == true)
                         {
                            // Entries from the first catalogue already hold "|||" and only get the
                            // link appended. Others also get the extra text first.
-                           if( listaprec[inde].IndexOf("|||")>0 )
-                                listaprec[inde] = listaprec[inde] + "|!|" + cri;
+                           if( listaprec[indice].IndexOf("|||")>0 )
+                                listaprec[indice] = listaprec[indice] + "|!|" + indirizzo;
                            else
-                            listaprec[inde] = listaprec[inde] + " " + first + "                                                                                           |!|" + cri;
+                            listaprec[indice] = listaprec[indice] + " " + first + "                                                                                           |!|" + indirizzo;
                         }
                         else
-                            listaprec.Add(a1 + " " + first + "                                                                                       |!|" + cri);
+                            listaprec.Add(titolo + " " + first + "                                                                                       |!|" + indirizzo);
                     }
 
                     mio.telef.progressBar1.PerformStep();
@@ -795,29 +795,29 @@ namespace GuardaQuelCAZZOkeVUOI
                 
                 
 
-                string huj = strText;
-                int ppuu = 0;
+                string testo = strText;
+                int nvoci = 0;
                 // Maximum is counted from "<p><strong>›› <", while the loop below walks the marker
                 // with the text-align style, so the two counts can differ.
-                while (huj.IndexOf("<p><strong>›› <") >= 0)
+                while (testo.IndexOf("<p><strong>›› <") >= 0)
                 {
-                    huj = huj.Substring(huj.IndexOf("<p><strong>›› <") + 1);
-                    ppuu++;
+                    testo = testo.Substring(testo.IndexOf("<p><strong>›› <") + 1);
+                    nvoci++;
                 }
-                mio.telef.progressBar1.Maximum = ppuu;
+                mio.telef.progressBar1.Maximum = nvoci;
                 mio.telef.progressBar1.Value = 0;
-                huj = strText;
+                testo = strText;
 
-                while (huj.IndexOf("<p style=\"text-align: left;\"><strong>›› <") >= 0)
+                while (testo.IndexOf("<p style=\"text-align: left;\"><strong>›› <") >= 0)
                 {
-                    huj = huj.Substring(huj.IndexOf("<p style=\"text-align: left;\"><strong>›› <") + 1);
-                    huj = huj.Substring(huj.IndexOf("href=") + 6);
-                    string cri = huj.Substring(0, huj.IndexOf("\""));
+                    testo = testo.Substring(testo.IndexOf("<p style=\"text-align: left;\"><strong>›› <") + 1);
+                    testo = testo.Substring(testo.IndexOf("href=") + 6);
+                    string indirizzo = testo.Substring(0, testo.IndexOf("\""));
 
-                    string hop = huj.Substring(0, huj.IndexOf("</p>") + 1);
+                    string hop = testo.Substring(0, testo.IndexOf("</p>") + 1);
                     hop = hop.Substring(hop.IndexOf(">") + 1);
-                    string a1 = hop.Substring(0, hop.IndexOf("<"));
-                    a1 = trasf(a1);
+                    string titolo = hop.Substring(0, hop.IndexOf("<"));
+                    titolo = trasf(titolo);
                     hop = hop.Substring(hop.IndexOf("<") + 1);
                     string first = "";
                     while (hop.IndexOf("<") >= 0)
@@ -831,28 +831,28 @@ namespace GuardaQuelCAZZOkeVUOI
 
                     
                     bool match = false;
-                    int inde = 0;
+                    int indice = 0;
                     for (int l = 0; l < listaprec.Count; l++)
                     {
-                        if (listaprec[l].ToLowerInvariant().IndexOf(a1.ToLowerInvariant()) >= 0)
+                        if (listaprec[l].ToLowerInvariant().IndexOf(titolo.ToLowerInvariant()) >= 0)
                         {
                             match = true;
-                            inde = l;
+                            indice = l;
                             break;
                         }
                     }
                     // Titles of 2 characters or fewer are skipped here as well.
-                    if (a1.Length > 2)
+                    if (titolo.Length > 2)
                     {
                         if (match == true)
                         {
-                            if (listaprec[inde].IndexOf("|||") > 0)
-                                listaprec[inde] = listaprec[inde] + "|!|" + cri;
+                            if (listaprec[indice].IndexOf("|||") > 0)
+                                listaprec[indice] = listaprec[indice] + "|!|" + indirizzo;
                             else
-                                listaprec[inde] = listaprec[inde] + " " + first + "                                                                                           |!|" + cri;
+                                listaprec[indice] = listaprec[indice] + " " + first + "                                                                                           |!|" + indirizzo;
                         }
                         else
-                            listaprec.Add(a1 + " " + first + "                                                                                       |!|" + cri);
+                            listaprec.Add(titolo + " " + first + "                                                                                       |!|" + indirizzo);
                     }
 
                     mio.telef.progressBar1.PerformStep();

@@ -277,9 +277,9 @@ namespace GuardaQuelCAZZOkeVUOI
                             aggiuntecorr.Add(u);
                     }
 
-                    foreach (string user in aggiuntecorr)
+                    foreach (string titolo in aggiuntecorr)
                     {
-                        mio.listBox4.Items.Add(user);
+                        mio.listBox4.Items.Add(titolo);
                     }
                     aggiuntecorr.Clear();
                     mio.progressBar2.PerformStep();
@@ -412,90 +412,90 @@ namespace GuardaQuelCAZZOkeVUOI
                 int finea = d.Year;
                 for (int i = 2001; i <= finea; i++)
                 {
-                    foreach (string user in mesi)
+                    foreach (string mese in mesi)
                     {
                         Mesimiei m = new Mesimiei();
 
-                        if (user.CompareTo("gen") == 0)
+                        if (mese.CompareTo("gen") == 0)
                         {
-                            m.NomeUrl = user;
+                            m.NomeUrl = mese;
                             m.NomeVero = "Gennaio";
                             m.Numero = 1;
                             m.Anno = i;
                         }
-                        if (user.CompareTo("feb") == 0)
+                        if (mese.CompareTo("feb") == 0)
                         {
-                            m.NomeUrl = user;
+                            m.NomeUrl = mese;
                             m.NomeVero = "Febbraio";
                             m.Numero = 2;
                             m.Anno = i;
                         }
-                        if (user.CompareTo("mar") == 0)
+                        if (mese.CompareTo("mar") == 0)
                         {
-                            m.NomeUrl = user;
+                            m.NomeUrl = mese;
                             m.NomeVero = "Marzo";
                             m.Numero = 3;
                             m.Anno = i;
                         }
-                        if (user.CompareTo("apr") == 0)
+                        if (mese.CompareTo("apr") == 0)
                         {
-                            m.NomeUrl = user;
+                            m.NomeUrl = mese;
                             m.NomeVero = "Aprile";
                             m.Numero = 4;
                             m.Anno = i;
                         }
-                        if (user.CompareTo("mag") == 0)
+                        if (mese.CompareTo("mag") == 0)
                         {
-                            m.NomeUrl = user;
+                            m.NomeUrl = mese;
                             m.NomeVero = "Maggio";
                             m.Numero = 5;
                             m.Anno = i;
                         }
-                        if (user.CompareTo("giu") == 0)
+                        if (mese.CompareTo("giu") == 0)
                         {
-                            m.NomeUrl = user;
+                            m.NomeUrl = mese;
                             m.NomeVero = "Giugno";
                             m.Numero = 6;
                             m.Anno = i;
                         }
-                        if (user.CompareTo("lug") == 0)
+                        if (mese.CompareTo("lug") == 0)
                         {
-                            m.NomeUrl = user;
+                            m.NomeUrl = mese;
                             m.NomeVero = "Luglio";
                             m.Numero = 7;
                             m.Anno = i;
                         }
-                        if (user.CompareTo("ago") == 0)
+                        if (mese.CompareTo("ago") == 0)
                         {
-                            m.NomeUrl = user;
+                            m.NomeUrl = mese;
                             m.NomeVero = "Agosto";
                             m.Numero = 8;
                             m.Anno = i;
                         }
-                        if (user.CompareTo("set") == 0)
+                        if (mese.CompareTo("set") == 0)
                         {
-                            m.NomeUrl = user;
+                            m.NomeUrl = mese;
                             m.NomeVero = "Settembre";
                             m.Numero = 9;
                             m.Anno = i;
                         }
-                        if (user.CompareTo("ott") == 0)
+                        if (mese.CompareTo("ott") == 0)
                         {
-                            m.NomeUrl = user;
+                            m.NomeUrl = mese;
                             m.NomeVero = "Ottobre";
                             m.Numero = 10;
                             m.Anno = i;
                         }
-                        if (user.CompareTo("nov") == 0)
+                        if (mese.CompareTo("nov") == 0)
                         {
-                            m.NomeUrl = user;
+                            m.NomeUrl = mese;
                             m.NomeVero = "Novembre";
                             m.Numero = 11;
                             m.Anno = i;
                         }
-                        if (user.CompareTo("dic") == 0)
+                        if (mese.CompareTo("dic") == 0)
                         {
-                            m.NomeUrl = user;
+                            m.NomeUrl = mese;
                             m.NomeVero = "Dicembre";
                             m.Numero = 12;
                             m.Anno = i;
@@ -577,33 +577,33 @@ namespace GuardaQuelCAZZOkeVUOI
                             risultato = risultato.Substring(risultato.IndexOf(">") + 1);
                             titolo = risultato.Substring(0, risultato.IndexOf("<"));
 
-                            List<string> xbuh = new List<string>();
-                            xbuh.Add("Gen");
-                            xbuh.Add("Feb");
-                            xbuh.Add("Mar");
-                            xbuh.Add("Apr");
-                            xbuh.Add("Mag");
-                            xbuh.Add("Giu");
-                            xbuh.Add("Lug");
-                            xbuh.Add("Ago");
-                            xbuh.Add("Set");
-                            xbuh.Add("Ott");
-                            xbuh.Add("Nov");
-                            xbuh.Add("Dic");
+                            List<string> abbreviazioni = new List<string>();
+                            abbreviazioni.Add("Gen");
+                            abbreviazioni.Add("Feb");
+                            abbreviazioni.Add("Mar");
+                            abbreviazioni.Add("Apr");
+                            abbreviazioni.Add("Mag");
+                            abbreviazioni.Add("Giu");
+                            abbreviazioni.Add("Lug");
+                            abbreviazioni.Add("Ago");
+                            abbreviazioni.Add("Set");
+                            abbreviazioni.Add("Ott");
+                            abbreviazioni.Add("Nov");
+                            abbreviazioni.Add("Dic");
 
                             // Entries that are only a month abbreviation, compared
                             // case-insensitively, are skipped so that date headers are not listed
                             // as films.
                             if (!string.IsNullOrEmpty(titolo))
                             {
-                                bool tesproa = true;
-                                foreach (string user in xbuh)
+                                bool valido = true;
+                                foreach (string mese in abbreviazioni)
                                 {
-                                    if (user.ToLowerInvariant() == titolo.ToLowerInvariant())
-                                        tesproa = false;
+                                    if (mese.ToLowerInvariant() == titolo.ToLowerInvariant())
+                                        valido = false;
                                 }
 
-                                if (tesproa)
+                                if (valido)
                                     mio.listBox4.Items.Add(titolo);
                             }
 
@@ -642,90 +642,90 @@ namespace GuardaQuelCAZZOkeVUOI
                 int finea = d.Year;
                 for (int i = 2010; i <= finea; i++)
                 {
-                    foreach (string user in mesi)
+                    foreach (string mese in mesi)
                     {
                         Mesimiei m = new Mesimiei();
 
-                        if (user.CompareTo("gen") == 0)
+                        if (mese.CompareTo("gen") == 0)
                         {
-                            m.NomeUrl = user;
+                            m.NomeUrl = mese;
                             m.NomeVero = "Gennaio";
                             m.Numero = 1;
                             m.Anno = i;
                         }
-                        if (user.CompareTo("feb") == 0)
+                        if (mese.CompareTo("feb") == 0)
                         {
-                            m.NomeUrl = user;
+                            m.NomeUrl = mese;
                             m.NomeVero = "Febbraio";
                             m.Numero = 2;
                             m.Anno = i;
                         }
-                        if (user.CompareTo("mar") == 0)
+                        if (mese.CompareTo("mar") == 0)
                         {
-                            m.NomeUrl = user;
+                            m.NomeUrl = mese;
                             m.NomeVero = "Marzo";
                             m.Numero = 3;
                             m.Anno = i;
                         }
-                        if (user.CompareTo("apr") == 0)
+                        if (mese.CompareTo("apr") == 0)
                         {
-                            m.NomeUrl = user;
+                            m.NomeUrl = mese;
                             m.NomeVero = "Aprile";
                             m.Numero = 4;
                             m.Anno = i;
                         }
-                        if (user.CompareTo("mag") == 0)
+                        if (mese.CompareTo("mag") == 0)
                         {
-                            m.NomeUrl = user;
+                            m.NomeUrl = mese;
                             m.NomeVero = "Maggio";
                             m.Numero = 5;
                             m.Anno = i;
                         }
-                        if (user.CompareTo("giu") == 0)
+                        if (mese.CompareTo("giu") == 0)
                         {
-                            m.NomeUrl = user;
+                            m.NomeUrl = mese;
                             m.NomeVero = "Giugno";
                             m.Numero = 6;
                             m.Anno = i;
                         }
-                        if (user.CompareTo("lug") == 0)
+                        if (mese.CompareTo("lug") == 0)
                         {
-                            m.NomeUrl = user;
+                            m.NomeUrl = mese;
                             m.NomeVero = "Luglio";
                             m.Numero = 7;
                             m.Anno = i;
                         }
-                        if (user.CompareTo("ago") == 0)
+                        if (mese.CompareTo("ago") == 0)
                         {
-                            m.NomeUrl = user;
+                            m.NomeUrl = mese;
                             m.NomeVero = "Agosto";
                             m.Numero = 8;
                             m.Anno = i;
                         }
-                        if (user.CompareTo("set") == 0)
+                        if (mese.CompareTo("set") == 0)
                         {
-                            m.NomeUrl = user;
+                            m.NomeUrl = mese;
                             m.NomeVero = "Settembre";
                             m.Numero = 9;
                             m.Anno = i;
                         }
-                        if (user.CompareTo("ott") == 0)
+                        if (mese.CompareTo("ott") == 0)
                         {
-                            m.NomeUrl = user;
+                            m.NomeUrl = mese;
                             m.NomeVero = "Ottobre";
                             m.Numero = 10;
                             m.Anno = i;
                         }
-                        if (user.CompareTo("nov") == 0)
+                        if (mese.CompareTo("nov") == 0)
                         {
-                            m.NomeUrl = user;
+                            m.NomeUrl = mese;
                             m.NomeVero = "Novembre";
                             m.Numero = 11;
                             m.Anno = i;
                         }
-                        if (user.CompareTo("dic") == 0)
+                        if (mese.CompareTo("dic") == 0)
                         {
-                            m.NomeUrl = user;
+                            m.NomeUrl = mese;
                             m.NomeVero = "Dicembre";
                             m.Numero = 12;
                             m.Anno = i;
