@@ -1,10 +1,6 @@
-using System;
 using System.Collections.Generic;
-using System.Drawing;
 using System.IO;
 using System.Net;
-using System.Text;
-using System.Windows.Forms;
 
 namespace GuardaQuelCAZZOkeVUOI
 {

@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using System.Windows.Forms;
 using System.IO;
 using System.Net;
 using System.Drawing;
-using System.Security.Cryptography.X509Certificates;
-using Microsoft.Win32;
 using System.Threading;
 
 namespace GuardaQuelCAZZOkeVUOI

@@ -4,7 +4,6 @@ using System.Threading;
 using System.Net;
 using System.IO;
 using System.Text;
-using System.Windows.Forms;
 
 namespace GuardaQuelCAZZOkeVUOI
 {

@@ -1,14 +1,8 @@
 using System;
-using System.Text;
 using System.Collections.Generic;
-using System.Windows.Forms;
 using System.Net;
 using System.Threading;
-using System.Drawing;
 using System.IO;
-using Microsoft.Win32;
-
-
 
 namespace GuardaQuelCAZZOkeVUOI
 {

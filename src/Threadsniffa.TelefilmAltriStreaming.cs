@@ -1,9 +1,4 @@
-using System;
-
-using System.Text;
-
 using System.Net;
-
 using System.IO;
 
 namespace GuardaQuelCAZZOkeVUOI

@@ -7,8 +7,8 @@ namespace GuardaQuelCAZZOkeVUOI
         /// </summary>
         private System.ComponentModel.IContainer components = null;
         public System.Windows.Forms.WebBrowser webBrowser1;
-        private System.Windows.Forms.ToolStripMenuItem avantiToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem indietroToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem precedenteToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem successivoToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem scegliAManoToolStripMenuItem;
         public System.Windows.Forms.MenuStrip menuStrip1;
         /// <summary>
@@ -35,8 +35,8 @@ namespace GuardaQuelCAZZOkeVUOI
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(WEB));
             this.webBrowser1 = new System.Windows.Forms.WebBrowser();
             this.menuStrip1 = new System.Windows.Forms.MenuStrip();
-            this.avantiToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.indietroToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.precedenteToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.successivoToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.scegliAManoToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.menuStrip1.SuspendLayout();
             this.SuspendLayout();
@@ -54,8 +54,8 @@ namespace GuardaQuelCAZZOkeVUOI
             // menuStrip1
             // 
             this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.avantiToolStripMenuItem,
-            this.indietroToolStripMenuItem,
+            this.precedenteToolStripMenuItem,
+            this.successivoToolStripMenuItem,
             this.scegliAManoToolStripMenuItem});
             this.menuStrip1.Location = new System.Drawing.Point(0, 0);
             this.menuStrip1.Name = "menuStrip1";
@@ -64,21 +64,21 @@ namespace GuardaQuelCAZZOkeVUOI
             this.menuStrip1.Text = "menuStrip1";
             this.menuStrip1.ItemClicked += new System.Windows.Forms.ToolStripItemClickedEventHandler(this.menuStrip1_ItemClicked);
             // 
-            // avantiToolStripMenuItem
+            // precedenteToolStripMenuItem
             // 
-            this.avantiToolStripMenuItem.Image = global::GuardaQuelCAZZOkeVUOI.Properties.Resources.bottone_freccia_03;
-            this.avantiToolStripMenuItem.Name = "avantiToolStripMenuItem";
-            this.avantiToolStripMenuItem.Size = new System.Drawing.Size(90, 20);
-            this.avantiToolStripMenuItem.Text = "Precedente";
-            this.avantiToolStripMenuItem.Click += new System.EventHandler(this.avantiToolStripMenuItem_Click);
+            this.precedenteToolStripMenuItem.Image = global::GuardaQuelCAZZOkeVUOI.Properties.Resources.bottone_freccia_03;
+            this.precedenteToolStripMenuItem.Name = "precedenteToolStripMenuItem";
+            this.precedenteToolStripMenuItem.Size = new System.Drawing.Size(90, 20);
+            this.precedenteToolStripMenuItem.Text = "Precedente";
+            this.precedenteToolStripMenuItem.Click += new System.EventHandler(this.precedenteToolStripMenuItem_Click);
             // 
-            // indietroToolStripMenuItem
+            // successivoToolStripMenuItem
             // 
-            this.indietroToolStripMenuItem.Image = global::GuardaQuelCAZZOkeVUOI.Properties.Resources.bottone_freccia_01;
-            this.indietroToolStripMenuItem.Name = "indietroToolStripMenuItem";
-            this.indietroToolStripMenuItem.Size = new System.Drawing.Size(87, 20);
-            this.indietroToolStripMenuItem.Text = "Successivo";
-            this.indietroToolStripMenuItem.Click += new System.EventHandler(this.indietroToolStripMenuItem_Click);
+            this.successivoToolStripMenuItem.Image = global::GuardaQuelCAZZOkeVUOI.Properties.Resources.bottone_freccia_01;
+            this.successivoToolStripMenuItem.Name = "successivoToolStripMenuItem";
+            this.successivoToolStripMenuItem.Size = new System.Drawing.Size(87, 20);
+            this.successivoToolStripMenuItem.Text = "Successivo";
+            this.successivoToolStripMenuItem.Click += new System.EventHandler(this.successivoToolStripMenuItem_Click);
             // 
             // scegliAManoToolStripMenuItem
             // 

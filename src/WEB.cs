@@ -1,16 +1,6 @@
 using System;
-using System.Linq;
 using System.Windows.Forms;
 using System.Threading;
-
-
-
-
-
-
-
-
-
 
 namespace GuardaQuelCAZZOkeVUOI
 {
@@ -50,7 +40,7 @@ namespace GuardaQuelCAZZOkeVUOI
         /// Wired to the "Successivo" item: moves the start index forward and restarts the trailer
         /// search thread.
         /// </summary>
-        private void indietroToolStripMenuItem_Click(object sender, EventArgs e)
+        private void successivoToolStripMenuItem_Click(object sender, EventArgs e)
        {
            // The running search is aborted first; any failure here, such as no thread yet, is
            // swallowed.
@@ -63,8 +53,8 @@ namespace GuardaQuelCAZZOkeVUOI
                {
                    mio.puntopartenzatrailer = 0;
                }
-               Threadsniffa cls1L = new Threadsniffa(mio);
-               mio.TTXV4 = new Thread(cls1L.cercatrailerfilm);
+               Threadsniffa cls = new Threadsniffa(mio);
+               mio.TTXV4 = new Thread(cls.cercatrailerfilm);
                // A background thread does not keep the process alive on exit.
                mio.TTXV4.IsBackground = true;
                mio.TTXV4.Priority = System.Threading.ThreadPriority.BelowNormal;
@@ -75,7 +65,7 @@ namespace GuardaQuelCAZZOkeVUOI
        /// <summary>
        /// Wired to the "Precedente" item: moves the start index back, never below 0.
        /// </summary>
-       private void avantiToolStripMenuItem_Click(object sender, EventArgs e)
+       private void precedenteToolStripMenuItem_Click(object sender, EventArgs e)
        {
            try {mio.TTXV4.Abort();            }
            catch {}
@@ -86,8 +76,8 @@ namespace GuardaQuelCAZZOkeVUOI
                {
                    mio.puntopartenzatrailer = 0;
                }
-               Threadsniffa cls1L = new Threadsniffa(mio);
-               mio.TTXV4 = new Thread(cls1L.cercatrailerfilm);
+               Threadsniffa cls = new Threadsniffa(mio);
+               mio.TTXV4 = new Thread(cls.cercatrailerfilm);
                mio.TTXV4.IsBackground = true;
                mio.TTXV4.Priority = System.Threading.ThreadPriority.BelowNormal;
                mio.TTXV4.Start();
@@ -97,8 +87,7 @@ namespace GuardaQuelCAZZOkeVUOI
        }
        private void scegliAManoToolStripMenuItem_Click(object sender, EventArgs e)
        {
-           string link = "";
-           link = mio.listBox4.Items[mio.puntopartenzatrailer].ToString();
+           string link = mio.listBox4.Items[mio.puntopartenzatrailer].ToString();
            // "&" is encoded so a title containing it does not split the query string.
            link = link.Replace(@"&", @"%26");
            link = link.Replace(@"è", @"e");
