@@ -259,7 +259,7 @@ namespace GuardaQuelCAZZOkeVUOI
         {
             try
             {
-                string orario = mio2.textBox1.Text;
+                string cercato = mio2.textBox1.Text;
                 string urlx = "http://www.rojadirecta.org/";
 
                 //ORA INIZIO IN MODO VORACE
@@ -284,15 +284,15 @@ namespace GuardaQuelCAZZOkeVUOI
 
                 // The loop moves on only because the later cuts move data1 past the matched text.
                 // The next search then finds a later occurrence.
-                while (data1.ToLowerInvariant().IndexOf(orario.ToLowerInvariant()) >= 0)
+                while (data1.ToLowerInvariant().IndexOf(cercato.ToLowerInvariant()) >= 0)
                 {
-                    bool pippo = false;
+                    bool duespan = false;
 
                     // Backs up 120 characters plus the length of the search text before the match,
                     // to reach the start of the event row. A match closer than that to the start
                     // of the page gives a negative index, which throws and ends the scan.
                     data1 = data1.Substring(
-                    data1.ToLowerInvariant().IndexOf(orario.ToLowerInvariant()) - 120 - orario.Length);
+                    data1.ToLowerInvariant().IndexOf(cercato.ToLowerInvariant()) - 120 - cercato.Length);
 
                     data1 = data1.Substring(data1.IndexOf("<span class=\"t\">"));
 
@@ -306,14 +306,14 @@ namespace GuardaQuelCAZZOkeVUOI
                     // two spans, and both are joined with a space.
                     if (data1.IndexOf("class=\"en\"") >= 0 && data1.IndexOf("class=\"en\"") < 30)
                     {
-                        pippo = true;
+                        duespan = true;
                         data1 = data1.Substring(data1.IndexOf("class=\"en\""));
                     }
 
                     data1 = data1.Substring(data1.IndexOf(">") + 1);
 
                     disciplina = data1.Substring(0, data1.IndexOf("<"));
-                    if (pippo)
+                    if (duespan)
                     {
                         data1 = data1.Substring(data1.IndexOf("</span") + 1);
 

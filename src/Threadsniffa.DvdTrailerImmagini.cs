@@ -268,14 +268,14 @@ namespace GuardaQuelCAZZOkeVUOI
             {
                 // One progress step per page in the switch below, cases 0 to 24. Adding a page
                 // means raising this count and adding a case together.
-                int mio_copioni = 25;
-                mio.progressBar1.Maximum = mio_copioni;
+                int npagine = 25;
+                mio.progressBar1.Maximum = npagine;
                 mio.progressBar1.Value = 0;
                 int turni = 0;
-                for (int mio_cop = 0; mio_cop < mio_copioni; mio_cop++)
+                for (int pagina = 0; pagina < npagine; pagina++)
                 {
                     String urlstreaming = "";
-                    switch (mio_cop)
+                    switch (pagina)
                     {
                         case 0: urlstreaming = "http://streaming-italiano.blogspot.com/2009/09/streaming-italiano-indice.html";
                             break;
@@ -337,36 +337,36 @@ namespace GuardaQuelCAZZOkeVUOI
                     objResponse = objRequest.GetResponse();
                     objStream = objResponse.GetResponseStream();
                     objReader = new StreamReader(objStream, Encoding.UTF8);
-                    String address = objReader.ReadToEnd();
+                    String testo = objReader.ReadToEnd();
                     objReader.Close();
                     objStream.Close();
                     // The links are expected between the post-body div and the clear-both div. If
                     // the start marker is missing, the page is flagged in label7 instead of being
                     // parsed. If the end marker is missing, Substring throws and the outer catch
                     // drops all the remaining pages.
-                    if (address.IndexOf("<div class='post-body entry-content'>") >= 0)
+                    if (testo.IndexOf("<div class='post-body entry-content'>") >= 0)
                     {
-                        address = address.Substring(address.IndexOf("<div class='post-body entry-content'>"));
-                        address = address.Substring(0, address.IndexOf("<div style='clear: both;'>"));
+                        testo = testo.Substring(testo.IndexOf("<div class='post-body entry-content'>"));
+                        testo = testo.Substring(0, testo.IndexOf("<div style='clear: both;'>"));
                         bool applemess = false;
                         // Pages whose markup has Apple-style-span wrap link text in one extra tag,
                         // so the title parse skips one more ">".
-                        if (address.IndexOf("Apple-style-span") >= 0)
+                        if (testo.IndexOf("Apple-style-span") >= 0)
                         {
                             applemess = true;
                         }
                         // Each outer pass looks at one line up to the next "<br" and collects
                         // every link on it into a single row r.
-                        while (address.IndexOf(" href") >= 0)
+                        while (testo.IndexOf(" href") >= 0)
                         {
                             // The "+ 1" drops the leading space, so the same href is not found
                             // again. The inner loop below still sees this href because leggi is
                             // taken from here.
-                            address = address.Substring(address.IndexOf(" href") + 1);
-                            String leggi = address;
-                            if (address.IndexOf("<br") >= 0)
+                            testo = testo.Substring(testo.IndexOf(" href") + 1);
+                            String leggi = testo;
+                            if (testo.IndexOf("<br") >= 0)
                             {
-                                leggi = address.Substring(0, address.IndexOf("<br"));
+                                leggi = testo.Substring(0, testo.IndexOf("<br"));
                             }
                             String r = "";
                             bool mess = false;
@@ -438,7 +438,7 @@ namespace GuardaQuelCAZZOkeVUOI
                     urlx = urlx.Substring(0, urlx.LastIndexOf("?") + 1) + "page=" + cnt + "&" + x;
                     try
                     {
-                        String addressings = "";
+                        String testo = "";
                         try
                         {
                             Stream objStream = null;
@@ -449,7 +449,7 @@ namespace GuardaQuelCAZZOkeVUOI
                             objResponse = objRequest.GetResponse();
                             objStream = objResponse.GetResponseStream();
                             objReader = new StreamReader(objStream, Encoding.UTF8);
-                            addressings = objReader.ReadToEnd();
+                            testo = objReader.ReadToEnd();
                             objReader.Close();
                             objStream.Close();
                         }
@@ -464,13 +464,13 @@ namespace GuardaQuelCAZZOkeVUOI
                             Thread.Sleep(2000);
                             while (mio.doctxt == "") Thread.Sleep(100);
                             Thread.Sleep(3000);
-                            addressings = mio.doctxt;
+                            testo = mio.doctxt;
                         }
-                        while (addressings.IndexOf("<div style=\"clear:both; height:10px;\">") >= 0)
+                        while (testo.IndexOf("<div style=\"clear:both; height:10px;\">") >= 0)
                         {
-                            addressings = addressings.Substring(addressings.IndexOf("<div style=\"clear:both; height:10px;\">"));
-                            addressings = addressings.Substring(addressings.IndexOf("title=") + 7);
-                            String nomi = addressings.Substring(0, addressings.IndexOf("\""));
+                            testo = testo.Substring(testo.IndexOf("<div style=\"clear:both; height:10px;\">"));
+                            testo = testo.Substring(testo.IndexOf("title=") + 7);
+                            String nomi = testo.Substring(0, testo.IndexOf("\""));
                             nomi = nomi.Replace("Battute frasi celebri di ", "");
                             // Names that contain the searched text, in any case, are left out.
                             if (nomi.ToLowerInvariant().IndexOf(mio.textBox2.Text.ToLowerInvariant()) < 0) mio.listBox4.Items.Add(nomi);
@@ -634,7 +634,7 @@ namespace GuardaQuelCAZZOkeVUOI
         public void scaricaimmagine()
         {
             
-            String valvolino = "";
+            String copia = "";
             Stream objStream = null;
             string a = "";
             WebRequest objRequest;
@@ -659,7 +659,7 @@ namespace GuardaQuelCAZZOkeVUOI
                     // "%2520" is a double-encoded space. It becomes a space here, and each space
                     // becomes "_" in the saved file name.
                     a = a.Replace("%2520", " ");
-                    valvolino = a;
+                    copia = a;
                     a = a.Substring(0, a.IndexOf("\""));
                     a = a.Substring(a.IndexOf("http:"));
                     String nomefile = a.Substring(a.LastIndexOf("/") + 1);
@@ -679,7 +679,7 @@ namespace GuardaQuelCAZZOkeVUOI
                         }
                     }
                     String backup = a;
-                    a = valvolino;
+                    a = copia;
                     nomefile = nomefile.Replace("%2520", "_");
                     nomefile = nomefile.Replace(" ", "_");
                     nomefile = nomefileimmagine(nomefile);
@@ -721,7 +721,7 @@ namespace GuardaQuelCAZZOkeVUOI
         /// </summary>
         public void scaricaimmaginemanga()
         {
-            String valvolino = "";
+            String copia = "";
             Stream objStream = null;
             string a = "";
             WebRequest objRequest;
@@ -742,7 +742,7 @@ namespace GuardaQuelCAZZOkeVUOI
                     a = a.Substring(a.IndexOf("<div style=\"display:none\""));
                     a = a.Substring(a.IndexOf("src=") + 8);
                     a = a.Replace("%2520", " ");
-                    valvolino = a;
+                    copia = a;
                     a = a.Substring(0, a.IndexOf("\""));
                     a = a.Substring(a.IndexOf("http:"));
                     String nomefile = a.Substring(a.LastIndexOf("/") + 1);
@@ -760,7 +760,7 @@ namespace GuardaQuelCAZZOkeVUOI
                         }
                     }
                     String backup = a;
-                    a = valvolino;
+                    a = copia;
                     nomefile = nomefile.Replace(" ", "_");
                     nomefile = nomefileimmagine(nomefile);
                     c.DownloadFile(backup, Program.pr + "\\IMGFREE\\" + nomefile);
@@ -793,7 +793,7 @@ namespace GuardaQuelCAZZOkeVUOI
         /// </summary>
         public void scaricaimmaginetelefilm()
         {
-            String valvolino = "";
+            String copia = "";
             Stream objStream = null;
             string a = "";
             WebRequest objRequest;
@@ -814,7 +814,7 @@ namespace GuardaQuelCAZZOkeVUOI
                     a = a.Substring(a.IndexOf("<div style=\"display:none\""));
                     a = a.Substring(a.IndexOf("src=") + 8);
                     a = a.Replace("%2520", " ");
-                    valvolino = a;
+                    copia = a;
                     a = a.Substring(0, a.IndexOf("\""));
                     a = a.Substring(a.IndexOf("http:"));
                     String nomefile = a.Substring(a.LastIndexOf("/") + 1);
@@ -834,7 +834,7 @@ namespace GuardaQuelCAZZOkeVUOI
                     nomefile = nomefile.Replace(" ", "_");
                     nomefile = nomefileimmagine(nomefile);
                     String backup = a;
-                    a = valvolino;
+                    a = copia;
                     c.DownloadFile(backup, Program.pr + "\\IMGFREE\\" + nomefile);
                     mio.urlimmaginetelefilm = backup;
 

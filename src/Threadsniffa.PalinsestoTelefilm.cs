@@ -28,7 +28,7 @@ namespace GuardaQuelCAZZOkeVUOI
                 {
                     DateTime data = DateTime.Now;
                     string suff = "";
-                    bool eit = false;
+                    bool primacoppia = false;
                     if (cont == 0)
                     {
                         mio.listBox4.Items.Add("******************IERI******************");
@@ -206,10 +206,10 @@ namespace GuardaQuelCAZZOkeVUOI
                             }
                             // On the first pair of today the first title is set as airing now
                             // whatever the times say. Later pairs can replace it.
-                            if (cont == 1 && eit == false)
+                            if (cont == 1 && primacoppia == false)
                             {
                                 attuale = nome;
-                                eit = true;
+                                primacoppia = true;
                             }
                             mio.listBox4.Items.Add(nome);
                         }
@@ -284,21 +284,21 @@ namespace GuardaQuelCAZZOkeVUOI
 
                 readstream.Close();
                 stream.Close();
-                string resres = restxt;
+                string testo = restxt;
                 string pag = "Pagina 1 di ";
                 // The page count is read from the "Pagina 1 di N" text. If that text or a number
                 // is missing, the outer catch leaves listBox1 empty.
-                resres = resres.Substring(resres.IndexOf(pag) + pag.Length);
-                string nnuu = resres.Substring(0, resres.IndexOf("<"));
-                nnuu = nnuu.Replace(" ", "");
-                int nuup = int.Parse(nnuu);
+                testo = testo.Substring(testo.IndexOf(pag) + pag.Length);
+                string npagine = testo.Substring(0, testo.IndexOf("<"));
+                npagine = npagine.Replace(" ", "");
+                int pagine = int.Parse(npagine);
                 mio.telef.progressBar1.Value = 0;
-                mio.telef.progressBar1.Maximum = nuup;
+                mio.telef.progressBar1.Maximum = pagine;
                 // Page 1 reuses the response already downloaded. Only pages 2..N are requested,
                 // with ?paged=.
                 int cc = 1;
-                List<string> metodicartoni = new List<string>();
-                while (cc <= nuup)
+                List<string> righe = new List<string>();
+                while (cc <= pagine)
                 {
                     // A failure on one page skips only that page.
                     try
@@ -341,7 +341,7 @@ namespace GuardaQuelCAZZOkeVUOI
                             titolo = titolo.Replace("&#038;", "");
                             // The padding and "|||" separate title from link. cercamanga later
                             // splits on "|||".
-                            metodicartoni.Add(titolo+ "                                                                           |||"+linkin);
+                            righe.Add(titolo+ "                                                                           |||"+linkin);
                         }
                     }
                     catch
@@ -358,7 +358,7 @@ namespace GuardaQuelCAZZOkeVUOI
                     string ss;
                     while ((ss = sr.ReadLine()) != null)
                     {
-                        metodicartoni.Add(ss);
+                        righe.Add(ss);
                     }
                     sr.Close();
                 }
@@ -370,8 +370,8 @@ namespace GuardaQuelCAZZOkeVUOI
 
                 // Sorting mixes the new and saved lines in ordinal-culture order. Duplicates are
                 // kept.
-                metodicartoni.Sort();
-                foreach (string ss in metodicartoni)
+                righe.Sort();
+                foreach (string ss in righe)
                 {
                     mio.telef.listBox1.Items.Add(ss);
                 }
@@ -611,20 +611,20 @@ namespace GuardaQuelCAZZOkeVUOI
         {
             try
             {
-                string prp = mio.textBox1.Text;
-                string shshs = prp;
-                string now = prp;
-                while (prp.IndexOf(" ") >= 0)
+                string resto = mio.textBox1.Text;
+                string tutto = resto;
+                string parola = resto;
+                while (resto.IndexOf(" ") >= 0)
                 {
-                    now = prp.Substring(0, prp.IndexOf(" "));
-                    if (now.Length > 3)
+                    parola = resto.Substring(0, resto.IndexOf(" "));
+                    if (parola.Length > 3)
                         break;
-                    prp = prp.Substring(prp.IndexOf(" ") + 1);
+                    resto = resto.Substring(resto.IndexOf(" ") + 1);
                 }
                 // A long last word, which the loop never reaches, is taken next; the whole text
                 // covers text with no spaces or no long word.
-                if (now.Length <= 3) now = prp.Length > 3 ? prp : shshs;
-                    mio.eventiparticolari.textBox1.Text = now;
+                if (parola.Length <= 3) parola = resto.Length > 3 ? resto : tutto;
+                    mio.eventiparticolari.textBox1.Text = parola;
                 ThreadLinkstreaming inn = new ThreadLinkstreaming(mio);
                 inn.ricercaeventi();
             }
@@ -860,12 +860,12 @@ namespace GuardaQuelCAZZOkeVUOI
                     if (pritem == true)
                     {
                         res = res.Substring(res.IndexOf("<p") + 1);
-                        int tupo = 0;
+                        int passi = 0;
                         // At most two tags are stepped over, and stepping stops when the next link
                         // is closer than the next tag.
-                        while (tit.Length < 2 && tupo <2)
+                        while (tit.Length < 2 && passi <2)
                         {
-                            tupo = tupo + 1;
+                            passi = passi + 1;
                             res = res.Substring(res.IndexOf(">") + 1);
                             tit = res.Substring(0, res.IndexOf("<"));
                             int pcre = res.IndexOf(">");
@@ -876,7 +876,7 @@ namespace GuardaQuelCAZZOkeVUOI
                         tit = trasf(tit);
                         
                     }
-                    bool hhah = false;
+                    bool nuovariga = false;
                     if (pritem == false)
                     {
                         itemh = res.IndexOf("href");
@@ -885,7 +885,7 @@ namespace GuardaQuelCAZZOkeVUOI
                         // prefix without a title.
                         if (itemh > itemb && itemb > 0)
                         {
-                            hhah = true;
+                            nuovariga = true;
                         }
                     }
                     res = res.Substring(res.IndexOf(strlink) + strlink.Length);
@@ -903,7 +903,7 @@ namespace GuardaQuelCAZZOkeVUOI
                     if (pritem == true)
                         linke = "*--> " + tit + " " + linke;
                     else
-                        if (hhah == true)
+                        if (nuovariga == true)
                         {
                             linke = "*--> " + linke;
                         }

@@ -121,11 +121,11 @@ namespace GuardaQuelCAZZOkeVUOI
                     creadbstreamingita();
                 // occorrenze holds one zero per listBox3 item and is indexed in the same order.
                 List<int> occorrenze = new List<int>();
-                foreach (Object prati in mio.listBox3.Items)
+                foreach (Object voce in mio.listBox3.Items)
                 {
                     int num = 0; occorrenze.Add(num); 
                 }
-                int indecchione = 0;
+                int indice = 0;
                 foreach (Object ooo in mio.listBox3.Items)
                 {
                     string querystr = mio.textBox1.Text;
@@ -144,10 +144,10 @@ namespace GuardaQuelCAZZOkeVUOI
                         }
                         if (daticercati.ToLowerInvariant().IndexOf(testoripulito.ToLowerInvariant()) >= 0)
                         {
-                            occorrenze[indecchione]++; 
+                            occorrenze[indice]++; 
                         }
                     }
-                    indecchione++;
+                    indice++;
                 }
                 inseriscidatistreamingita(occorrenze,partilimite);
             }
@@ -566,8 +566,8 @@ namespace GuardaQuelCAZZOkeVUOI
                 string nomec = li[0].Substring(0, li[0].IndexOf("("));
                 bool primavolta = true;
 
-                bool siono = true;
-                bool siono2 = true;
+                bool visione = true;
+                bool scaricamento = true;
                 foreach (string ss in li)
                 {
 
@@ -576,15 +576,15 @@ namespace GuardaQuelCAZZOkeVUOI
                     // Both flags start true, so a leading marker writes two.
                     if (ss.IndexOf("****") >= 0)
                     {
-                        if (siono) mio.listBox1.Items.Add("******************************");
-                        if (siono2) mio.listBox1.Items.Add("******************************");
+                        if (visione) mio.listBox1.Items.Add("******************************");
+                        if (scaricamento) mio.listBox1.Items.Add("******************************");
                     }
                     else
                     {
                         try
                         {
-                            siono2 = false;
-                            siono = false;
+                            scaricamento = false;
+                            visione = false;
                             // link is the text after the last '(' and still carries the closing
                             // ')'. The duplicate test therefore matches on "address)".
                             string link = ss.Substring(ss.LastIndexOf("(") + 1);
@@ -596,35 +596,35 @@ namespace GuardaQuelCAZZOkeVUOI
                             }
 
 
-                            // siono marks a streaming link and siono2 a download link. When both
+                            // visione marks a streaming link and scaricamento a download link. When both
                             // are set, the same line is added twice.
                             if (primavolta)
                             {
-                                siono = true;
+                                visione = true;
                                 if (link.ToLowerInvariant().IndexOf("megaupload") >= 0)
                                 {
-                                    siono2 = true;
-                                    siono = false;
+                                    scaricamento = true;
+                                    visione = false;
                                 }
                                 if (link.ToLowerInvariant().IndexOf(".avi") >= 0)
                                 {
-                                    siono2 = true;
-                                    siono = false;
+                                    scaricamento = true;
+                                    visione = false;
                                 }
                                 if (link.ToLowerInvariant().IndexOf("depositfiles") >= 0)
                                 {
-                                    siono2 = true;
-                                    siono = false;
+                                    scaricamento = true;
+                                    visione = false;
                                 }
                                 if (link.ToLowerInvariant().IndexOf("metadivx.") >= 0)
                                 {
-                                    siono2 = true;
-                                    siono = true;
+                                    scaricamento = true;
+                                    visione = true;
                                 } 
                                 if (link.ToLowerInvariant().IndexOf("movshare..") >= 0)
                                 {
-                                    siono2 = true;
-                                    siono = true;
+                                    scaricamento = true;
+                                    visione = true;
                                 }
 
                                 string nomef = ss;
@@ -633,11 +633,11 @@ namespace GuardaQuelCAZZOkeVUOI
                                 nomef = nomef.Replace("&#8221;", "");
                                 nomef = nomef.Replace("&#8217;", "'");
                                 nomef = trasf(nomef);
-                                if (siono)
+                                if (visione)
                                 {
                                     mio.listBox1.Items.Add(nomef);
                                 }
-                                if (siono2)
+                                if (scaricamento)
                                 {
                                     mio.listBox1.Items.Add(nomef);
                                 }
@@ -681,15 +681,15 @@ namespace GuardaQuelCAZZOkeVUOI
             listoneriscine.Clear();
 
             string html2 = html;
-            int pellat = 0;
+            int nrisultati = 0;
             while (html2.IndexOf("<div id=\"covershot\">") >= 0)
             {
                 // This counting pass uses the same marker as the main loop, so the progress bar
                 // maximum equals the number of steps taken. The +2 moves past the current match.
                 html2 = html2.Substring(html2.IndexOf("<div id=\"covershot\">") + 2);
-                pellat++;
+                nrisultati++;
             }
-            mio.progressBar1.Maximum = pellat;
+            mio.progressBar1.Maximum = nrisultati;
             mio.progressBar1.Value = 0;
             while (html.IndexOf("<div id=\"covershot\">") >= 0)
             {
@@ -775,14 +775,14 @@ namespace GuardaQuelCAZZOkeVUOI
             ss = ss.Substring(ss.IndexOf("Search results"));
             ss = ss.Substring(0, ss.IndexOf("<div id=\"sidebar"));
             string ss2 = ss;
-            int ccaalaa = 0;
+            int nrisultati = 0;
             while (ss2.IndexOf("<div class=\"entry\">") >= 0)
             {
                 ss2 = ss2.Substring(ss2.IndexOf("<div class=\"entry\">") + 2);
-                ccaalaa++;
+                nrisultati++;
             }
             mio.progressBar1.Value = 0;
-            mio.progressBar1.Maximum = ccaalaa;
+            mio.progressBar1.Maximum = nrisultati;
             while (ss.IndexOf("<div class=\"entry\">") >= 0)
             {
                 // The main loop steps past each entry with +1 so that the next IndexOf moves
@@ -857,17 +857,17 @@ namespace GuardaQuelCAZZOkeVUOI
             listoneriscine.Clear();
             
             string ss2 = ss;
-            int ccaalaa = 0;
+            int nrisultati = 0;
             while (ss2.IndexOf("<div class=\"galleryitem\"") >= 0)
             {
                 ss2 = ss2.Substring(ss2.IndexOf("<div class=\"galleryitem\"") + 2);
                 ss2 = ss2.Substring(ss2.IndexOf("<p>") + 3);               
                 string visu = ss2.Substring(0, ss2.IndexOf("<"));              
                 if (visu.Length<3)
-                ccaalaa++;
+                nrisultati++;
             }
             mio.progressBar1.Value = 0;
-            mio.progressBar1.Maximum = ccaalaa;
+            mio.progressBar1.Maximum = nrisultati;
             while (ss.IndexOf("<div class=\"galleryitem\"") >= 0)
             {
                 ss = ss.Substring(ss.IndexOf("<div class=\"galleryitem\"") + 1);
@@ -932,7 +932,7 @@ namespace GuardaQuelCAZZOkeVUOI
 
 
             string html2 = html;
-            int pellat = 0;
+            int nframmenti = 0;
             // The progress bar maximum is the number of text fragments shorter than 3 characters
             // that this pass meets, so it can differ from the number of results.
             while (html2.IndexOf("<div class=\"dateleft\">") >= 0)
@@ -947,7 +947,7 @@ namespace GuardaQuelCAZZOkeVUOI
                 {
                     tit = html2.Substring(0, html2.IndexOf("<"));
                     if (tit.Length < 3)
-                    pellat++;
+                    nframmenti++;
                     if (tit.Length < 2)
                     {
                         // Ends the fragment search when no further '>' exists, which keeps the
@@ -958,7 +958,7 @@ namespace GuardaQuelCAZZOkeVUOI
                 }
             }
             mio.progressBar1.Value = 0;
-            mio.progressBar1.Maximum = pellat;
+            mio.progressBar1.Maximum = nframmenti;
             while (html.IndexOf("<div class=\"dateleft\">") >= 0)
             {
                 html = html.Substring(html.IndexOf("<div class=\"dateleft\">") + 2);
@@ -971,7 +971,7 @@ namespace GuardaQuelCAZZOkeVUOI
                 {
                     tit = html.Substring(0, html.IndexOf("<"));
                     if (tit.Length < 3)
-                    pellat++;
+                    nframmenti++;
                     if (tit.Length < 2)
                     {
                         if (html.IndexOf(">") < 0) break;

@@ -76,13 +76,13 @@ namespace GuardaQuelCAZZOkeVUOI
                 try
                 {
                     string url2 = "http://www.linkstreaming.com/category/films/page/";
-                    bool lcc = true;
-                    int ncc = 0;
-                    string qat = url2;
-                    while (lcc)
+                    bool altrepagine = true;
+                    int pagina = 0;
+                    string indirizzobase = url2;
+                    while (altrepagine)
                     {
-                        ncc++;
-                        url2 = qat + ncc.ToString();
+                        pagina++;
+                        url2 = indirizzobase + pagina.ToString();
                         Request1 = System.Net.WebRequest.Create(url2);
                         Response1 = Request1.GetResponse();
                         Stream1 = Response1.GetResponseStream();
@@ -93,8 +93,8 @@ namespace GuardaQuelCAZZOkeVUOI
                         string rp = temporaneo1;
 
                         ll = new List<string>();
-                        if (!(temporaneo1.IndexOf(">Pagina successiva") >= 0 && ncc <= 1))
-                            lcc = false;
+                        if (!(temporaneo1.IndexOf(">Pagina successiva") >= 0 && pagina <= 1))
+                            altrepagine = false;
                         while (temporaneo1.IndexOf("<img style=\"float:left;margin:0px 5px 0px 0px;border:0;") >= 0)
                         {
                             temporaneo1 = temporaneo1.Substring(temporaneo1.IndexOf("<img style=\"float:left;margin:0px 5px 0px 0px;border:0;")+1);
@@ -348,7 +348,7 @@ namespace GuardaQuelCAZZOkeVUOI
         {
             try
             {
-                bool ppp = true;
+                bool apri = true;
                 if (System.IO.File.Exists(Program.pr + "\\listaecl"))
                 {
                     System.IO.StreamReader sr7 = new System.IO.StreamReader(Program.pr + "\\listaecl");
@@ -369,13 +369,13 @@ namespace GuardaQuelCAZZOkeVUOI
                             sss = sss.Substring(sss.IndexOf("//") + 2);
                             if (sss.IndexOf("/") >= 0) sss = sss.Substring(0, sss.IndexOf("/"));
                             sss = "http://" + sss;
-                            if (hhh == urlw) ppp = false;
+                            if (hhh == urlw) apri = false;
                             if (urlw.IndexOf(sss) >= 0)
                             {
                                 tk++;
                             }
                         }
-                        if (tk > 2) ppp = false;
+                        if (tk > 2) apri = false;
                     }
                     else
                     {
@@ -383,7 +383,7 @@ namespace GuardaQuelCAZZOkeVUOI
                         System.IO.File.Delete(Program.pr + "\\listaecl");
                     }
                 }
-                if (ppp)
+                if (apri)
                 {
                     System.IO.Stream Stream1 = null;
                     string temporaneo1;
@@ -487,13 +487,13 @@ namespace GuardaQuelCAZZOkeVUOI
 
 
 
-                                bool emmm = true;
+                                bool aggiungi = true;
 
                                 if (ursl.IndexOf(basew) > 0 && mio.escludidom)
                                 {
-                                    emmm = false;
+                                    aggiungi = false;
                                 }
-                                if (emmm)
+                                if (aggiungi)
                                 {
 
                                     if (!(ursl.IndexOf("google.") >= 0 || ursl.IndexOf("yahoo.") >= 0 ||
