@@ -998,42 +998,42 @@ namespace GuardaQuelCAZZOkeVUOI
                         }
                         mio.textBox3.Visible = true;
                         mio.label20.Visible = true;
-                        string faf = mio.textBox1.Text;
+                        string filtro = mio.textBox1.Text;
                         // Leading spaces are trimmed, but a string of 2 characters or fewer is
                         // left as it is.
-                        while (faf.IndexOf(" ") == 0 && faf.Length > 2)
-                            faf = faf.Substring(1);
-                        while (faf.Length > 0 && faf.LastIndexOf(" ") == faf.Length - 1)
-                            faf = faf.Substring(0, faf.Length - 1);
-                        string faf2 = faf;
-                        faf = "";
-                        int contaf = 0;
+                        while (filtro.IndexOf(" ") == 0 && filtro.Length > 2)
+                            filtro = filtro.Substring(1);
+                        while (filtro.Length > 0 && filtro.LastIndexOf(" ") == filtro.Length - 1)
+                            filtro = filtro.Substring(0, filtro.Length - 1);
+                        string resto = filtro;
+                        filtro = "";
+                        int giri = 0;
                         // A one-word title becomes the filter text as it is. A longer title is
                         // built up word by word.
-                        if (faf2.IndexOf(" ") < 0)
-                            faf = faf2;
+                        if (resto.IndexOf(" ") < 0)
+                            filtro = resto;
                         // Words are added until the text is 6 to 14 characters long, counting the
                         // trailing space. For example, "il nome della rosa" gives "il " (3
                         // characters) and then "il nome " (8 characters), so the filter is "il
                         // nome". There are at most 100 rounds.
-                        while (faf.Length < 6 || faf.Length >= 15)
+                        while (filtro.Length < 6 || filtro.Length >= 15)
                         {
-                            contaf++;
-                            if (contaf == 100)
+                            giri++;
+                            if (giri == 100)
                                 break;
-                            if (faf2.IndexOf(" ") >= 0)
+                            if (resto.IndexOf(" ") >= 0)
                             {
-                                faf += faf2.Substring(0, faf2.IndexOf(" ") + 1);
-                                faf2 = faf2.Substring(faf2.IndexOf(" ") + 1);
+                                filtro += resto.Substring(0, resto.IndexOf(" ") + 1);
+                                resto = resto.Substring(resto.IndexOf(" ") + 1);
                             }
                             else
                                 break;
                         }
-                        while (faf.Length > 0 && faf.LastIndexOf(" ") == faf.Length - 1)
-                            faf = faf.Substring(0, faf.Length - 1);
+                        while (filtro.Length > 0 && filtro.LastIndexOf(" ") == filtro.Length - 1)
+                            filtro = filtro.Substring(0, filtro.Length - 1);
 
 
-                        mio.textBox3.Text = faf;
+                        mio.textBox3.Text = filtro;
                         mio.creafiltri();
 
                     }
