@@ -55,7 +55,7 @@ namespace Tests
 
         /// <summary>
         /// Attende finché la condizione vale o il tempo scade. I messaggi della finestra si
-        /// elaborano durante l'attesa solo se richiesto (chiudere una finestra da un thread li
+        /// elaborano, anche alla fine, solo se richiesto (chiudere una finestra da un thread li
         /// aspetta): sotto Mono un disegno mentre un thread scrive nei controlli può corrompere
         /// la memoria di libgdiplus.
         /// </summary>
@@ -70,7 +70,8 @@ namespace Tests
                     Application.DoEvents();
                 Thread.Sleep(50);
             }
-            Application.DoEvents();
+            if (messaggi)
+                Application.DoEvents();
             return true;
         }
 
