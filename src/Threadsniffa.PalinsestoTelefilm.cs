@@ -28,7 +28,7 @@ namespace GuardaQuelCAZZOkeVUOI
                 {
                     DateTime data = DateTime.Now;
                     string suff = "";
-                    bool primacoppia = false;
+                    bool primacoppialetta = false;
                     if (cont == 0)
                     {
                         mio.listBox4.Items.Add("******************IERI******************");
@@ -206,10 +206,10 @@ namespace GuardaQuelCAZZOkeVUOI
                             }
                             // On the first pair of today the first title is set as airing now
                             // whatever the times say. Later pairs can replace it.
-                            if (cont == 1 && primacoppia == false)
+                            if (cont == 1 && primacoppialetta == false)
                             {
                                 attuale = nome;
-                                primacoppia = true;
+                                primacoppialetta = true;
                             }
                             mio.listBox4.Items.Add(nome);
                         }
